@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class shanchuquxiao : MonoBehaviour {
+public GameObject shanchuqx;
+void OnClick()
+{
+shanchuqx.SetActive(false);
+}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class xyx_wxzf : MonoBehaviour {
+    public UISprite hdfk;
+    public UISprite zfbzf;
+    public UISprite wxzf;
+    public tijiao_xx_order aaa;
+	// Use this for initialization
+	void Start () {
+        bool isinstall = UnitySocial.Instance.IsWXInstalled("YOUR_WX_APP_ID");
+        if (!isinstall)
+        {
+            gameObject.SetActive(false);
+        }
+    }
+    void OnClick()
+    {
+        hdfk.color = new Color(150 / 255.0f, 150 / 255.0f, 150 / 255.0f);
+        zfbzf.color = new Color(150 / 255.0f, 150 / 255.0f, 150 / 255.0f);
+        wxzf.color = new Color(72 / 255.0f, 198 / 255.0f, 243 / 255.0f);
+        aaa.zffs = "wxzf";
+    }
+}
