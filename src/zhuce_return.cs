@@ -54,7 +54,7 @@ public class zhuce_return : MonoBehaviour {
      IEnumerator fanhui()
      {
          yield return new WaitForSeconds(0.2f);
-         zhuce panding = GameObject.Find("x").GetComponent<zhuce>();
+         zhuce panding = GameObject.Find("Button_zhuce").GetComponent<zhuce>();
          string panduanzifu = panding.panduanzifu;
          if (panduanzifu == "wm_order")
          {

@@ -17,8 +17,30 @@ public abstract class JobTest : IDisposable
 		Environment.SetEnvironmentVariable("DEVICE_LOCATION", null);
 	}
 
+	Microsoft.AspNetCore.Builder.WebApplication server;
+	/// <summary>The server stand-in's store, after StartServer.</summary>
+	protected Store store;
+
+	/// <summary>Starts the server stand-in on a free loopback port, with a store fresh from its seed, and points APP_SERVER at it.</summary>
+	protected void StartServer()
+	{
+		server = ServerStandIn.Build("http://127.0.0.1:0", out store);
+		server.StartAsync().GetAwaiter().GetResult();
+		Environment.SetEnvironmentVariable("APP_SERVER", server.Urls.First());
+	}
+
+	/// <summary>Sends a form to the server stand-in, as the app would, and returns the reply.</summary>
+	protected static string Post(params string[] fields)
+	{
+		var form = new WWWForm();
+		for (int i = 0; i < fields.Length; i += 2) form.AddField(fields[i], fields[i + 1]);
+		return new WWW(new dizhi().jiekou, form).text;
+	}
+
 	public virtual void Dispose()
 	{
+		server?.StopAsync().GetAwaiter().GetResult();
+		server?.DisposeAsync().AsTask().GetAwaiter().GetResult();
 		Player.Reset();
 		try { Directory.Delete(data, true); } catch (IOException) { }
 	}

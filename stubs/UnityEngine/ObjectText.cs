@@ -1,10 +1,12 @@
 // Stand-in for Unity's prefab and scene loading: builds objects from the plain text of
-// Resources/*.prefab (and of a test's scene), one line per object.
+// Resources/*.prefab (and of a test's scene), one line per object;
+// a name or value with spaces is written in double quotes.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 namespace UnityEngine
 {
@@ -23,7 +25,7 @@ namespace UnityEngine
 			{
 				var line = raw.Split('#')[0].Trim();
 				if (line.Length == 0) continue;
-				var words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+				var words = Regex.Matches(line, "(?:[^\\s\"]+|\"[^\"]*\")+").Select(m => m.Value.Replace("\"", "")).ToArray();
 				GameObject target;
 				int start;
 				if (first) { target = prefabRoot; start = 0; first = false; }
