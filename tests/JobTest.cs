@@ -49,6 +49,9 @@ public abstract class JobTest : IDisposable
 
 	protected static GameObject Go(string path) { return GameObject.Find(path) ?? throw new Xunit.Sdk.XunitException("no active object " + path); }
 
+	/// <summary>Shows or hides a scene object (active or not), as the scene or another page would.</summary>
+	protected static void Show(string path, bool on = true) { (Player.Scene(path) ?? throw new Xunit.Sdk.XunitException("no object " + path)).SetActive(on); }
+
 	protected static T Get<T>(string path) where T : Component { return Go(path).GetComponent<T>(); }
 
 	protected static string Text(string path) { return Get<UILabel>(path).text; }

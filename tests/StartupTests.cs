@@ -41,4 +41,80 @@ quanjudizhi_xinxi/Label UILabel
 		Assert.Equal((0f, 0f), (person.jingdu, person.weidu));
 		NoErrors();
 	}
+
+	const string Opening = Scene + @"
+!gengxin
+gengxin/xinxi UILabel
+gengxin/Button_gengxin BoxCollider dakai_gengxin
+gengxin/quxiao BoxCollider gengxinquxiao gengxinquxiao.gengxin=gengxin
+gengxin/df BoxCollider gddk_df
+!wangluo UILabel
+!xgdz
+xgdz/tsldz UILabel
+xgdz/queding BoxCollider queding_wzts queding_wzts.wzts=xgdz queding_wzts.title=title queding_wzts.bbgxxx=banben
+xgdz/quxiao BoxCollider quxiao_dizhi quxiao_dizhi.wzts=xgdz
+title UILabel
+banben gengxin_banben gengxin_banben.gengxin=gengxin gengxin_banben.BUtton_gengxin=gengxin/Button_gengxin gengxin_banben.gengxin_xinxi=gengxin/xinxi gengxin_banben.wangl_tishi=wangluo gengxin_banben.xgdz=xgdz
+";
+
+	[Fact]
+	public void ST2_AnOlderVersionGetsTheUpdatePromptWithItsLinks()
+	{
+		StartServer();
+		Load(Opening);
+		Player.RunUntilIdle();
+
+		Assert.Equal((string)store.Seed["gengxin"]["xinxi"], Text("gengxin/xinxi"));
+		Click("gengxin/Button_gengxin");
+		Click("gengxin/df");
+		Assert.Equal(new[] { (string)store.Seed["gengxin"]["lujing"], "http://a.app.qq.com/o/simple.jsp?pkgname=com.WelleDex.WelleDex" }, Player.OpenedUrls);
+		Click("gengxin/quxiao");
+		Assert.Null(GameObject.Find("gengxin"));
+		Assert.Null(GameObject.Find("xgdz"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void ST2_NoNetworkShowsTheNetworkLabelAndNoPrompt()
+	{
+		StartServer();
+		Player.Offline = true;
+		Load(Opening);
+		Player.RunUntilIdle();
+		Assert.Equal("当前网络不可用，请检查网络", Text("wangluo"));
+		Assert.Null(GameObject.Find("gengxin"));
+	}
+
+	[Fact]
+	public void ST3_ANewCountyIsOfferedAndAccepted()
+	{
+		StartServer();
+		WritePerson(null, "", "河南省", "许昌市", "魏都区");
+		Environment.SetEnvironmentVariable("DEVICE_LOCATION", "34.79,113.67");
+		Load(Opening);
+		Player.RunUntilIdle();
+
+		Assert.Equal("您所在的地址已发生变化，是否切换到金水区", Text("xgdz/tsldz"));
+		Click("xgdz/queding");
+		var region = Get<diqu_xinxi>("quanjudizhi_xinxi");
+		Assert.Equal(("河南省", "郑州市", "金水区"), (region.sheng, region.shi, region.xian));
+		Assert.Equal("金水区", Text("title"));
+		Assert.Contains("<xian>金水区</xian>", File.ReadAllText(Path.Combine(data, "person.xml")));
+		Assert.Null(GameObject.Find("xgdz"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void ST3_DismissingTheOfferKeepsTheRegion()
+	{
+		StartServer();
+		WritePerson(null, "", "河南省", "许昌市", "魏都区");
+		Environment.SetEnvironmentVariable("DEVICE_LOCATION", "34.79,113.67");
+		Load(Opening);
+		Player.RunUntilIdle();
+		Click("xgdz/quxiao");
+		Assert.Null(GameObject.Find("xgdz"));
+		Assert.Equal("魏都区", Get<diqu_xinxi>("quanjudizhi_xinxi").xian);
+		Assert.Contains("<xian>魏都区</xian>", File.ReadAllText(Path.Combine(data, "person.xml")));
+	}
 }

@@ -99,6 +99,14 @@ namespace UnityEngine
 			return built;
 		}
 
+		/// <summary>The scene object at a full path from its root, active or not (the host's reach into the scene).</summary>
+		public static GameObject Scene(string path)
+		{
+			var parts = path.Split(new[] { '/' }, 2);
+			var root = roots.Find(g => g.name == parts[0] && !g.destroyed);
+			return parts.Length == 1 || root == null ? root : root.transform.Find(parts[1])?.go;
+		}
+
 		public static void Frame()
 		{
 			var actions = posted.ToArray();
