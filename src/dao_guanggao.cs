@@ -37,9 +37,9 @@ public class dao_guanggao : MonoBehaviour {
 					i.tupianjiaza=true;
 				}
 			}else {
-				GameObject.Find("logo").SendMessage("jzyhhd");
+				GameObject.Find("logo").SendMessage("jzyhhd",null,SendMessageOptions.DontRequireReceiver);
 			}
-			GameObject.Find("Button_gonggao").SendMessage("xianshi");
+			GameObject.Find("Button_gonggao").SendMessage("xianshi",null,SendMessageOptions.DontRequireReceiver);
 			StartCoroutine(jiazai());
 			panduanwancheng=false;
 		}
@@ -51,9 +51,9 @@ public class dao_guanggao : MonoBehaviour {
 					i.tupianjiaza=true;
 				}
 			}else {
-				GameObject.Find("logo").SendMessage("jzyhhd");
+				GameObject.Find("logo").SendMessage("jzyhhd",null,SendMessageOptions.DontRequireReceiver);
 			}
-			GameObject.Find("Button_gonggao").SendMessage("xianshi");
+			GameObject.Find("Button_gonggao").SendMessage("xianshi",null,SendMessageOptions.DontRequireReceiver);
 			panduanwancheng=false;
 		}
 	}

@@ -24,9 +24,12 @@ public class gaogao_jizai_tupian : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Receives the "jiazai_gg_Pic" message and currently does nothing.
+	/// Receives the "jiazai_gg_Pic" message on sangegg and has its dao_guanggao reload the banners,
+	/// as the other returns to the home page do.
 	/// </summary>
 	void jiazai_gg_Pic(){
+		dao_guanggao gg_jz = GetComponent<dao_guanggao>();
+		gg_jz.panduanwancheng = true;
 	}
 	IEnumerator gg_1_jiazai(){
 		dizhi url=new dizhi();
