@@ -288,4 +288,184 @@ ggxq/Button_return BoxCollider fahui_ggy fahui_ggy.gg_ye=gonggao_ye fahui_ggy.gg
 		Assert.False(Shown("gonggao_ye"));
 		NoErrors();
 	}
+
+	// Home and the pages it opens, each with its way back; the exit prompt of the back key.
+	const string Pages = Globals + @"
+zhujiemian fanhui_xianshituichu fanhui_xianshituichu.aaaa=tuichu
+zhujiemian/Button_shequ BoxCollider zhuye_shequ zhuye_shequ.zhuye=zhujiemian zhuye_shequ.shequ_zhuye=shequ
+zhujiemian/Button_bangbang BoxCollider zhuye_bangbang zhuye_bangbang.zhuye=zhujiemian zhuye_bangbang.bangbang=bangbang
+zhujiemian/Button_shangjia BoxCollider zhuye_daoshangjia zhuye_daoshangjia.zhuye=zhujiemian zhuye_daoshangjia.shangjiazhongxin=shangjia
+zhujiemian/Button_gengduo BoxCollider zhueye_gengduoye zhueye_gengduoye.zhueye=zhujiemian zhueye_gengduoye.gengduoye=gengduo
+zhujiemian/Button_grzx BoxCollider toanother toanother.chengong=zhujiemian toanother.another=grzx
+zhujiemian/Button_shangcheng BoxCollider toanother toanother.chengong=zhujiemian toanother.another=shangcheng
+!shequ
+shequ/denglu jz_sqzhuye jz_sqzhuye.yidenglu=shequ/yidenglu jz_sqzhuye.weidenglu=shequ/weidenglu jz_sqzhuye.denglu_ID=shequ/yidenglu/ID
+!shequ/yidenglu
+shequ/yidenglu/ID UILabel
+shequ/weidenglu
+shequ/Button_fanhui BoxCollider shequ_zhuye shequ_zhuye.zhuye=zhujiemian shequ_zhuye.sheqy=shequ
+!bangbang
+bangbang/u_ID UILabel yonghuid yonghuid.userID=bangbang/u_ID yonghuid.denglu_button=bangbang/Button_denglu
+bangbang/Button_denglu
+bangbang/Button_fanhui BoxCollider toanother toanother.chengong=bangbang toanother.another=zhujiemian
+!shangjia
+shangjia/Button_fanhui BoxCollider shangjia_zhuye shangjia_zhuye.shangjia=shangjia shangjia_zhuye.zhuye=zhujiemian
+!gengduo
+gengduo/Button_fanhui BoxCollider genduo_zhuye genduo_zhuye.zhuye=zhujiemian genduo_zhuye.gengduoye=gengduo
+!grzx
+grzx/Button_zhuye BoxCollider grzx_zhuye grzx_zhuye.zhueye=zhujiemian grzx_zhuye.grzx=grzx
+grzx/Button_gengduo BoxCollider grzx_gengduo grzx_gengduo.grzx=grzx grzx_gengduo.gengduoye=gengduo
+grzx/Button_erweima BoxCollider dakai_erweima dakai_erweima.grzx=grzx dakai_erweima.ewm=ewm
+grzx/Button_fanhui BoxCollider gerenzhongxinfanhui gerenzhongxinfanhui.grzx=grzx gerenzhongxinfanhui.zhuye=zhujiemian
+!ewm
+ewm/Button_fanhui BoxCollider fanhui_grz fanhui_grz.ewm=ewm fanhui_grz.grzx=grzx
+!sc_ygsp
+sc_ygsp/Button_fanhui BoxCollider fanhui_grzx fanhui_grzx.sc_ygsp=sc_ygsp fanhui_grzx.grzx=grzx
+!shangcheng
+shangcheng/jzts
+shangcheng/Button_fanhui BoxCollider shangcheng_zhuye shangcheng_zhuye.shangcheng=shangcheng shangcheng_zhuye.zhuye=zhujiemian shangcheng_zhuye.jzts=shangcheng/jzts
+!tuichu
+tuichu/Button_queding BoxCollider shuangji_tuichuchengxu shuangji_tuichuchengxu.aaa=tuichu
+";
+
+	static readonly string[] PageNames = { "zhujiemian", "shequ", "bangbang", "shangjia", "gengduo", "grzx", "ewm", "sc_ygsp", "shangcheng", "tuichu" };
+
+	/// <summary>Taps path (or presses the back key when path is null) and checks that page is the one shown.</summary>
+	static void Step(string path, string page)
+	{
+		if (path == null) { Player.Key(KeyCode.Escape); Player.RunUntilIdle(); }
+		else Click(path);
+		Assert.Equal(new[] { page }, PageNames.Where(Shown));
+	}
+
+	[Fact]
+	public void HM3_HomeOpensEachSectionAndItsButtonComesBack()
+	{
+		WritePerson("alice", "secret", "河南省", "许昌市", "魏都区");
+		Load(Pages);
+		Player.RunUntilIdle();
+
+		Step("zhujiemian/Button_shequ", "shequ");
+		Assert.Equal("ID:alice", Text("shequ/yidenglu/ID"));
+		Assert.False(Shown("shequ/weidenglu"));
+		Step("shequ/Button_fanhui", "zhujiemian");
+		Step("zhujiemian/Button_bangbang", "bangbang");
+		Assert.Equal("ID:alice", Text("bangbang/u_ID"));
+		Assert.False(Shown("bangbang/Button_denglu"));
+		Step("bangbang/Button_fanhui", "zhujiemian");
+		Step("zhujiemian/Button_shangjia", "shangjia");
+		Step("shangjia/Button_fanhui", "zhujiemian");
+		Step("zhujiemian/Button_gengduo", "gengduo");
+		Step("gengduo/Button_fanhui", "zhujiemian");
+		Step("zhujiemian/Button_shangcheng", "shangcheng");
+		Step("shangcheng/Button_fanhui", "zhujiemian");
+		Step("zhujiemian/Button_grzx", "grzx");
+		Step("grzx/Button_erweima", "ewm");
+		Step("ewm/Button_fanhui", "grzx");
+		Step("grzx/Button_gengduo", "gengduo");
+		Step("gengduo/Button_fanhui", "zhujiemian");
+		Step("zhujiemian/Button_grzx", "grzx");
+		Step("grzx/Button_zhuye", "zhujiemian");
+		Step("zhujiemian/Button_grzx", "grzx");
+		Step("grzx/Button_fanhui", "zhujiemian");
+		NoErrors();
+	}
+
+	[Fact]
+	public void HM3_BackKeyWalksBackToHomeThenOffersToQuit()
+	{
+		Load(Pages.Replace("\nzhujiemian fanhui", "\n!zhujiemian fanhui").Replace("!sc_ygsp", "sc_ygsp"));
+		Player.RunUntilIdle();
+
+		Step(null, "grzx");
+		Step("grzx/Button_erweima", "ewm");
+		Step(null, "grzx");
+		Step(null, "zhujiemian");
+		Step("zhujiemian/Button_shangcheng", "shangcheng");
+		Step(null, "zhujiemian");
+		Player.Key(KeyCode.Escape);
+		Player.RunUntilIdle();
+		Assert.True(Shown("tuichu"));
+		Assert.False(Player.QuitCalled);
+		Click("tuichu/Button_queding");
+		Assert.True(Player.QuitCalled);
+		Assert.False(Shown("tuichu"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void HM3_TabsDropdownAndScrollingNotice()
+	{
+		Load(@"
+tab
+tab/g1
+tab/g1/Button_next BoxCollider toanother toanother.chengong=tab/g1 toanother.another=tab/g2
+!tab/g2
+!tab/g3
+!tab/g4
+!tab/g5
+tab/s1 UISprite
+tab/s2 UISprite
+tab/s3 UISprite
+tab/s4 UISprite
+tab/s5 UISprite
+tab/bar xianshi xianshi.g1=tab/g1 xianshi.g2=tab/g2 xianshi.g3=tab/g3 xianshi.g4=tab/g4 xianshi.g5=tab/g5 xianshi.sprite1=tab/s1 xianshi.sprite2=tab/s2 xianshi.sprite3=tab/s3 xianshi.sprite4=tab/s4 xianshi.sprite5=tab/s5
+title/Button BoxCollider UISprite title_xianshi title_xianshi.xialaxianshi=title/xiala title_xianshi.shang_xia=title/Button
+!title/xiala
+notice UILabel zitipiao_donghua UILabel.text=欢迎使用城市服务 zitipiao_donghua.aaa=notice
+");
+		Player.Run(0.35f);
+		Assert.Equal("迎使用城市服务欢", Text("notice"));
+		Color[] colours() { return Enumerable.Range(1, 5).Select(i => Get<UISprite>("tab/s" + i).color).ToArray(); }
+		Assert.Equal(new[] { Color.red, Color.white, Color.white, Color.white, Color.white }, colours());
+		Click("tab/g1/Button_next");
+		Assert.Equal(new[] { Color.white, Color.red, Color.white, Color.white, Color.white }, colours());
+
+		Click("title/Button");
+		Assert.True(Shown("title/xiala"));
+		Assert.Equal("箭头向上", Get<UISprite>("title/Button").spriteName);
+		Click("title/Button");
+		Assert.False(Shown("title/xiala"));
+		Assert.Equal("下拉箭头", Get<UISprite>("title/Button").spriteName);
+		NoErrors();
+	}
+
+	[Fact]
+	public void HM4_MorePageCallsTheHotlineShowsNoticesAndTheBigPicture()
+	{
+		Load(@"
+gengduo
+gengduo/Button_VIP BoxCollider gd_dkVIP gd_dkVIP.VIP_call=gengduo/VIP_call
+!gengduo/VIP_call
+gengduo/VIP_call/Button_call BoxCollider gd_callphone gd_callphone.bohao=gengduo/VIP_call
+gengduo/VIP_call/Button_quxiao BoxCollider gd_callquxiao gd_callquxiao.bohao=gengduo/VIP_call
+gengduo/Button_chongzhi BoxCollider diji_chongzhi diji_chongzhi.tishi=gengduo/tishi
+!gengduo/tishi UILabel tishixiaoshi
+gengduo/xiaotu BoxCollider UITexture xstp_big xstp_big.xstp=gengduo/datu_ye xstp_big.xiaotu=gengduo/xiaotu xstp_big.datu=gengduo/datu_ye/datu
+!gengduo/datu_ye
+gengduo/datu_ye/datu UITexture
+");
+		Player.RunUntilIdle();
+
+		Click("gengduo/Button_VIP");
+		Click("gengduo/VIP_call/Button_quxiao");
+		Assert.False(Shown("gengduo/VIP_call"));
+		Assert.Empty(Player.OpenedUrls);
+		Click("gengduo/Button_VIP");
+		Click("gengduo/VIP_call/Button_call");
+		Assert.Equal(new[] { "tel:4000000000" }, Player.OpenedUrls);
+		Assert.False(Shown("gengduo/VIP_call"));
+
+		Click("gengduo/Button_chongzhi");
+		Assert.Equal("暂无开放", Text("gengduo/tishi"));
+		Player.Run(1.3f);
+		Assert.False(Shown("gengduo/tishi"));
+
+		Click("gengduo/xiaotu");
+		Assert.False(Shown("gengduo/datu_ye"));
+		var picture = Get<UITexture>("gengduo/xiaotu").mainTexture = new Texture2D(new byte[] { 1 });
+		Click("gengduo/xiaotu");
+		Assert.Same(picture, Get<UITexture>("gengduo/datu_ye/datu").mainTexture);
+		NoErrors();
+	}
 }
