@@ -50,7 +50,7 @@ zhujiemian/Button_diqu BoxCollider dakai_diquxuanze dakai_diquxuanze.diquxuanze=
 ""UI Root_shi/shi_return"" BoxCollider fanhui_xuanze fanhui_xuanze.xuane=""UI Root_shi"" fanhui_xuanze.zhuye=zhujiemian fanhui_xuanze.jidan_ye=kuaidi
 !""UI Root_xian""
 ""UI Root_xian/jiazai_xian"" jiazai_xianqu
-""UI Root_xian/xian_return"" fanhui_xuanze fanhui_xuanze.xuane=""UI Root_xian"" fanhui_xuanze.zhuye=zhujiemian fanhui_xuanze.jidan_ye=kuaidi
+""UI Root_xian/xian_return"" BoxCollider fanhui_xuanze fanhui_xuanze.xuane=""UI Root_xian"" fanhui_xuanze.zhuye=zhujiemian fanhui_xuanze.jidan_ye=kuaidi
 ""UI Root_xian/dao_xuanzeqian"" dizuxunze_wancheng dizuxunze_wancheng.wangchengye=""UI Root_xian"" dizuxunze_wancheng.zhujiemian=zhujiemian dizuxunze_wancheng.kuaidi_ye=kuaidi
 !kuaidi
 kuaidi/diqu UILabel
@@ -145,7 +145,7 @@ kuaidi/Button_xuanqu BoxCollider dao_xuanzedizhi dao_xuanzedizhi.diandanye=kuaid
 	}
 
 	[Fact]
-	public void RG1_BackFromEachStepAndNoNetwork()
+	public void RG1_BackFromEachStepNoCountiesAndNoNetwork()
 	{
 		StartServer();
 		Load(Regions);
@@ -159,9 +159,12 @@ kuaidi/Button_xuanqu BoxCollider dao_xuanzedizhi dao_xuanzedizhi.diandanye=kuaid
 		Click("zhujiemian/Button_diqu");
 		Click("UI Root_sheng/item2/Button");
 		Assert.Equal(new[] { "石家庄市" }, Items("UI Root_shi"));
-		Click("UI Root_shi/shi_return");
+		store.Table("regions").RemoveAll(r => (string)r["城市"] == "石家庄市");
+		Click("UI Root_shi/item1/Button");
+		Assert.Empty(Items("UI Root_xian"));
+		Click("UI Root_xian/xian_return");
 		Assert.True(Shown("zhujiemian"));
-		Assert.False(Shown("UI Root_shi"));
+		Assert.False(Shown("UI Root_xian"));
 
 		Click("zhujiemian/Button_diqu");
 		Click("UI Root_sheng/item1/Button");
