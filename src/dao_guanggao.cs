@@ -37,9 +37,9 @@ public class dao_guanggao : MonoBehaviour {
 					i.tupianjiaza=true;
 				}
 			}else {
-				GameObject.Find("logo").SendMessage("jzyhhd",null,SendMessageOptions.DontRequireReceiver);
+				GameObject.Find("logo").SendMessage("jzyhhd");
 			}
-			GameObject.Find("Button_gonggao").SendMessage("xianshi",null,SendMessageOptions.DontRequireReceiver);
+			GameObject.Find("Button_gonggao").SendMessage("xianshi");
 			StartCoroutine(jiazai());
 			panduanwancheng=false;
 		}
@@ -51,9 +51,9 @@ public class dao_guanggao : MonoBehaviour {
 					i.tupianjiaza=true;
 				}
 			}else {
-				GameObject.Find("logo").SendMessage("jzyhhd",null,SendMessageOptions.DontRequireReceiver);
+				GameObject.Find("logo").SendMessage("jzyhhd");
 			}
-			GameObject.Find("Button_gonggao").SendMessage("xianshi",null,SendMessageOptions.DontRequireReceiver);
+			GameObject.Find("Button_gonggao").SendMessage("xianshi");
 			panduanwancheng=false;
 		}
 	}

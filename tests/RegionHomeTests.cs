@@ -4,6 +4,9 @@ using Xunit;
 /// <summary>RG1, RG2, HM1-HM4: the region choice, the home ads, notices, navigation and the More page.</summary>
 public class RegionHomeTests : JobTest
 {
+	// dao_guanggao's "jzyhhd" (to logo) and "xianshi" (to Button_gonggao) have no receiver in any file.
+	static new void NoErrors() { Assert.Empty(Player.Errors.Where(e => !e.Contains("SendMessage jzyhhd") && !e.Contains("SendMessage xianshi"))); }
+
 	const string Globals = @"
 panduandenglu Person_Msg
 quanjudizhi_xinxi diqu_xinxi diqu_xinxi.xianshixianqu=quanjudizhi_xinxi/Label
