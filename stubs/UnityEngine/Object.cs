@@ -290,7 +290,7 @@ namespace UnityEngine
 				}
 		}
 
-		static bool Serializable(Type t)
+		internal static bool Serializable(Type t)
 		{
 			if (t.IsArray) return Serializable(t.GetElementType());
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serializable(t.GetGenericArguments()[0]);

@@ -39,7 +39,7 @@ namespace UnityEngine
 				foreach (var w in words.Skip(start))
 				{
 					int eq = w.IndexOf('=');
-					if (eq < 0) { target.AddComponent(FindType(w)); continue; }
+					if (eq < 0) { Serialized(target.AddComponent(FindType(w))); continue; }
 					int dot = w.IndexOf('.');
 					var comp = target.GetComponent(w.Substring(0, dot)) ?? throw new ArgumentException("no component for " + w);
 					fields.Add((comp, w.Substring(dot + 1, eq - dot - 1), w.Substring(eq + 1)));
@@ -96,15 +96,26 @@ namespace UnityEngine
 		{
 			lock (types)
 			{
-				if (types.TryGetValue(name, out var t)) return t;
-				foreach (var a in new[] { "NGUI", "Assembly-CSharp" })
-					try { Assembly.Load(a); } catch (IOException) { }
-				t = AppDomain.CurrentDomain.GetAssemblies()
-					.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(x => x != null).ToArray(); } })
-					.FirstOrDefault(x => x.Name == name && typeof(Component).IsAssignableFrom(x))
-					?? throw new ArgumentException("no component type " + name);
-				return types[name] = t;
+				if (types.Count == 0)
+					foreach (var a in new[] { "UnityEngine", "NGUI", "Assembly-CSharp" })
+						foreach (var x in Assembly.Load(a).GetTypes())
+							if (typeof(Component).IsAssignableFrom(x)) types[x.Name] = x;
+				return types.TryGetValue(name, out var t) ? t : throw new ArgumentException("no component type " + name);
 			}
+		}
+
+		/// <summary>Unity's serialization gives a loaded object's serialized strings "" and its arrays and lists empty ones, never null.</summary>
+		internal static void Serialized(Component c)
+		{
+			for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component) && t != null; t = t.BaseType)
+				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetValue(c) != null) continue;
+					if (f.FieldType == typeof(string)) f.SetValue(c, "");
+					else if (f.FieldType.IsArray && Cloner.Serializable(f.FieldType)) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+					else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) && Cloner.Serializable(f.FieldType))
+						f.SetValue(c, Activator.CreateInstance(f.FieldType));
+				}
 		}
 	}
 
