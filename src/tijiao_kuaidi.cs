@@ -130,11 +130,11 @@ public class tijiao_kuaidi : MonoBehaviour
                 // Above 1, the weight rounds up to the next half unit: 1.2 becomes 1.5, 1.7
                 // becomes 2, and 2.0 stays 2.
                 int zheng_weight = (int)weight_count;
-                if (weight_count - zheng_weight > 0 && weight_count - zheng_weight < 0.5f)
+                if (weight_count - zheng_weight > 0 && weight_count - zheng_weight <= 0.5f)
                 {
                     weight_count = (int)weight_count + 0.5f;
                 }
-                else if (weight_count - zheng_weight >= 0.5f && weight_count - zheng_weight < 1)
+                else if (weight_count - zheng_weight > 0.5f && weight_count - zheng_weight < 1)
                 {
 
                     weight_count = (int)weight_count + 1;
