@@ -99,6 +99,93 @@ sheng/sheng_return BoxCollider fanhui_xuanze fanhui_xuanze.xuane=sheng fanhui_xu
 			+ "</address_shi><address_xian>" + xian + "</address_xian><j_name /><j_phone /><j_address /><s_name /><s_phone /><s_address /></city_tranform>");
 	}
 
+	// The laundry pages: the item list by class with its basket (X), the order page (O) with its pickup
+	// time picker, the success page, and my laundry orders with their lines.
+	const string X = "\"UI Root_sqxd", O = "\"UI Root_xyxx_ordersure", G = X + "/Window Panel_gwl";
+
+	static string Tabs(string cls)
+	{
+		return $" {cls}.sx={X}/sx\" {cls}.gx={X}/gx\" {cls}.xj={X}/xj\" {cls}.ph={X}/ph\" {cls}.s_sx={X}/Button_sx/jt\" {cls}.s_gx={X}/Button_gx/jt\""
+			+ $" {cls}.s_xj={X}/Button_xj/jt\" {cls}.s_ph={X}/Button_ph/jt\"";
+	}
+
+	static string Pay(string cls)
+	{
+		return $" {cls}.hdfk={O}/Button_hdfk\" {cls}.zfbzf={O}/Button_zfb\" {cls}.wxzf={O}/Button_wx\" {cls}.aaa={O}/tijiao_Button\"";
+	}
+
+	static readonly string Laundry = Global + $@"
+shequ/Button_xiyi BoxCollider dakai_xx dakai_xx.shequ=shequ dakai_xx.xx_list={X}"" dakai_xx.tishi=shequ/tishi
+!shequ/tishi UILabel
+!{X}""
+{X}/Button_sx"" BoxCollider dianji_shuixi{Tabs("dianji_shuixi")}
+{X}/Button_gx"" BoxCollider dianji_ganxi{Tabs("dianji_ganxi")}
+{X}/Button_xj"" BoxCollider dianji_xj{Tabs("dianji_xj")}
+{X}/Button_ph"" BoxCollider dianji_ph{Tabs("dianji_ph")}
+{string.Concat(new[] { "sx", "gx", "xj", "ph" }.Select(c => $"{X}/Button_{c}/jt\" UISprite\n{X}/{c}/UIGrid_{c}\" UIGrid\n"))}
+{X}/fljz_xyxx"" jizai_xiyixixie jizai_xiyixixie.tishi={X}/tishi"" jizai_xiyixixie.jiazai={X}/jiazai"" jizai_xiyixixie.sx_grid={X}/sx/UIGrid_sx"" jizai_xiyixixie.gx_grid={X}/gx/UIGrid_gx"" jizai_xiyixixie.xj_grid={X}/xj/UIGrid_xj"" jizai_xiyixixie.ph_grid={X}/ph/UIGrid_ph""
+!{X}/tishi"" UILabel
+!{X}/jiazai"" UILabel
+{X}/z_fs"" UILabel
+{X}/z_zj"" UILabel
+{X}/z_fh"" UILabel
+{X}/Button_gwl"" BoxCollider dianji_gwl dianji_gwl.gwlist={G}"" dianji_gwl.grid={G}/panel/UIGrid_gwl"" dianji_gwl.shuliang={X}/z_fs"" dianji_gwl.ziji_de={X}/Button_gwl"" dianji_gwl.panel={G}/panel""
+!{G}""
+{G}/panel"" UIPanel
+{G}/panel/UIGrid_gwl"" UIGrid shuaxin_grid shuaxin_grid.grid={G}/panel/UIGrid_gwl""
+{G}/Button_guanbi"" BoxCollider gwl_xiaoshi gwl_xiaoshi.gwl={G}""
+{X}/Button_xuanhao"" BoxCollider UIButton xuanze_wangcheng xuanze_wangcheng.aaaa={X}/z_fs"" xuanze_wangcheng.wangxhe={X}/Button_xuanhao"" xuanze_wangcheng.gwl_list={G}"" xuanze_wangcheng.list_ye={X}"" xuanze_wangcheng.tijiaoye={O}"" xuanze_wangcheng.zongjia={X}/z_zj"" xuanze_wangcheng.zj_xs={O}/jiage/price"" xuanze_wangcheng.zs_count={X}/z_fs""
+{X}/Button_fanhui"" BoxCollider xx_shequlist xx_shequlist.xx_list={X}"" xx_shequlist.shequ=shequ
+!{O}""
+{O}/jiage/price"" UILabel
+{O}/time"" UILabel UILabel.text=请选择取件时间
+{O}/Button_time"" BoxCollider dakai_xunshijian dakai_xunshijian.dakaixunqushijian={O}/day_time"" dakai_xunshijian.tishi={O}/day_time/tishi""
+!{O}/day_time""
+!{O}/day_time/tishi""
+{O}/day_time/Scroll View_day"" jiazai_riqi
+{O}/day_time/Scroll View_day/Grid_day"" UICenterOnChild
+{string.Concat(Enumerable.Range(1, 7).Select(i => $"{O}/day_time/Scroll View_day/Grid_day/day{i}\" BoxCollider shijian_xuanqu\n{O}/day_time/Scroll View_day/Grid_day/day{i}/Label\" UILabel\n"))}
+{O}/day_time/Grid_time"" UICenterOnChild
+{O}/day_time/Grid_time/time1"" BoxCollider sjxs_xuanqu
+{O}/day_time/Grid_time/time1/Label"" UILabel UILabel.text=9:00-11:00
+{O}/day_time/Grid_time/time2"" BoxCollider sjxs_xuanqu
+{O}/day_time/Grid_time/time2/Label"" UILabel UILabel.text=14:00-16:00
+{O}/day_time/done"" BoxCollider queding_shijian queding_shijian.day= queding_shijian.time= queding_shijian.tishi={O}/day_time/tishi"" queding_shijian.xuanshi={O}/day_time"" queding_shijian.xianshi={O}/time""
+{O}/day_time/quxiao"" BoxCollider qux_xunshi qux_xunshi.xunshi={O}/day_time""
+{O}/address"" UIInput
+{O}/tel"" UIInput
+!{O}/tishi"" UILabel
+{O}/Button_hdfk"" BoxCollider UISprite zxy_hdfk{Pay("zxy_hdfk")}
+{O}/Button_zfb"" BoxCollider UISprite xyx_zfbzf{Pay("xyx_zfbzf")}
+{O}/Button_wx"" BoxCollider UISprite xyx_wxzf{Pay("xyx_wxzf")}
+{O}/tijiao_Button"" BoxCollider tijiao_xx_order tijiao_xx_order.time={O}/time"" tijiao_xx_order.address={O}/address"" tijiao_xx_order.tel={O}/tel"" tijiao_xx_order.tishi={O}/tishi"" tijiao_xx_order.ziji={O}/tijiao_Button"" tijiao_xx_order.tijiao_ye={O}"" tijiao_xx_order.chenggongye=ok tijiao_xx_order.hdfk={O}/Button_hdfk"" tijiao_xx_order.zfbzf={O}/Button_zfb"" tijiao_xx_order.wxzf={O}/Button_wx""
+{O}/Button_return"" BoxCollider fanhui_xxlist fanhui_xxlist.xx_list={X}"" fanhui_xxlist.order_down={O}"" fanhui_xxlist.xunshi={O}/time"" fanhui_xxlist.address={O}/address"" fanhui_xxlist.day_time={O}/day_time""
+!ok
+grzx/Button_xxdd BoxCollider dakai_shequdingdan dakai_shequdingdan.grzx=grzx dakai_shequdingdan.xixe=xxdd dakai_shequdingdan.tishi=grzx/tishi
+!grzx/tishi UILabel
+!xxdd
+xxdd/Button_xyx BoxCollider djjz_xyxx
+xxdd/jzdd jz_xyxdd jz_xyxdd.grid=xxdd/panel/UIGrid_xyx jz_xyxdd.xilaliebiao=xxdd/panel jz_xyxdd.tishi=xxdd/tishi jz_xyxdd.zhengzaijiazai=xxdd/jiazai
+xxdd/panel/UIGrid_xyx UIGrid
+xxdd/panel UIPanel
+!xxdd/tishi UILabel
+!xxdd/jiazai
+xxdd/dao_xiangqing dao_xxxiangqing dao_xxxiangqing.dingdye=xxdd dao_xxxiangqing.ddmingxiye=xxmx
+!xxmx
+xxmx/jzddmx jzdd_mx jzdd_mx.grid=xxmx/panel/UIGrid_xxmx jzdd_mx.xilaliebiao=xxmx/panel jzdd_mx.tishi=xxmx/tishi
+xxmx/panel/UIGrid_xxmx UIGrid
+xxmx/panel UIPanel
+!xxmx/tishi UILabel
+";
+
+	/// <summary>Unity's part for the day picker: its inspector array of seven labels.</summary>
+	static void LoadLaundry()
+	{
+		var days = Player.Load(Laundry).Single(g => g.name == "UI Root_xyxx_ordersure").transform.Find("day_time/Scroll View_day");
+		days.GetComponent<jiazai_riqi>().lab7 = Enumerable.Range(1, 7).Select(i => days.Find("Grid_day/day" + i + "/Label").GetComponent<UILabel>()).ToArray();
+		Player.RunUntilIdle();
+	}
+
 	[Fact]
 	public void EX1_ANewUserSendsAParcelAndSeesItInTheSentList()
 	{
@@ -252,6 +339,172 @@ sheng/sheng_return BoxCollider fanhui_xuanze fanhui_xuanze.xuane=sheng fanhui_xu
 		Click("kd/Button_tixing");
 		Assert.Equal(new Vector2(0, -53), Get<UIPanel>("kdtx/panel").clipOffset);
 		Assert.Null(GameObject.Find("kd"));
+		NoErrors();
+	}
+
+	static string[] Items(string grid, string label = "price")
+	{
+		var t = Go(grid).transform;
+		return Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).name).Select(n => Text(n + "/name") + " " + Text(n + "/" + label)).ToArray();
+	}
+
+	static readonly string Xp = X.Trim('"'), Op = O.Trim('"');
+
+	/// <summary>From the community page into the laundry list with one shirt washed twice and one suit
+	/// dry-cleaned, on to the order page.</summary>
+	static void FillBasketAndGoToOrder()
+	{
+		Click("shequ/Button_xiyi");
+		Click("水洗1/Button_zengjia");
+		Click("水洗1/Button_zengjia");
+		Click(Xp + "/Button_gx");
+		Click("干洗1/Button_zengjia");
+		Click(Xp + "/Button_xuanhao");
+	}
+
+	static void ChoosePickupTime()
+	{
+		Click(Op + "/Button_time");
+		Click("day2");
+		Click("time1");
+		Click(Op + "/day_time/done");
+	}
+
+	[Fact]
+	public void LA1_ItemsByClassGoIntoTheBasket()
+	{
+		StartServer();
+		WritePerson("xiaoming", "pw123456", "河南省", "许昌市", "魏都区");
+		LoadLaundry();
+		Click("shequ/Button_xiyi");
+		Assert.Null(GameObject.Find("shequ"));
+		Assert.Equal(new[] { "衬衫 现价￥ 8", "西裤 现价￥ 10" }, Items("UIGrid_sx", "price_now"));
+		Assert.Equal("原价￥ 10", Text("水洗1/price_yuan"));
+		foreach (var (tab, first) in new[] { ("gx", "西装"), ("xj", "皮鞋护理"), ("ph", "运动鞋") })
+		{
+			Click(Xp + "/Button_" + tab);
+			Assert.Equal((2, first, "shangla"), (Go("UIGrid_" + tab).transform.childCount, Text(Go("UIGrid_" + tab).transform.GetChild(0).name + "/name"), Get<UISprite>(Xp + "/Button_" + tab + "/jt").spriteName));
+		}
+
+		Click("水洗1/Button_zengjia");
+		Click("水洗1/Button_zengjia");
+		Click("干洗1/Button_zengjia");
+		Click("水洗1/jianshao");
+		Assert.Equal(("1", "2", "33", "份  ￥"), (Text("水洗1/shuliang"), Text("z_fs"), Text("z_zj"), Text("z_fh")));
+
+		Click(Xp + "/Button_gwl");
+		Assert.Equal(new[] { "衬衫 ￥ 8", "西装 ￥ 25" }, Items("UIGrid_gwl"));
+		Click("item1/Button_zengjia");
+		Assert.Equal(("2", "2", "3", "41"), (Text("item1/shuliang"), Text("水洗1/shuliang"), Text("z_fs"), Text("z_zj")));
+		Click("item2/jianshao");
+		Assert.Equal(new[] { "衬衫 ￥ 8" }, Items("UIGrid_gwl"));
+		Assert.Equal(0, Get<xyx_to_sure>("干洗1/dg_nr").count);
+		Assert.Null(GameObject.Find("干洗1/jianshao"));
+		Click(G.Trim('"') + "/Button_guanbi");
+		Assert.Null(GameObject.Find("Window Panel_gwl"));
+		Click(Xp + "/Button_fanhui");
+		Go("shequ");
+		NoErrors();
+	}
+
+	[Fact]
+	public void LA2_ANewUserOrdersLaundryCashOnDeliveryAndSeesItInMyOrders()
+	{
+		StartServer();
+		WritePerson("xiaoming", "pw123456", "河南省", "许昌市", "魏都区");
+		LoadLaundry();
+		FillBasketAndGoToOrder();
+		Assert.Null(GameObject.Find(Xp));
+		Assert.Equal(("41", 3), (Text(Op + "/jiage/price"), Get<tijiao_xx_order>("tijiao_Button").dd_count));
+		Click(Op + "/Button_time");
+		Assert.All(Enumerable.Range(1, 7), i => Assert.Matches("^周.+月.+日$", Text("day" + i + "/Label")));
+		Click("day2");
+		Click("time1");
+		Assert.Equal((Color.black, Color.gray), (Get<UILabel>("day2/Label").color, Get<UILabel>("day1/Label").color));
+		Click(Op + "/day_time/done");
+		var time = Text(Op + "/time");
+		Assert.EndsWith(" 9:00-11:00", time);
+		Get<UIInput>(Op + "/address").value = "文峰路1号 3单元";
+		Get<UIInput>(Op + "/tel").value = "13800000001";
+		Click(Op + "/Button_hdfk");
+		Click(Op + "/tijiao_Button");
+		Go("ok");
+		Assert.Null(GameObject.Find(Op));
+		var saved = File.ReadAllText(Path.Combine(data, "xyxx.xml"));
+		Assert.Contains("<address>文峰路1号 3单元</address>", saved);
+		Assert.Contains("<tel>13800000001</tel>", saved);
+
+		var order = store.Table("wash_orders").Single(r => r["用户名"].ToString() == "xiaoming");
+		Assert.Equal(("许昌市", "文峰路1号 3单元", "货到付款", "41", time), (order["城市"].ToString(), order["地址"].ToString(), order["支付状态"].ToString(), order["总额"].ToString(), order["取件时间"].ToString()));
+		Click("grzx/Button_xxdd");
+		Assert.Equal(new[] { "签封号： 总价￥：41" }, Items("UIGrid_xyx", "zongjia"));
+		Assert.Equal(("货到付款", "商品总数:3"), (Text("item1/zhuangtai"), Text("item1/count")));
+		Click("item1");
+		Assert.Equal(new[] { "衬衫 单价￥：8  x2", "西装 单价￥：25  x1" }, Items("UIGrid_xxmx"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void LA2_WeChatPayAndAlipayStopAtBillingUnpaid()
+	{
+		StartServer();
+		WritePerson("xiaoming", "pw123456", "河南省", "许昌市", "魏都区");
+		LoadLaundry();
+		FillBasketAndGoToOrder();
+		ChoosePickupTime();
+		Get<UIInput>(Op + "/address").value = "文峰路1号";
+		Get<UIInput>(Op + "/tel").value = "13800000001";
+		foreach (var (button, pay) in new[] { ("Button_zfb", "aliPay"), ("Button_wx", "wxPay") })
+		{
+			Click(Op + "/" + button);
+			Click(Op + "/tijiao_Button");
+			Assert.StartsWith(pay + "(", AndroidActivity.LastPayment);
+			Assert.Null(GameObject.Find("ok"));
+			Go(Op);
+		}
+		var orders = store.Table("wash_orders").Where(r => r["用户名"].ToString() == "xiaoming").ToList();
+		Assert.Equal(new[] { "未付款", "未付款" }, orders.Select(r => r["支付状态"].ToString()));
+		Assert.Equal(15, orders[0]["订单号"].ToString().Length);
+		Assert.Contains(orders[1]["订单号"].ToString(), AndroidActivity.LastPayment);
+		NoErrors();
+	}
+
+	[Fact]
+	public void LA2_TheOrderIsCheckedBeforeItIsSent()
+	{
+		StartServer();
+		WritePerson("xiaoming", "pw123456", "河南省", "许昌市", "魏都区");
+		LoadLaundry();
+		FillBasketAndGoToOrder();
+		var tishi = Op + "/tishi";
+		Click(Op + "/tijiao_Button");
+		Assert.Equal("请选择取件时间", Text(tishi));
+		Click(Op + "/Button_time");
+		Click(Op + "/day_time/done");
+		Go(Op + "/day_time/tishi");
+		Click(Op + "/day_time/quxiao");
+		Assert.Null(GameObject.Find(Op + "/day_time"));
+		ChoosePickupTime();
+
+		foreach (var (address, tel, pay, said) in new[] { ("", "", "", "请填写地址"), (new string('路', 61), "", "", "地址长度应小于30字"),
+			("文峰路1号", "12345", "", "请填写正确的联系方式"), ("文峰路1号", "13800000001", "", "请选择支付方式") })
+		{
+			Get<UIInput>(Op + "/address").value = address;
+			Get<UIInput>(Op + "/tel").value = tel;
+			Click(Op + "/tijiao_Button");
+			Assert.Equal(said, Text(tishi));
+		}
+		Click(Op + "/Button_hdfk");
+		Player.Offline = true;
+		Click(Op + "/tijiao_Button");
+		Assert.Equal("网络错误，请检查网络", Text(tishi));
+		Assert.True(Get<BoxCollider>(Op + "/tijiao_Button").enabled);
+		Assert.DoesNotContain(store.Table("wash_orders"), r => r["用户名"].ToString() == "xiaoming");
+
+		var (time, input) = (Get<UILabel>(Op + "/time"), Get<UIInput>(Op + "/address"));
+		Click(Op + "/Button_return");
+		Assert.Equal(("请选择取件时间", ""), (time.text, input.value));
+		Go(Xp);
 		NoErrors();
 	}
 }
