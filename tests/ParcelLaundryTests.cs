@@ -86,6 +86,8 @@ sheng/sheng_return BoxCollider fanhui_xuanze fanhui_xuanze.xuane=sheng fanhui_xu
 
 	static void Type(string path, string value) { Get<UIInput>(path).value = value; }
 
+	static Color LabelColor(string path) { return Get<UILabel>(path).color; }
+
 	static string[] Rows(string grid)
 	{
 		var t = Go(grid).transform;
@@ -150,7 +152,7 @@ shequ/Button_xiyi BoxCollider dakai_xx dakai_xx.shequ=shequ dakai_xx.xx_list={X}
 {O}/day_time/Grid_time/time1/Label"" UILabel UILabel.text=9:00-11:00
 {O}/day_time/Grid_time/time2"" BoxCollider sjxs_xuanqu
 {O}/day_time/Grid_time/time2/Label"" UILabel UILabel.text=14:00-16:00
-{O}/day_time/done"" BoxCollider queding_shijian queding_shijian.day= queding_shijian.time= queding_shijian.tishi={O}/day_time/tishi"" queding_shijian.xuanshi={O}/day_time"" queding_shijian.xianshi={O}/time""
+{O}/day_time/done"" BoxCollider queding_shijian queding_shijian.day= queding_shijian.time= queding_shijian.tishi={O}/day_time/tishi"" queding_shijian.xuanshi={O}/day_time"" queding_shijian.xianshi={O}/time"" # Unity serializes its public strings as """"
 {O}/day_time/quxiao"" BoxCollider qux_xunshi qux_xunshi.xunshi={O}/day_time""
 {O}/address"" UIInput
 {O}/tel"" UIInput
@@ -218,7 +220,7 @@ xxmx/panel UIPanel
 		foreach (var b in new[] { "jia", "jia", "jia", "jian" }) Click("jj/Button_" + b);
 		Assert.Equal("1.5", Get<UIInput>("jj/zhongliang").value);
 		Click("jj/Button_daofu");
-		Assert.Equal(Color.red, Text2Color("jj/Button_daofu/Label"));
+		Assert.Equal(Color.red, LabelColor("jj/Button_daofu/Label"));
 		Type("jj/wupin", "书");
 		Type("jj/beizhu", "轻放");
 		Click("jj/Button_tijiao");
@@ -231,11 +233,9 @@ xxmx/panel UIPanel
 		Assert.Equal(("10", "1.5", "到付", "书", "小明", "123456"), ((string)sent["价格"], (string)sent["重量"], (string)sent["付款方式"], (string)sent["物品"], (string)sent["寄件人"], (string)sent["签封号"]));
 		Assert.Null(GameObject.Find("jj"));
 		Assert.Equal(new[] { "未领件 郑州市/金水区/花园路8号" }, Rows("UIGrid_kd"));
-		Assert.Equal(("签封号：123456", Color.red), (Text("item1/didanhao"), Text2Color("item1/zt")));
+		Assert.Equal(("签封号：123456", Color.red), (Text("item1/didanhao"), LabelColor("item1/zt")));
 		NoErrors();
 	}
-
-	static Color Text2Color(string path) { return Get<UILabel>(path).color; }
 
 	[Fact]
 	public void EX1_TheFormIsCheckedBeforeItIsSent()
@@ -289,7 +289,7 @@ xxmx/panel UIPanel
 		Player.RunUntilIdle();
 		Click("zhujiemian/Button_kuaidi");
 		Assert.Equal(new[] { "运送中 郑州市/二七区/大学路3号", "未领件 许昌市/建安区/新元大道6号", "已签收 郑州市/金水区/花园路8号" }, Rows("UIGrid_kd"));
-		Assert.Equal(Color.red, Text2Color("item2/zt"));
+		Assert.Equal(Color.red, LabelColor("item2/zt"));
 
 		Click("kd/title");
 		Click("kd/title/xiala/Button_yiqian");
@@ -505,6 +505,57 @@ xxmx/panel UIPanel
 		Click(Op + "/Button_return");
 		Assert.Equal(("请选择取件时间", ""), (time.text, input.value));
 		Go(Xp);
+		NoErrors();
+	}
+
+	[Fact]
+	public void LA3_MyLaundryOrdersAndTheLinesOfOne()
+	{
+		StartServer();
+		WritePerson("demo_user", "demo123", "河南省", "许昌市", "魏都区");
+		LoadLaundry();
+		Click("grzx/Button_xxdd");
+		Assert.Null(GameObject.Find("grzx"));
+		Assert.Equal(new[] { "签封号：QF12 总价￥：25", "签封号：QF11 总价￥：26" }, Items("UIGrid_xyx", "zongjia"));
+		Assert.Equal(("货到付款", "商品总数:3"), (Text("item2/zhuangtai"), Text("item2/count")));
+		Click("item2");
+		Assert.Null(GameObject.Find("xxdd"));
+		Assert.Equal(new[] { "衬衫 单价￥：8  x2", "西裤 单价￥：10  x1" }, Items("UIGrid_xxmx"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void LA3_LoggedOutNoOrdersAndNoNetwork()
+	{
+		StartServer();
+		LoadLaundry();
+		Click("grzx/Button_xxdd");
+		Assert.Equal("请先登陆或注册", Text("grzx/tishi"));
+		var person = Get<Person_Msg>("panduandenglu");
+		(person.shifoudenglu, person.username) = (true, "xiaoming");
+		Click("grzx/Button_xxdd");
+		Assert.Equal("暂无信息", Text("xxdd/tishi"));
+		Player.Offline = true;
+		Click("xxdd/Button_xyx");
+		Assert.Equal("网络错误", Text("xxdd/tishi"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void LA1_LoggedOutAnEmptyRegionAndNoNetwork()
+	{
+		StartServer();
+		WritePerson(null, "", "河北省", "石家庄市", "长安区");
+		LoadLaundry();
+		Click("shequ/Button_xiyi");
+		Assert.Equal("请先到个人中心登陆或注册", Text("shequ/tishi"));
+		var person = Get<Person_Msg>("panduandenglu");
+		(person.shifoudenglu, person.username) = (true, "xiaoming");
+		Click("shequ/Button_xiyi");
+		Assert.Equal(("暂无信息", 0), (Text(Xp + "/tishi"), Go("UIGrid_sx").transform.childCount));
+		Player.Offline = true;
+		Click(Xp + "/Button_gx");
+		Assert.Equal("网络错误，请检查网路", Text(Xp + "/tishi"));
 		NoErrors();
 	}
 }

@@ -60,20 +60,21 @@ static class ParcelLaundry
 	static string WashOrderDown(Form f, Store s)
 	{
 		var order = new JsonObject();
+		double total = 0;
 		try
 		{
 			using var doc = JsonDocument.Parse(f["Josn"]);
 			foreach (var p in doc.RootElement.EnumerateObject())
 				order[p.Name == "地址" && !order.ContainsKey("城市") ? "城市" : p.Name] = JsonNode.Parse(p.Value.GetRawText());
+			foreach (var l in order["OrderList"] as JsonArray ?? new JsonArray())
+				total += double.Parse(l?["单价"]?.ToString() ?? "", CultureInfo.InvariantCulture) * double.Parse(l?["数量"]?.ToString() ?? "", CultureInfo.InvariantCulture);
 		}
-		catch (Exception e) when (e is JsonException || e is InvalidOperationException) { return Api.Fail(); }
-		if (!(order["OrderList"] is JsonArray lines) || lines.Count == 0 || order["订单号"] == null || order["用户名"]?.ToString().Length == 0)
-			return Api.Fail();
-		double total = lines.Sum(l => double.Parse(l["单价"].ToString(), CultureInfo.InvariantCulture) * (int)l["数量"]);
+		catch (Exception e) when (e is JsonException || e is InvalidOperationException || e is FormatException) { return Api.Fail(); }
+		if (total <= 0 || order["订单号"] == null || string.IsNullOrEmpty(order["用户名"]?.ToString())) return Api.Fail();
 		order["洗衣订单ID"] = s.NewId();
 		order["签封号"] = "";
 		order["状态"] = order["支付状态"]?.ToString() ?? "";
-		order["商品数量"] = order["商品数量"].ToString();
+		order["商品数量"] = order["商品数量"]?.ToString() ?? "";
 		order["总额"] = total.ToString(CultureInfo.InvariantCulture);
 		s.Table("wash_orders").Add(order);
 		return Api.Ok();
@@ -93,7 +94,7 @@ static class ParcelLaundry
 		var order = s.Table("wash_orders").FirstOrDefault(r => r["订单号"].ToString() == f["Gid"]);
 		var lines = order == null ? new List<JsonObject>() : order["OrderList"].AsArray().Select(l => new JsonObject
 		{
-			["商品名称"] = (string)s.Table("washitems").FirstOrDefault(i => (string)i["社区洗衣ID"] == l["社区洗衣ID"].ToString())?["商品名称"] ?? "",
+			["商品名称"] = (string)s.Table("washitems").FirstOrDefault(i => (string)i["社区洗衣ID"] == l["社区洗衣ID"]?.ToString())?["商品名称"] ?? "",
 			["单价"] = l["单价"].ToString(), ["数量"] = l["数量"].ToString(),
 		}).ToList();
 		return Api.List("MerList", lines);
