@@ -97,15 +97,15 @@ public class bb_jzwdtw : MonoBehaviour//加载我的问题
                             UnityEngine.GameObject.Destroy(sx);
                         }
 
-                        UILabel neirong = (UILabel)GameObject.Find(o.name + "content").GetComponent<UILabel>();
+                        UILabel neirong = (UILabel)GameObject.Find(o.name + "/content").GetComponent<UILabel>();
                         neirong.text = (string)jdItems[i]["提问内容"];
-                        UILabel dizhi = (UILabel)GameObject.Find(o.name + "address").GetComponent<UILabel>();
+                        UILabel dizhi = (UILabel)GameObject.Find(o.name + "/address").GetComponent<UILabel>();
                         dizhi.text = (string)jdItems[i]["提问地址"];
-                        UILabel time = (UILabel)GameObject.Find(o.name + "time").GetComponent<UILabel>();
+                        UILabel time = (UILabel)GameObject.Find(o.name + "/time").GetComponent<UILabel>();
                         time.text = (string)jdItems[i]["提问时间"];
-                        UILabel tiwenren = (UILabel)GameObject.Find(o.name + "uid").GetComponent<UILabel>();
+                        UILabel tiwenren = (UILabel)GameObject.Find(o.name + "/uid").GetComponent<UILabel>();
                         tiwenren.text = (string)jdItems[i]["提问人"];
-                        UILabel cishu = (UILabel)GameObject.Find(o.name + "count").GetComponent<UILabel>();
+                        UILabel cishu = (UILabel)GameObject.Find(o.name + "/count").GetComponent<UILabel>();
                         // Unlike the all-questions list this casts to string, so the answer count
                         // must come back as a JSON string.
                         cishu.text = "已有" + (string)jdItems[i]["回答次数"] + "人回答";
@@ -120,7 +120,7 @@ public class bb_jzwdtw : MonoBehaviour//加载我的问题
                         danyuan.cishu = (string)jdItems[i]["回答次数"];
                         string tu_pic = (string)jdItems[i]["图片"];
                         //判断是否有图片，没有就将图片设为不不可见
-                        UITexture texure = (UITexture)GameObject.Find(o.name + "Texture").GetComponent<UITexture>();
+                        UITexture texure = (UITexture)GameObject.Find(o.name + "/Texture").GetComponent<UITexture>();
                         if (tu_pic.Trim() == string.Empty)
                         {
                             texure.gameObject.SetActive(false);
@@ -151,15 +151,15 @@ public class bb_jzwdtw : MonoBehaviour//加载我的问题
                             UnityEngine.GameObject.Destroy(sx);
                         }
 
-                        UILabel neirong = (UILabel)GameObject.Find(o.name + "content").GetComponent<UILabel>();
+                        UILabel neirong = (UILabel)GameObject.Find(o.name + "/content").GetComponent<UILabel>();
                         neirong.text = (string)jdItems[i]["提问内容"];
-                        UILabel dizhi = (UILabel)GameObject.Find(o.name + "address").GetComponent<UILabel>();
+                        UILabel dizhi = (UILabel)GameObject.Find(o.name + "/address").GetComponent<UILabel>();
                         dizhi.text = (string)jdItems[i]["提问地址"];
-                        UILabel time = (UILabel)GameObject.Find(o.name + "time").GetComponent<UILabel>();
+                        UILabel time = (UILabel)GameObject.Find(o.name + "/time").GetComponent<UILabel>();
                         time.text = (string)jdItems[i]["提问时间"];
-                        UILabel tiwenren = (UILabel)GameObject.Find(o.name + "uid").GetComponent<UILabel>();
+                        UILabel tiwenren = (UILabel)GameObject.Find(o.name + "/uid").GetComponent<UILabel>();
                         tiwenren.text = (string)jdItems[i]["提问人"];
-                        UILabel cishu = (UILabel)GameObject.Find(o.name + "count").GetComponent<UILabel>();
+                        UILabel cishu = (UILabel)GameObject.Find(o.name + "/count").GetComponent<UILabel>();
                         cishu.text = "已有" + (string)jdItems[i]["回答次数"] + "人回答";
                         bb_wdtw_item danyuan = (bb_wdtw_item)GameObject.Find(o.name).GetComponent<bb_wdtw_item>();
                         danyuan.id = (string)jdItems[i]["提问ID"];
@@ -171,7 +171,7 @@ public class bb_jzwdtw : MonoBehaviour//加载我的问题
                         danyuan.cishu = (string)jdItems[i]["回答次数"];
                         string tu_pic = (string)jdItems[i]["图片"];
                         //判断是否有图片，没有就将图片设为不不可见
-                        UITexture texure = (UITexture)GameObject.Find(o.name + "Texture").GetComponent<UITexture>();
+                        UITexture texure = (UITexture)GameObject.Find(o.name + "/Texture").GetComponent<UITexture>();
                         if (tu_pic.Trim() == string.Empty)
                         {
                             texure.gameObject.SetActive(false);

@@ -72,23 +72,23 @@ public class bb_wdtw_jzgd : MonoBehaviour {
 
 						GameObject o=(GameObject)Instantiate(Resources.Load("bb_wdtw_item"));
 						// Child objects are looked up by name with this prefix, such as
-						// "item16content". count starts at 16 so the names never clash with items
+						// "item16/content". count starts at 16 so the names never clash with items
 						// from the first page, and it must stay unique across loads.
 						o.name = "item"+count;
 						o.transform.parent = GameObject.Find("bb_wdtwUIGrid").transform;
 						
 						GameObject item = GameObject.Find(o.name);
 						
-						var neirong = GameObject.Find(o.name+"content").GetComponent<UILabel>();
+						var neirong = GameObject.Find(o.name+"/content").GetComponent<UILabel>();
 						neirong.text = (string)jdItems[i]["提问内容"];
 						
-						var dizhi= GameObject.Find(o.name+"address").GetComponent<UILabel>();
+						var dizhi= GameObject.Find(o.name+"/address").GetComponent<UILabel>();
 						dizhi.text = (string)jdItems[i]["提问地址"];
-						var time = GameObject.Find(o.name+"time").GetComponent<UILabel>();
+						var time = GameObject.Find(o.name+"/time").GetComponent<UILabel>();
 						time.text = (string)jdItems[i]["提问时间"];
-						var tiwenren =GameObject.Find(o.name+"uid").GetComponent<UILabel>();
+						var tiwenren =GameObject.Find(o.name+"/uid").GetComponent<UILabel>();
 						tiwenren.text = (string)jdItems[i]["提问人"];
-						var cishu =GameObject.Find(o.name+"count").GetComponent<UILabel>();
+						var cishu =GameObject.Find(o.name+"/count").GetComponent<UILabel>();
 						cishu.text = "已有"+(string)jdItems[i]["回答次数"]+"人回答";
 
 
@@ -105,7 +105,7 @@ public class bb_wdtw_jzgd : MonoBehaviour {
 						
 
 						string tu_pic = (string)jdItems[i]["图片"];
-						UITexture texure=GameObject.Find(o.name+"Texture").GetComponent<UITexture>();
+						UITexture texure=GameObject.Find(o.name+"/Texture").GetComponent<UITexture>();
 						if(tu_pic.Trim()==string.Empty)
 						{
 							texure.gameObject.SetActive(false);
@@ -139,16 +139,16 @@ public class bb_wdtw_jzgd : MonoBehaviour {
 						
 						GameObject item = GameObject.Find(o.name);
 						
-						var neirong = GameObject.Find(o.name+"content").GetComponent<UILabel>();
+						var neirong = GameObject.Find(o.name+"/content").GetComponent<UILabel>();
 						neirong.text = (string)jdItems[i]["提问内容"];
 						
-						var dizhi= GameObject.Find(o.name+"address").GetComponent<UILabel>();
+						var dizhi= GameObject.Find(o.name+"/address").GetComponent<UILabel>();
 						dizhi.text = (string)jdItems[i]["提问地址"];
-						var time = GameObject.Find(o.name+"time").GetComponent<UILabel>();
+						var time = GameObject.Find(o.name+"/time").GetComponent<UILabel>();
 						time.text = (string)jdItems[i]["提问时间"];
-						var tiwenren =GameObject.Find(o.name+"uid").GetComponent<UILabel>();
+						var tiwenren =GameObject.Find(o.name+"/uid").GetComponent<UILabel>();
 						tiwenren.text = (string)jdItems[i]["提问人"];
-						var cishu =GameObject.Find(o.name+"count").GetComponent<UILabel>();
+						var cishu =GameObject.Find(o.name+"/count").GetComponent<UILabel>();
 						cishu.text = "已有"+(string)jdItems[i]["回答次数"]+"人回答";
 						
 						
@@ -163,7 +163,7 @@ public class bb_wdtw_jzgd : MonoBehaviour {
 						danyuan.cishu =(string)jdItems[i]["回答次数"];
 
 						string tu_pic = (string)jdItems[i]["图片"];
-						UITexture texure=GameObject.Find(o.name+"Texture").GetComponent<UITexture>();
+						UITexture texure=GameObject.Find(o.name+"/Texture").GetComponent<UITexture>();
 						if(tu_pic.Trim()==string.Empty)
 						{
 							texure.gameObject.SetActive(false);

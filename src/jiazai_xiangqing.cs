@@ -142,14 +142,14 @@ public class jiazai_xiangqing : MonoBehaviour {
 					
 					GameObject item = GameObject.Find(o.name);
 
-					var neirong = GameObject.Find(o.name+"content").GetComponent<UILabel>();
+					var neirong = GameObject.Find(o.name+"/content").GetComponent<UILabel>();
 					neirong.text = (string)jdItems[i]["回答内容"];
 					
-					var dizhi= GameObject.Find(o.name+"address").GetComponent<UILabel>();
+					var dizhi= GameObject.Find(o.name+"/address").GetComponent<UILabel>();
 					dizhi.text = (string)jdItems[i]["回答地址"];
-					var time = GameObject.Find(o.name+"time").GetComponent<UILabel>();
+					var time = GameObject.Find(o.name+"/time").GetComponent<UILabel>();
 					time.text = (string)jdItems[i]["回答时间"];
-					var tiwenren =GameObject.Find(o.name+"uid").GetComponent<UILabel>();
+					var tiwenren =GameObject.Find(o.name+"/uid").GetComponent<UILabel>();
 					// Answers posted by the shown user ID are labelled as follow-up text instead
 					// of with the name.
 					if(jdItems[i]["回答人"].ToString().Trim()==yonghuID.text.Trim())
@@ -162,7 +162,7 @@ public class jiazai_xiangqing : MonoBehaviour {
 					}
 					
 					
-					var cishu =GameObject.Find(o.name+"count").GetComponent<UILabel>();
+					var cishu =GameObject.Find(o.name+"/count").GetComponent<UILabel>();
 					cishu.text = string.Empty;
 					
 					
@@ -170,7 +170,7 @@ public class jiazai_xiangqing : MonoBehaviour {
 					xinxi_item.pic_name =(string)jdItems[i]["图片"];
 
 					string tu_pic = (string)jdItems[i]["图片"];
-					UITexture texure=GameObject.Find(o.name+"Texture").GetComponent<UITexture>();
+					UITexture texure=GameObject.Find(o.name+"/Texture").GetComponent<UITexture>();
 					if(tu_pic.Trim()==string.Empty)
 					{
 						texure.gameObject.SetActive(false);

@@ -84,15 +84,15 @@ public class jizai_allquestion : MonoBehaviour {
                      // must not clash with rows in the other list's grid.
                      o.transform.parent = GameObject.Find("UIGrid_all_bbquestion").transform;
                      GameObject item = GameObject.Find(o.name);
-                     UILabel neirong = GameObject.Find(o.name + "content").GetComponent<UILabel>();
+                     UILabel neirong = GameObject.Find(o.name + "/content").GetComponent<UILabel>();
                      neirong.text = (string)jdItems[i]["提问内容"];
-                     UILabel dizhi = GameObject.Find(o.name + "address").GetComponent<UILabel>();
+                     UILabel dizhi = GameObject.Find(o.name + "/address").GetComponent<UILabel>();
                      dizhi.text = (string)jdItems[i]["提问地址"];
-                     UILabel time = GameObject.Find(o.name + "time").GetComponent<UILabel>();
+                     UILabel time = GameObject.Find(o.name + "/time").GetComponent<UILabel>();
                      time.text = (string)jdItems[i]["提问时间"];
-                     UILabel tiwenren = GameObject.Find(o.name + "uid").GetComponent<UILabel>();
+                     UILabel tiwenren = GameObject.Find(o.name + "/uid").GetComponent<UILabel>();
                      tiwenren.text = (string)jdItems[i]["提问人"];
-                     UILabel cishu = GameObject.Find(o.name + "count").GetComponent<UILabel>();
+                     UILabel cishu = GameObject.Find(o.name + "/count").GetComponent<UILabel>();
                      cishu.text = "已有" + jdItems[i]["回答次数"].ToString() + "人回答";
                      item_dianjia danyuan = GameObject.Find(o.name).GetComponent<item_dianjia>();
                      danyuan.id = (string)jdItems[i]["提问ID"];
@@ -103,7 +103,7 @@ public class jizai_allquestion : MonoBehaviour {
                      danyuan.uid = (string)jdItems[i]["提问人"];
                      danyuan.cishu = jdItems[i]["回答次数"].ToString();
                      string tu_pic = (string)jdItems[i]["图片"];
-                     UITexture texure = GameObject.Find(o.name + "Texture").GetComponent<UITexture>();
+                     UITexture texure = GameObject.Find(o.name + "/Texture").GetComponent<UITexture>();
                      
                      // In this branch the row is positioned before its picture starts loading. The
                      // full-page branch does these steps in the other order.
@@ -132,15 +132,15 @@ public class jizai_allquestion : MonoBehaviour {
                      o.name = "item" + count;
                      o.transform.parent = GameObject.Find("UIGrid_all_bbquestion").transform;
                      GameObject item = GameObject.Find(o.name);
-                     UILabel neirong = GameObject.Find(o.name + "content").GetComponent<UILabel>();
+                     UILabel neirong = GameObject.Find(o.name + "/content").GetComponent<UILabel>();
                      neirong.text = (string)jdItems[i]["提问内容"];
-                     UILabel dizhi = GameObject.Find(o.name + "address").GetComponent<UILabel>();
+                     UILabel dizhi = GameObject.Find(o.name + "/address").GetComponent<UILabel>();
                      dizhi.text = (string)jdItems[i]["提问地址"];
-                     UILabel time = GameObject.Find(o.name + "time").GetComponent<UILabel>();
+                     UILabel time = GameObject.Find(o.name + "/time").GetComponent<UILabel>();
                      time.text = (string)jdItems[i]["提问时间"];
-                     UILabel tiwenren = GameObject.Find(o.name + "uid").GetComponent<UILabel>();
+                     UILabel tiwenren = GameObject.Find(o.name + "/uid").GetComponent<UILabel>();
                      tiwenren.text = (string)jdItems[i]["提问人"];
-                     UILabel cishu = GameObject.Find(o.name + "count").GetComponent<UILabel>();
+                     UILabel cishu = GameObject.Find(o.name + "/count").GetComponent<UILabel>();
                      cishu.text = "已有" + jdItems[i]["回答次数"].ToString() + "人回答";
                      item_dianjia danyuan = GameObject.Find(o.name).GetComponent<item_dianjia>();
                      danyuan.id = (string)jdItems[i]["提问ID"];
@@ -151,7 +151,7 @@ public class jizai_allquestion : MonoBehaviour {
                      danyuan.uid = (string)jdItems[i]["提问人"];
                      danyuan.cishu = jdItems[i]["回答次数"].ToString();
                      string tu_pic = (string)jdItems[i]["图片"];
-                     UITexture texure = GameObject.Find(o.name + "Texture").GetComponent<UITexture>();
+                     UITexture texure = GameObject.Find(o.name + "/Texture").GetComponent<UITexture>();
                      if (tu_pic.Trim() == string.Empty)
                      {
                          texure.gameObject.SetActive(false);

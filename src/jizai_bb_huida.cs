@@ -83,18 +83,18 @@ public UIGrid grid;
                      GameObject o = (GameObject)Instantiate(Resources.Load("bb_allquestion_item"));
                      o.name = "item" + count;
                      o.transform.parent = GameObject.Find("UIGrid_wodehuida").transform;
-                     // Finds the row and its labels by global name, so "itemN" and "itemNcontent"
+                     // Finds the row and its labels by global name, so "itemN" and "itemN/content"
                      // and the rest must be unique in the scene when this runs.
                      GameObject item = GameObject.Find(o.name);
-                     UILabel neirong = GameObject.Find(o.name + "content").GetComponent<UILabel>();
+                     UILabel neirong = GameObject.Find(o.name + "/content").GetComponent<UILabel>();
                      neirong.text = (string)jdItems[i]["提问内容"];
-                     UILabel dizhi = GameObject.Find(o.name + "address").GetComponent<UILabel>();
+                     UILabel dizhi = GameObject.Find(o.name + "/address").GetComponent<UILabel>();
                      dizhi.text = (string)jdItems[i]["提问地址"];
-                     UILabel time = GameObject.Find(o.name + "time").GetComponent<UILabel>();
+                     UILabel time = GameObject.Find(o.name + "/time").GetComponent<UILabel>();
                      time.text = (string)jdItems[i]["提问时间"];
-                     UILabel tiwenren = GameObject.Find(o.name + "uid").GetComponent<UILabel>();
+                     UILabel tiwenren = GameObject.Find(o.name + "/uid").GetComponent<UILabel>();
                      tiwenren.text = (string)jdItems[i]["提问人"];
-                     UILabel cishu = GameObject.Find(o.name + "count").GetComponent<UILabel>();
+                     UILabel cishu = GameObject.Find(o.name + "/count").GetComponent<UILabel>();
                      cishu.text = "已有" + jdItems[i]["回答次数"].ToString() + "人回答";
                      item_dianjia danyuan = GameObject.Find(o.name).GetComponent<item_dianjia>();
                      danyuan.id = (string)jdItems[i]["提问ID"];
@@ -107,7 +107,7 @@ public UIGrid grid;
                      // number or a string.
                      danyuan.cishu = jdItems[i]["回答次数"].ToString();
                      string tu_pic = (string)jdItems[i]["图片"];
-                     UITexture texure = GameObject.Find(o.name + "Texture").GetComponent<UITexture>();
+                     UITexture texure = GameObject.Find(o.name + "/Texture").GetComponent<UITexture>();
                      // A blank or whitespace-only picture name hides the picture slot. Otherwise
                      // the row loads its own picture.
                      if (tu_pic.Trim() == string.Empty)
@@ -135,15 +135,15 @@ public UIGrid grid;
                      o.name = "item" + count;
                      o.transform.parent = GameObject.Find("UIGrid_wodehuida").transform;
                      GameObject item = GameObject.Find(o.name);
-                     UILabel neirong = GameObject.Find(o.name + "content").GetComponent<UILabel>();
+                     UILabel neirong = GameObject.Find(o.name + "/content").GetComponent<UILabel>();
                      neirong.text = (string)jdItems[i]["提问内容"];
-                     UILabel dizhi = GameObject.Find(o.name + "address").GetComponent<UILabel>();
+                     UILabel dizhi = GameObject.Find(o.name + "/address").GetComponent<UILabel>();
                      dizhi.text = (string)jdItems[i]["提问地址"];
-                     UILabel time = GameObject.Find(o.name + "time").GetComponent<UILabel>();
+                     UILabel time = GameObject.Find(o.name + "/time").GetComponent<UILabel>();
                      time.text = (string)jdItems[i]["提问时间"];
-                     UILabel tiwenren = GameObject.Find(o.name + "uid").GetComponent<UILabel>();
+                     UILabel tiwenren = GameObject.Find(o.name + "/uid").GetComponent<UILabel>();
                      tiwenren.text = (string)jdItems[i]["提问人"];
-                     UILabel cishu = GameObject.Find(o.name + "count").GetComponent<UILabel>();
+                     UILabel cishu = GameObject.Find(o.name + "/count").GetComponent<UILabel>();
                      cishu.text = "已有" + jdItems[i]["回答次数"].ToString() + "人回答";
                      item_dianjia danyuan = GameObject.Find(o.name).GetComponent<item_dianjia>();
                      danyuan.id = (string)jdItems[i]["提问ID"];
@@ -154,7 +154,7 @@ public UIGrid grid;
                      danyuan.uid = (string)jdItems[i]["提问人"];
                      danyuan.cishu = jdItems[i]["回答次数"].ToString();
                      string tu_pic = (string)jdItems[i]["图片"];
-                     UITexture texure = GameObject.Find(o.name + "Texture").GetComponent<UITexture>();
+                     UITexture texure = GameObject.Find(o.name + "/Texture").GetComponent<UITexture>();
                      if (tu_pic.Trim() == string.Empty)
                      {
                          texure.gameObject.SetActive(false);

@@ -86,15 +86,15 @@ public class question_jiazaigengduo : MonoBehaviour  //全部的答题的加载�
                         // would be picked up instead.
                         GameObject item = GameObject.Find(o.name);
 
-                        UILabel neirong = (UILabel)GameObject.Find(o.name + "content").GetComponent<UILabel>();
+                        UILabel neirong = (UILabel)GameObject.Find(o.name + "/content").GetComponent<UILabel>();
                         neirong.text = (string)jdItems[i]["提问内容"];
-                        UILabel dizhi = (UILabel)GameObject.Find(o.name + "address").GetComponent<UILabel>();
+                        UILabel dizhi = (UILabel)GameObject.Find(o.name + "/address").GetComponent<UILabel>();
                         dizhi.text = (string)jdItems[i]["提问地址"];
-                        UILabel time = (UILabel)GameObject.Find(o.name + "time").GetComponent<UILabel>();
+                        UILabel time = (UILabel)GameObject.Find(o.name + "/time").GetComponent<UILabel>();
                         time.text = (string)jdItems[i]["提问时间"];
-                        UILabel tiwenren = (UILabel)GameObject.Find(o.name + "uid").GetComponent<UILabel>();
+                        UILabel tiwenren = (UILabel)GameObject.Find(o.name + "/uid").GetComponent<UILabel>();
                         tiwenren.text = (string)jdItems[i]["提问人"];
-                        UILabel cishu = (UILabel)GameObject.Find(o.name + "count").GetComponent<UILabel>();
+                        UILabel cishu = (UILabel)GameObject.Find(o.name + "/count").GetComponent<UILabel>();
                         // Answer count is read with ToString so both numeric and string JSON
                         // values work.
                         cishu.text = "已有" + jdItems[i]["回答次数"].ToString() + "人回答";
@@ -108,7 +108,7 @@ public class question_jiazaigengduo : MonoBehaviour  //全部的答题的加载�
                         danyuan.cishu = jdItems[i]["回答次数"].ToString();
                         string tu_pic = (string)jdItems[i]["图片"];
                         //判断是否有图片，没有就将图片设为不不可见
-                        UITexture texure = (UITexture)GameObject.Find(o.name + "Texture").GetComponent<UITexture>();
+                        UITexture texure = (UITexture)GameObject.Find(o.name + "/Texture").GetComponent<UITexture>();
                         if (tu_pic.Trim() == string.Empty)
                         {
                             texure.gameObject.SetActive(false);
@@ -138,15 +138,15 @@ public class question_jiazaigengduo : MonoBehaviour  //全部的答题的加载�
                         o.transform.parent = GameObject.Find("UIGrid_all_bbquestion").transform;
                         GameObject item = GameObject.Find(o.name);
 
-                        UILabel neirong = (UILabel)GameObject.Find(o.name + "content").GetComponent<UILabel>();
+                        UILabel neirong = (UILabel)GameObject.Find(o.name + "/content").GetComponent<UILabel>();
                         neirong.text = (string)jdItems[i]["提问内容"];
-                        UILabel dizhi = (UILabel)GameObject.Find(o.name + "address").GetComponent<UILabel>();
+                        UILabel dizhi = (UILabel)GameObject.Find(o.name + "/address").GetComponent<UILabel>();
                         dizhi.text = (string)jdItems[i]["提问地址"];
-                        UILabel time = (UILabel)GameObject.Find(o.name + "time").GetComponent<UILabel>();
+                        UILabel time = (UILabel)GameObject.Find(o.name + "/time").GetComponent<UILabel>();
                         time.text = (string)jdItems[i]["提问时间"];
-                        UILabel tiwenren = (UILabel)GameObject.Find(o.name + "uid").GetComponent<UILabel>();
+                        UILabel tiwenren = (UILabel)GameObject.Find(o.name + "/uid").GetComponent<UILabel>();
                         tiwenren.text = (string)jdItems[i]["提问人"];
-                        UILabel cishu = (UILabel)GameObject.Find(o.name + "count").GetComponent<UILabel>();
+                        UILabel cishu = (UILabel)GameObject.Find(o.name + "/count").GetComponent<UILabel>();
                         cishu.text = "已有" + jdItems[i]["回答次数"].ToString() + "人回答";
                         item_dianjia danyuan = (item_dianjia)GameObject.Find(o.name).GetComponent<item_dianjia>();
                         danyuan.id = (string)jdItems[i]["提问ID"];
@@ -158,7 +158,7 @@ public class question_jiazaigengduo : MonoBehaviour  //全部的答题的加载�
                         danyuan.cishu = jdItems[i]["回答次数"].ToString();
                         string tu_pic = (string)jdItems[i]["图片"];
                         //判断是否有图片，没有就将图片设为不不可见
-                        UITexture texure = (UITexture)GameObject.Find(o.name + "Texture").GetComponent<UITexture>();
+                        UITexture texure = (UITexture)GameObject.Find(o.name + "/Texture").GetComponent<UITexture>();
                         if (tu_pic.Trim() == string.Empty)
                         {
                             texure.gameObject.SetActive(false);

@@ -118,22 +118,22 @@ public class jiazai_questionxiangqing : MonoBehaviour//加载问题的详情
                     o.transform.parent = GameObject.Find("UIGrid_questionxiangqing").transform;
                     GameObject item = GameObject.Find(o.name);
 
-                    UILabel neirong = (UILabel)GameObject.Find(o.name + "content").GetComponent<UILabel>();
+                    UILabel neirong = (UILabel)GameObject.Find(o.name + "/content").GetComponent<UILabel>();
                     neirong.text = (string)jdItems[i]["回答内容"];
-                    UILabel dizhi = (UILabel)GameObject.Find(o.name + "address").GetComponent<UILabel>();
+                    UILabel dizhi = (UILabel)GameObject.Find(o.name + "/address").GetComponent<UILabel>();
                     dizhi.text = (string)jdItems[i]["回答地址"];
-                    UILabel time = (UILabel)GameObject.Find(o.name + "time").GetComponent<UILabel>();
+                    UILabel time = (UILabel)GameObject.Find(o.name + "/time").GetComponent<UILabel>();
                     time.text = (string)jdItems[i]["回答时间"];
-                    UILabel tiwenren = (UILabel)GameObject.Find(o.name + "uid").GetComponent<UILabel>();
+                    UILabel tiwenren = (UILabel)GameObject.Find(o.name + "/uid").GetComponent<UILabel>();
                     tiwenren.text = (string)jdItems[i]["回答人"];
-                    UILabel cishu = (UILabel)GameObject.Find(o.name + "count").GetComponent<UILabel>();
+                    UILabel cishu = (UILabel)GameObject.Find(o.name + "/count").GetComponent<UILabel>();
                     // Answer rows show no count, so the label is blanked.
                     cishu.text = string.Empty;
                     budianjia xinxi_item = (budianjia)GameObject.Find(o.name).GetComponent<budianjia>();
                     xinxi_item.pic_name = (string)jdItems[i]["图片"];
                     string tu_pic = (string)jdItems[i]["图片"];
                     //判断是否有图片，没有就将图片设为不不可见
-                    UITexture texure = (UITexture)GameObject.Find(o.name + "Texture").GetComponent<UITexture>();
+                    UITexture texure = (UITexture)GameObject.Find(o.name + "/Texture").GetComponent<UITexture>();
                     if (tu_pic.Trim() == string.Empty)
                     {
                         texure.gameObject.SetActive(false);

@@ -69,15 +69,15 @@ public class wodehuida_jzgd : MonoBehaviour
                         o.name = "item" + count;
                         o.transform.parent = GameObject.Find("UIGrid_wodehuida").transform;
                        GameObject item = GameObject.Find(o.name);
-                       UILabel neirong = GameObject.Find(o.name + "content").GetComponent<UILabel>();
+                       UILabel neirong = GameObject.Find(o.name + "/content").GetComponent<UILabel>();
                        neirong.text = (string)jdItems[i]["提问内容"];
-                       UILabel dizhi = GameObject.Find(o.name + "address").GetComponent<UILabel>();
+                       UILabel dizhi = GameObject.Find(o.name + "/address").GetComponent<UILabel>();
                        dizhi.text = (string)jdItems[i]["提问地址"];
-                       UILabel time = GameObject.Find(o.name + "time").GetComponent<UILabel>();
+                       UILabel time = GameObject.Find(o.name + "/time").GetComponent<UILabel>();
                        time.text = (string)jdItems[i]["提问时间"];
-                       UILabel tiwenren = GameObject.Find(o.name + "uid").GetComponent<UILabel>();
+                       UILabel tiwenren = GameObject.Find(o.name + "/uid").GetComponent<UILabel>();
                        tiwenren.text = (string)jdItems[i]["提问人"];
-                       UILabel cishu = GameObject.Find(o.name + "count").GetComponent<UILabel>();
+                       UILabel cishu = GameObject.Find(o.name + "/count").GetComponent<UILabel>();
                        cishu.text = "已有" + jdItems[i]["回答次数"].ToString() + "人回答";
                        item_dianjia danyuan = GameObject.Find(o.name).GetComponent<item_dianjia>();
                        danyuan.id = (string)jdItems[i]["提问ID"];
@@ -88,7 +88,7 @@ public class wodehuida_jzgd : MonoBehaviour
                        danyuan.uid = (string)jdItems[i]["提问人"];
                        danyuan.cishu = jdItems[i]["回答次数"].ToString();
                        string tu_pic = (string)jdItems[i]["图片"];
-                       UITexture texure = GameObject.Find(o.name + "Texture").GetComponent<UITexture>();
+                       UITexture texure = GameObject.Find(o.name + "/Texture").GetComponent<UITexture>();
                        if (tu_pic.Trim() == string.Empty)
                        {
                            texure.gameObject.SetActive(false);
@@ -114,15 +114,15 @@ public class wodehuida_jzgd : MonoBehaviour
                         o.name = "item" + count;
                         o.transform.parent = GameObject.Find("UIGrid_wodehuida").transform;
                         GameObject item = GameObject.Find(o.name);
-                        UILabel neirong = GameObject.Find(o.name + "content").GetComponent<UILabel>();
+                        UILabel neirong = GameObject.Find(o.name + "/content").GetComponent<UILabel>();
                         neirong.text = (string)jdItems[i]["提问内容"];
-                        UILabel dizhi = GameObject.Find(o.name + "address").GetComponent<UILabel>();
+                        UILabel dizhi = GameObject.Find(o.name + "/address").GetComponent<UILabel>();
                         dizhi.text = (string)jdItems[i]["提问地址"];
-                        UILabel time = GameObject.Find(o.name + "time").GetComponent<UILabel>();
+                        UILabel time = GameObject.Find(o.name + "/time").GetComponent<UILabel>();
                         time.text = (string)jdItems[i]["提问时间"];
-                        UILabel tiwenren = GameObject.Find(o.name + "uid").GetComponent<UILabel>();
+                        UILabel tiwenren = GameObject.Find(o.name + "/uid").GetComponent<UILabel>();
                         tiwenren.text = (string)jdItems[i]["提问人"];
-                        UILabel cishu = GameObject.Find(o.name + "count").GetComponent<UILabel>();
+                        UILabel cishu = GameObject.Find(o.name + "/count").GetComponent<UILabel>();
                         cishu.text = "已有" + jdItems[i]["回答次数"].ToString() + "人回答";
                         item_dianjia danyuan = GameObject.Find(o.name).GetComponent<item_dianjia>();
                         danyuan.id = (string)jdItems[i]["提问ID"];
@@ -133,7 +133,7 @@ public class wodehuida_jzgd : MonoBehaviour
                         danyuan.uid = (string)jdItems[i]["提问人"];
                         danyuan.cishu = jdItems[i]["回答次数"].ToString();
                         string tu_pic = (string)jdItems[i]["图片"];
-                        UITexture texure = GameObject.Find(o.name + "Texture").GetComponent<UITexture>();
+                        UITexture texure = GameObject.Find(o.name + "/Texture").GetComponent<UITexture>();
                         if (tu_pic.Trim() == string.Empty)
                         {
                             texure.gameObject.SetActive(false);
