@@ -1,0 +1,187 @@
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+public class JobsQaTests : JobTest
+{
+	const string Start = @"
+panduandenglu Person_Msg
+quanjudizhi_xinxi diqu_xinxi diqu_xinxi.xianshixianqu=quanjudizhi_xinxi/Label
+quanjudizhi_xinxi/Label UILabel
+";
+
+	const string Jobs = Start + @"
+zhuye
+zhuye/Button_zhichang BoxCollider dao_zhaopinye dao_zhaopinye.zhuye=zhuye dao_zhaopinye.zhaopin=zc
+!zc
+zc/zp_jzgd zp_jzgd zp_jzgd.grid=zc/zp_list/panel/zp_UIGrid_list
+zc/zplist_to_zpContent zplist_to_zpye zplist_to_zpye.zp_list=zc/zp_list zplist_to_zpye.zp_Content=zc/xq
+zc/zp_list
+zc/zp_list/jiazai_zp jiazai_zhaopin jiazai_zhaopin.grid=zc/zp_list/panel/zp_UIGrid_list jiazai_zhaopin.xilaliebiao=zc/zp_list/panel jiazai_zhaopin.tishi=zc/zp_list/tishi jiazai_zhaopin.shuaxin_tishi=zc/zp_list/shuaxin
+zc/zp_list/panel UIPanel
+zc/zp_list/panel/zp_UIGrid_list UIGrid
+!zc/zp_list/tishi UILabel
+!zc/zp_list/shuaxin
+zc/zp_list/fenlei BoxCollider dianjifenleijiazai_zp dianjifenleijiazai_zp.ziji=zc/zp_list/fenlei/Label
+zc/zp_list/fenlei/Label UILabel UILabel.text=餐饮
+zc/zp_list/Button_return BoxCollider dao_zhichang dao_zhichang.zhuye=zhuye dao_zhichang.zhichang=zc
+zc/zp_list/input UIInput
+zc/zp_list/Button_search BoxCollider zp_search zp_search.shuru=zc/zp_list/input zp_search.zp_list=zc/zp_list zp_search.search_list=zc/search
+!zc/search
+zc/search/jiazai_search_zp zp_search_jz zp_search_jz.grid=zc/search/panel/zpsearch_UIGrid_list zp_search_jz.xilaliebiao=zc/search/panel zp_search_jz.shuaxin=zc/search/shuaxin zp_search_jz.tishi=zc/search/tishi
+zc/search/panel UIPanel
+zc/search/panel/zpsearch_UIGrid_list UIGrid
+!zc/search/tishi UILabel
+!zc/search/shuaxin
+zc/search/Button_list BoxCollider zp_search_zplist zp_search_zplist.search_list=zc/search zp_search_zplist.zhaopin_list=zc/zp_list
+zc/search/Button_return BoxCollider zhichangsearch_return zhichangsearch_return.searchList=zc/search zhichangsearch_return.zhaopinList=zc/zp_list
+!zc/xq
+zc/xq/zp_xinxiContent zpxiangqing_xinxi
+zc/xq/Button_zwxq BoxCollider button_zhiweixiangqing button_zhiweixiangqing.list_zhiwei=zc/xq/panel/zw button_zhiweixiangqing.list_gongsi=zc/xq/panel/gs button_zhiweixiangqing.zijide=zc/xq/Button_zwxq/Label button_zhiweixiangqing.qita=zc/xq/Button_gsjs/Label button_zhiweixiangqing.aaa=zc/xq/panel button_zhiweixiangqing.bbbb=zc/xq/panel button_zhiweixiangqing.xinxi=zc/xq/zp_xinxiContent button_zhiweixiangqing.zhiwei_name=zc/xq/panel/zw/name button_zhiweixiangqing.xinzi=zc/xq/panel/zw/xinzi button_zhiweixiangqing.gs_name=zc/xq/panel/zw/gs button_zhiweixiangqing.Address=zc/xq/panel/zw/dizhi button_zhiweixiangqing.tiaojian=zc/xq/panel/zw/tiaojian button_zhiweixiangqing.fulidaiyu=zc/xq/panel/zw/fuli button_zhiweixiangqing.zhiweimiaoshu=zc/xq/panel/zw/miaoshu
+zc/xq/Button_zwxq/Label UILabel
+zc/xq/Button_gsjs BoxCollider button_gongsijieshao button_gongsijieshao.list_zhiwei=zc/xq/panel/zw button_gongsijieshao.list_gongsi=zc/xq/panel/gs button_gongsijieshao.zijide=zc/xq/Button_gsjs/Label button_gongsijieshao.qita=zc/xq/Button_zwxq/Label button_gongsijieshao.aaa=zc/xq/panel button_gongsijieshao.bbbb=zc/xq/panel button_gongsijieshao.xinxi=zc/xq/zp_xinxiContent button_gongsijieshao.gongsi_name=zc/xq/panel/gs/name button_gongsijieshao.guimo=zc/xq/panel/gs/guimo button_gongsijieshao.xingzhi=zc/xq/panel/gs/xingzhi button_gongsijieshao.hangye=zc/xq/panel/gs/hangye button_gongsijieshao.dizhi=zc/xq/panel/gs/dizhi button_gongsijieshao.gongsijieshao=zc/xq/panel/gs/jieshao
+zc/xq/Button_gsjs/Label UILabel
+zc/xq/panel UIPanel
+zc/xq/panel/zw/name UILabel
+zc/xq/panel/zw/xinzi UILabel
+zc/xq/panel/zw/gs UILabel
+zc/xq/panel/zw/dizhi UILabel
+zc/xq/panel/zw/tiaojian UILabel
+zc/xq/panel/zw/fuli UILabel
+zc/xq/panel/zw/miaoshu UILabel
+!zc/xq/panel/gs
+zc/xq/panel/gs/name UILabel
+zc/xq/panel/gs/guimo UILabel
+zc/xq/panel/gs/xingzhi UILabel
+zc/xq/panel/gs/hangye UILabel
+zc/xq/panel/gs/dizhi UILabel
+zc/xq/panel/gs/jieshao UILabel
+zc/xq/tel_tishi
+zc/xq/Button_tel BoxCollider zp_calltel zp_calltel.aa=zc/xq/tel_tishi
+zc/xq/Button_return BoxCollider zp_xiangqing_zplist zp_xiangqing_zplist.zp_xiangqing=zc/xq zp_xiangqing_zplist.zp_list=zc/zp_list
+";
+
+	void Open(string scene, string user)
+	{
+		StartServer();
+		WritePerson(user, "demo123", "河南省", "许昌市", "魏都区");
+		Load(scene);
+		Player.RunUntilIdle();
+	}
+
+	static string[] Titles(string grid, string label)
+	{
+		return Go(grid).GetComponentsInChildren<Transform>().Where(t => t.name == label).Select(t => t.GetComponent<UILabel>().text).ToArray();
+	}
+
+	const string JobGrid = "zc/zp_list/panel/zp_UIGrid_list";
+
+	[Fact]
+	public void JB1_JobsOfTheCountyLoadMoreAndByCategory()
+	{
+		Open(Jobs, null);
+		for (int i = 1; i <= 15; i++)
+		{
+			var job = (JsonObject)store.Table("employ")[0].DeepClone();
+			job["招聘ID"] = store.NewId();
+			job["职位名称"] = "普工" + i;
+			job["所属行业"] = "制造";
+			store.Table("employ").Add(job);
+		}
+		Click("zhuye/Button_zhichang");
+		Assert.False(Go("zc").transform.Find("zp_list/tishi").gameObject.activeSelf);
+		Assert.Equal(Enumerable.Range(1, 15).Select(i => "普工" + (16 - i)), Titles(JobGrid, "title"));
+		Click(JobGrid + "/zp_djjzgd");
+		var titles = Titles(JobGrid, "title");
+		Assert.Equal(new[] { "普工1", "会计", "送餐员", "餐厅服务员" }, titles.Skip(14));
+		Assert.Null(GameObject.Find("zp_djjzgd"));
+		Assert.Equal("魏都区   诚信会计事务所", Text(JobGrid + "/item16/gs_name"));
+		Assert.Equal("3-15", Text(JobGrid + "/item16/time"));
+		Assert.Equal("3500元", Text(JobGrid + "/item16/xinzi"));
+		Assert.NotNull(GameObject.Find(JobGrid + "/item16/yanzheng"));
+		Assert.Null(GameObject.Find(JobGrid + "/item17/yanzheng"));
+
+		Click("zc/zp_list/fenlei");
+		Assert.Equal(new[] { "餐厅服务员" }, Titles(JobGrid, "title"));
+		Click("zc/zp_list/Button_return");
+		Assert.NotNull(GameObject.Find("zhuye"));
+		Assert.Null(GameObject.Find("zc"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void JB1_NoJobsOfACategoryAndNoNetwork()
+	{
+		Open(Jobs, null);
+		Click("zhuye/Button_zhichang");
+		Get<UILabel>("zc/zp_list/fenlei/Label").text = "教育";
+		Click("zc/zp_list/fenlei");
+		Assert.Equal("暂无信息", Text("zc/zp_list/tishi"));
+		Assert.Empty(Titles(JobGrid, "title"));
+		Player.Offline = true;
+		Click("zc/zp_list/fenlei");
+		Assert.Equal("网络错误", Text("zc/zp_list/tishi"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void JB2_SearchJobsInTheCityAndGoBack()
+	{
+		Open(Jobs, null);
+		Click("zhuye/Button_zhichang");
+		Get<UIInput>("zc/zp_list/input").value = "餐饮";
+		Click("zc/zp_list/Button_search");
+		Assert.Null(GameObject.Find("zc/zp_list"));
+		Assert.Equal(new[] { "厨师", "餐厅服务员" }, Titles("zc/search/panel/zpsearch_UIGrid_list", "title"));
+		Assert.Equal("建安区   建安大酒店", Text("zc/search/panel/zpsearch_UIGrid_list/item1/gs_name"));
+		Click("zc/search/Button_list");
+		Assert.NotNull(GameObject.Find("zc/zp_list"));
+		Assert.Null(GameObject.Find("zc/search"));
+		Get<UIInput>("zc/zp_list/input").value = "会计";
+		Click("zc/zp_list/Button_search");
+		Assert.Equal(new[] { "会计" }, Titles("zc/search/panel/zpsearch_UIGrid_list", "title"));
+		Click("zc/search/Button_return");
+		Assert.NotNull(GameObject.Find("zc/zp_list"));
+		Assert.Null(GameObject.Find("zc/search"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void JB2_BlankSearchStaysAndNoNetwork()
+	{
+		Open(Jobs, null);
+		Click("zhuye/Button_zhichang");
+		Get<UIInput>("zc/zp_list/input").value = "  ";
+		Click("zc/zp_list/Button_search");
+		Assert.Null(GameObject.Find("zc/search"));
+		Get<UIInput>("zc/zp_list/input").value = "会计";
+		Player.Offline = true;
+		Click("zc/zp_list/Button_search");
+		Assert.Equal("网络不给力，请检查网络", Text("zc/search/tishi"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void JB3_JobDetailsCompanyTabCallAndBack()
+	{
+		Open(Jobs, null);
+		Click("zhuye/Button_zhichang");
+		Click(JobGrid + "/item1");
+		Assert.Null(GameObject.Find("zc/zp_list"));
+		Assert.Equal(("会计", "3500元", "诚信会计事务所", "许昌市魏都区八一路3号", "招1人/大专/经验2年", "五险一金", "做账报税"),
+			(Text("zc/xq/panel/zw/name"), Text("zc/xq/panel/zw/xinzi"), Text("zc/xq/panel/zw/gs"), Text("zc/xq/panel/zw/dizhi"),
+			Text("zc/xq/panel/zw/tiaojian"), Text("zc/xq/panel/zw/fuli"), Text("zc/xq/panel/zw/miaoshu")));
+		Click("zc/xq/Button_gsjs");
+		Assert.Null(GameObject.Find("zc/xq/panel/zw"));
+		Assert.Equal(("诚信会计事务所", "10-20人", "合伙", "财务", "许昌市魏都区八一路3号", "本地会计事务所"),
+			(Text("zc/xq/panel/gs/name"), Text("zc/xq/panel/gs/guimo"), Text("zc/xq/panel/gs/xingzhi"), Text("zc/xq/panel/gs/hangye"),
+			Text("zc/xq/panel/gs/dizhi"), Text("zc/xq/panel/gs/jieshao")));
+		Click("zc/xq/Button_tel");
+		Assert.Equal(new[] { "tel:0374-5667788" }, Player.OpenedUrls);
+		Assert.Null(GameObject.Find("zc/xq/tel_tishi"));
+		Click("zc/xq/Button_return");
+		Assert.NotNull(GameObject.Find("zc/zp_list"));
+		Assert.Null(GameObject.Find("zc/xq"));
+		NoErrors();
+	}
+}
