@@ -180,12 +180,10 @@ public class question_jiazaigengduo : MonoBehaviour  //全部的答题的加载�
 
                     GameObject jzgd = (GameObject)GameObject.Instantiate(Resources.Load("bb_wdtw_jzgd"));
                     jzgd.name = "tw_jzgd";
-                    // The button goes under bb_wdtwUIGrid, the my-questions grid, while the items
-                    // above go under UIGrid_all_bbquestion.
-                    jzgd.transform.parent = GameObject.Find("bb_wdtwUIGrid").transform;
+                    jzgd.transform.parent = GameObject.Find("UIGrid_all_bbquestion").transform;
                     GameObject zc_jzgd = GameObject.Find(jzgd.name);
 
-                    GameObject sp_list = GameObject.Find("bb_wdtwUIGrid");
+                    GameObject sp_list = GameObject.Find("UIGrid_all_bbquestion");
                     int zishu = sp_list.transform.childCount;
                     // Puts the button 200 units per row below the list: with 17 children, y =
                     // -(15)*200-150 = -3150.

@@ -184,4 +184,115 @@ zc/xq/Button_return BoxCollider zp_xiangqing_zplist zp_xiangqing_zplist.zp_xiang
 		Assert.Null(GameObject.Find("zc/xq"));
 		NoErrors();
 	}
+
+	const string Qa = Start + @"
+""UI Root_bangbang""
+""UI Root_bangbang/Button_tw"" BoxCollider daikai_tiwenzhongxin daikai_tiwenzhongxin.bangbangzhuye=""UI Root_bangbang"" daikai_tiwenzhongxin.tiwen_list=""UI Root_bbzx"" daikai_tiwenzhongxin.tishi=""UI Root_bangbang/tishi""
+""UI Root_bangbang/Button_wdtw"" BoxCollider dakaitiwen dakaitiwen.bangbang=""UI Root_bangbang"" dakaitiwen.wdtiwen_list=wdtw dakaitiwen.tishi=""UI Root_bangbang/tishi""
+""UI Root_bangbang/Button_wdhd"" BoxCollider dakai_wodehuida dakai_wodehuida.bb_zhuye=""UI Root_bangbang"" dakai_wodehuida.huida_list=wdhd dakai_wodehuida.tishi=""UI Root_bangbang/tishi""
+""UI Root_bangbang/Button_qtw"" BoxCollider qutiwen qutiwen.bangbagn=""UI Root_bangbang"" qutiwen.tiwen=tiwen qutiwen.shury=tiwen/input qutiwen.tishi=""UI Root_bangbang/tishi"" qutiwen.tiwentu=tiwen/Texture qutiwen.quxiao=tiwen/Texture/quxiao qutiwen.tjts=tiwen/tjtx qutiwen.tjlable=tiwen/tishi
+!""UI Root_bangbang/tishi""
+!""UI Root_bbzx""
+""UI Root_bbzx/jiazai_suoyoubangbang"" jizai_allquestion jizai_allquestion.grid=""UI Root_bbzx/panel/UIGrid_all_bbquestion"" jizai_allquestion.xilaliebiao=""UI Root_bbzx/panel"" jizai_allquestion.tishi=""UI Root_bbzx/tishi"" jizai_allquestion.shuaxin=""UI Root_bbzx/shuaxin""
+""UI Root_bbzx/wdtw_jzgd"" question_jiazaigengduo question_jiazaigengduo.grid=""UI Root_bbzx/panel/UIGrid_all_bbquestion""
+""UI Root_bbzx/panel/UIGrid_all_bbquestion"" UIGrid
+""UI Root_bbzx/panel"" UIPanel
+!""UI Root_bbzx/tishi"" UILabel
+!""UI Root_bbzx/shuaxin""
+""UI Root_bbzx/dao_twxiangqing"" quhuida quhuida.all_question_list=""UI Root_bbzx"" quhuida.huida=""UI Root_bb_question_xiangqing""
+""UI Root_bbzx/Button_return"" BoxCollider huida_fanhui huida_fanhui.huida=""UI Root_bbzx"" huida_fanhui.bb_zhuye=""UI Root_bangbang""
+!""UI Root_bb_question_xiangqing""
+""UI Root_bb_question_xiangqing/jiazai_questionxiangqing"" jiazai_questionxiangqing jiazai_questionxiangqing.pic=""UI Root_bb_question_xiangqing/Window Panel/Scroll View/pic"" jiazai_questionxiangqing.youtu_pic=""UI Root_bb_question_xiangqing/Window Panel/Scroll View/youtu"" jiazai_questionxiangqing.wutu_weizhi=""UI Root_bb_question_xiangqing/Window Panel/Scroll View/wutu"" jiazai_questionxiangqing.hifuqinfqing=""UI Root_bb_question_xiangqing/Window Panel/Scroll View/huifu"" jiazai_questionxiangqing.grid=""UI Root_bb_question_xiangqing/Window Panel/Scroll View/huifu/UIGrid_questionxiangqing"" jiazai_questionxiangqing.xilaliebiao=""UI Root_bb_question_xiangqing/Window Panel""
+""UI Root_bb_question_xiangqing/Window Panel"" UIPanel
+""UI Root_bb_question_xiangqing/Window Panel/Scroll View/wenti_neirong/weti_content/content"" UILabel
+""UI Root_bb_question_xiangqing/Window Panel/Scroll View/wenti_neirong/weti_content/address"" UILabel
+""UI Root_bb_question_xiangqing/Window Panel/Scroll View/wenti_neirong/weti_content/uid"" UILabel
+""UI Root_bb_question_xiangqing/Window Panel/Scroll View/pic"" UITexture BoxCollider xstp_big xstp_big.xstp=""UI Root_bb_question_xiangqing/datu"" xstp_big.xiaotu=""UI Root_bb_question_xiangqing/Window Panel/Scroll View/pic"" xstp_big.datu=""UI Root_bb_question_xiangqing/datu/Texture""
+""UI Root_bb_question_xiangqing/Window Panel/Scroll View/youtu""
+""UI Root_bb_question_xiangqing/Window Panel/Scroll View/wutu""
+""UI Root_bb_question_xiangqing/Window Panel/Scroll View/huifu/UIGrid_questionxiangqing"" UIGrid
+!""UI Root_bb_question_xiangqing/datu""
+""UI Root_bb_question_xiangqing/datu/Texture"" UITexture
+""UI Root_bb_question_xiangqing/Button_sreturn"" BoxCollider twxq_return twxq_return.tiwenxiangqing=""UI Root_bb_question_xiangqing"" twxq_return.wdtw_list=""UI Root_bbzx"" twxq_return.wdhd_list=wdhd twxq_return.xilaliebiao=""UI Root_bb_question_xiangqing/Window Panel""
+""UI Root_bb_question_xiangqing/input"" UIInput
+""UI Root_bb_question_xiangqing/input/Label"" UILabel
+""UI Root_bb_question_xiangqing/Button_huifu"" BoxCollider tijia_huifu tijia_huifu.neirong=""UI Root_bb_question_xiangqing/input"" tijia_huifu.aasfasfasf=""UI Root_bb_question_xiangqing/input/Label""
+!wdtw
+wdtw/jz_wodetiwen bb_jzwdtw bb_jzwdtw.grid=wdtw/panel/bb_wdtwUIGrid bb_jzwdtw.xilaliebiao=wdtw/panel bb_jzwdtw.tishi=wdtw/tishi bb_jzwdtw.shuaxin_tishi=wdtw/shuaxin
+wdtw/wdtw_jzgd bb_wdtw_jzgd bb_wdtw_jzgd.grid=wdtw/panel/bb_wdtwUIGrid
+wdtw/panel UIPanel
+wdtw/panel/bb_wdtwUIGrid UIGrid
+!wdtw/tishi UILabel
+!wdtw/shuaxin
+wdtw/dao_twxiangqing dao_wdtw_xiangqing dao_wdtw_xiangqing.wdtw_list=wdtw dao_wdtw_xiangqing.tiwenqingqing=""UI Root_bb_wdtw_xiangqing""
+wdtw/Button_return BoxCollider wdtw_return wdtw_return.wodetiwe_list=wdtw wdtw_return.bangbangye=""UI Root_bangbang""
+!""UI Root_bb_wdtw_xiangqing""
+""UI Root_bb_wdtw_xiangqing/jiazai_xiangqing"" jiazai_xiangqing jiazai_xiangqing.pic=""UI Root_bb_wdtw_xiangqing/Window Panel/Scroll View/pic"" jiazai_xiangqing.youtu_pic=""UI Root_bb_wdtw_xiangqing/Window Panel/Scroll View/youtu"" jiazai_xiangqing.wutu_weizhi=""UI Root_bb_wdtw_xiangqing/Window Panel/Scroll View/wutu"" jiazai_xiangqing.hifuqinfqing=""UI Root_bb_wdtw_xiangqing/Window Panel/Scroll View/huifu"" jiazai_xiangqing.grid=""UI Root_bb_wdtw_xiangqing/Window Panel/Scroll View/huifu/UIGrid_xiangqing"" jiazai_xiangqing.xilaliebiao=""UI Root_bb_wdtw_xiangqing/Window Panel"" jiazai_xiangqing.yonghuID=""UI Root_bb_wdtw_xiangqing/Window Panel/Scroll View/wenti_neirong/weti_content/uid"" jiazai_xiangqing.shanchu_tishi=""UI Root_bb_wdtw_xiangqing/shanchu_tishi""
+""UI Root_bb_wdtw_xiangqing/Window Panel"" UIPanel
+""UI Root_bb_wdtw_xiangqing/Window Panel/Scroll View/wenti_neirong/weti_content/content"" UILabel
+""UI Root_bb_wdtw_xiangqing/Window Panel/Scroll View/wenti_neirong/weti_content/address"" UILabel
+""UI Root_bb_wdtw_xiangqing/Window Panel/Scroll View/wenti_neirong/weti_content/uid"" UILabel
+""UI Root_bb_wdtw_xiangqing/Window Panel/Scroll View/pic"" UITexture
+""UI Root_bb_wdtw_xiangqing/Window Panel/Scroll View/youtu""
+""UI Root_bb_wdtw_xiangqing/Window Panel/Scroll View/wutu""
+""UI Root_bb_wdtw_xiangqing/Window Panel/Scroll View/huifu/UIGrid_xiangqing"" UIGrid
+""UI Root_bb_wdtw_xiangqing/shanchu_anniu/Button_delt"" BoxCollider shanchu_bbtw shanchu_bbtw.tishi_shanchu=""UI Root_bb_wdtw_xiangqing/shanchu_tishi"" shanchu_bbtw.tishi=""UI Root_bb_wdtw_xiangqing/tishi"" shanchu_bbtw.tishineirong=""UI Root_bb_wdtw_xiangqing/tishi/Label"" shanchu_bbtw.xiangqing=""UI Root_bb_wdtw_xiangqing"" shanchu_bbtw.tiwen_list=wdtw
+!""UI Root_bb_wdtw_xiangqing/shanchu_tishi""
+""UI Root_bb_wdtw_xiangqing/shanchu_tishi/Button_ok"" BoxCollider shanchu_tiwen shanchu_tiwen.shanchu_tishi=""UI Root_bb_wdtw_xiangqing/shanchu_tishi""
+""UI Root_bb_wdtw_xiangqing/shanchu_tishi/Button_no"" BoxCollider quxiao_shanchu_te quxiao_shanchu_te.shanchu_tishi=""UI Root_bb_wdtw_xiangqing/shanchu_tishi""
+""UI Root_bb_wdtw_xiangqing/shanchu_tishi/bg"" BoxCollider shanchuquxiao shanchuquxiao.shanchuqx=""UI Root_bb_wdtw_xiangqing/shanchu_tishi""
+!""UI Root_bb_wdtw_xiangqing/tishi""
+""UI Root_bb_wdtw_xiangqing/tishi/Label"" UILabel
+""UI Root_bb_wdtw_xiangqing/input"" UIInput
+""UI Root_bb_wdtw_xiangqing/input/Label"" UILabel
+""UI Root_bb_wdtw_xiangqing/Button_buchong"" BoxCollider bb_buchongwenti bb_buchongwenti.neirong=""UI Root_bb_wdtw_xiangqing/input"" bb_buchongwenti.aasfasfasf=""UI Root_bb_wdtw_xiangqing/input/Label""
+!wdhd
+wdhd/jiazai_bbhuida jizai_bb_huida jizai_bb_huida.grid=wdhd/panel/UIGrid_wodehuida jizai_bb_huida.xilaliebiao=wdhd/panel jizai_bb_huida.tishi=wdhd/tishi jizai_bb_huida.shuaxin=wdhd/shuaxin
+wdhd/wdtw_jzgd wodehuida_jzgd wodehuida_jzgd.grid=wdhd/panel/UIGrid_wodehuida
+wdhd/panel UIPanel
+wdhd/panel/UIGrid_wodehuida UIGrid
+!wdhd/tishi UILabel
+!wdhd/shuaxin
+wdhd/dao_twxiangqing quhuida quhuida.all_question_list=wdhd quhuida.huida=""UI Root_bb_question_xiangqing""
+!tiwen
+tiwen/input UIInput
+tiwen/Button_tijiao BoxCollider tijiao_bangbang tijiao_bangbang.shuru=tiwen/input tijiao_bangbang.bangbang_ye=""UI Root_bangbang"" tijiao_bangbang.tiwenye=tiwen tijiao_bangbang.tishi_xianshi=tiwen/tishi tijiao_bangbang.tjtx=tiwen/tjtx
+tiwen/Texture UITexture BoxCollider quxiaotupian_qx quxiaotupian_qx.tupian=tiwen/Texture quxiaotupian_qx.quxiaoanniu=tiwen/Texture/quxiao
+!tiwen/Texture/quxiao BoxCollider dianji_quxiao dianji_quxiao.tupian=tiwen/Texture dianji_quxiao.tupian_chuli=tiwen/Button_tijiao
+tiwen/Button_photo BoxCollider diji_huoquzhaopian diji_huoquzhaopian.zhappian=tiwen/Texture
+!tiwen/tjtx
+!tiwen/tishi UILabel
+";
+
+	const string AllGrid = "UI Root_bbzx/panel/UIGrid_all_bbquestion";
+
+	void AddQuestions(int n)
+	{
+		for (int i = 1; i <= n; i++)
+			store.Table("questions").Add(new JsonObject { ["提问ID"] = store.NewId(), ["提问内容"] = "问题" + i, ["提问地址"] = "河南省,许昌市,魏都区", ["提问时间"] = "2015-03-20 10:00", ["提问人"] = "li_ming", ["图片"] = "" });
+	}
+
+	[Fact]
+	public void QA1_AllQuestionsOfTheCityLoadMoreWithPictures()
+	{
+		Open(Qa, "demo_user");
+		AddQuestions(29);
+		Click("UI Root_bangbang/Button_tw");
+		Assert.Null(GameObject.Find("UI Root_bangbang"));
+		Assert.Equal(Enumerable.Range(0, 15).Select(i => "问题" + (29 - i)), Titles(AllGrid, "content"));
+		Click(AllGrid + "/tw_jzgd");
+		Assert.Equal(30, Titles(AllGrid, "content").Length);
+		Click(AllGrid + "/tw_jzgd");
+		var contents = Titles(AllGrid, "content");
+		Assert.Equal(new[] { "许昌哪家火锅好吃？", "魏都区哪里有修自行车的？" }, contents.Skip(29));
+		Assert.Null(GameObject.Find("tw_jzgd"));
+		Assert.Equal(("河南省,许昌市,魏都区", "2015-03-10 08:20", "li_ming", "已有1人回答"),
+			(Text(AllGrid + "/item31/address"), Text(AllGrid + "/item31/time"), Text(AllGrid + "/item31/uid"), Text(AllGrid + "/item31/count")));
+		Assert.Equal("已有1人回答", Text(AllGrid + "/item30/count"));
+		Assert.NotNull(Get<UITexture>(AllGrid + "/item31/Texture").mainTexture);
+		Assert.Null(GameObject.Find(AllGrid + "/item30/Texture"));
+		Click("UI Root_bbzx/Button_return");
+		Assert.NotNull(GameObject.Find("UI Root_bangbang"));
+		NoErrors();
+	}
 }
