@@ -63,7 +63,8 @@ zc/xq/Button_return BoxCollider zp_xiangqing_zplist zp_xiangqing_zplist.zp_xiang
 
 	void Open(string scene, string user)
 	{
-		StartServer();
+		if (store == null) StartServer();
+		Player.Reset();
 		WritePerson(user, "demo123", "河南省", "许昌市", "魏都区");
 		Load(scene);
 		Player.RunUntilIdle();
@@ -259,7 +260,7 @@ tiwen/input UIInput
 tiwen/Button_tijiao BoxCollider tijiao_bangbang tijiao_bangbang.shuru=tiwen/input tijiao_bangbang.bangbang_ye=""UI Root_bangbang"" tijiao_bangbang.tiwenye=tiwen tijiao_bangbang.tishi_xianshi=tiwen/tishi tijiao_bangbang.tjtx=tiwen/tjtx
 tiwen/Texture UITexture BoxCollider quxiaotupian_qx quxiaotupian_qx.tupian=tiwen/Texture quxiaotupian_qx.quxiaoanniu=tiwen/Texture/quxiao
 !tiwen/Texture/quxiao BoxCollider dianji_quxiao dianji_quxiao.tupian=tiwen/Texture dianji_quxiao.tupian_chuli=tiwen/Button_tijiao
-tiwen/Button_photo BoxCollider diji_huoquzhaopian diji_huoquzhaopian.zhappian=tiwen/Texture
+tiwen/Button_photo BoxCollider diji_huoquzhaopian diji_huoquzhaopian.zhappian=tiwen/Texture diji_huoquzhaopian.tupian_chuli=tiwen/Button_tijiao
 !tiwen/tjtx
 !tiwen/tishi UILabel
 ";
@@ -293,6 +294,58 @@ tiwen/Button_photo BoxCollider diji_huoquzhaopian diji_huoquzhaopian.zhappian=ti
 		Assert.Null(GameObject.Find(AllGrid + "/item30/Texture"));
 		Click("UI Root_bbzx/Button_return");
 		Assert.NotNull(GameObject.Find("UI Root_bangbang"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void QA2_AskAQuestionWithAPhoto()
+	{
+		Open(Qa, "demo_user");
+		Click("UI Root_bangbang/Button_qtw");
+		Assert.Null(GameObject.Find("UI Root_bangbang"));
+		Click("tiwen/Button_photo");
+		Assert.NotNull(Get<UITexture>("tiwen/Texture").mainTexture);
+		Click("tiwen/Texture");
+		Click("tiwen/Texture/quxiao");
+		Assert.Null(Get<UITexture>("tiwen/Texture").mainTexture);
+		Assert.Null(GameObject.Find("tiwen/Texture/quxiao"));
+		Click("tiwen/Button_photo");
+		Get<UIInput>("tiwen/input").value = "哪里能买到\"胡辣汤\"？";
+		Click("tiwen/Button_tijiao");
+		Assert.NotNull(GameObject.Find("UI Root_bangbang"));
+		Assert.Null(GameObject.Find("tiwen"));
+		var q = store.Table("questions").Last();
+		Assert.Equal(("哪里能买到“胡辣汤“？", "河南省,许昌市,魏都区", "demo_user"), ((string)q["提问内容"], (string)q["提问地址"], (string)q["提问人"]));
+		Assert.StartsWith("64656d6f5f75736572_", (string)q["图片"]);
+		Assert.Equal(AndroidActivity.BlankPng, store.File((string)q["图片"]));
+
+		Click("UI Root_bangbang/Button_tw");
+		Assert.Equal("哪里能买到“胡辣汤“？", Text(AllGrid + "/item1/content"));
+		Assert.Equal(AndroidActivity.BlankPng, ((Texture2D)Get<UITexture>(AllGrid + "/item1/Texture").mainTexture).data);
+		NoErrors();
+	}
+
+	[Fact]
+	public void QA2_AskingNeedsALoginTextAndTheServer()
+	{
+		Open(Qa, null);
+		Click("UI Root_bangbang/Button_qtw");
+		Assert.NotNull(GameObject.Find("UI Root_bangbang/tishi"));
+		Assert.Null(GameObject.Find("tiwen"));
+
+		Open(Qa, "ghost");
+		Click("UI Root_bangbang/Button_qtw");
+		Get<UIInput>("tiwen/input").value = "  ";
+		Click("tiwen/Button_tijiao");
+		Assert.Equal("提问内容不能为空", Text("tiwen/tishi"));
+		Get<UIInput>("tiwen/input").value = "有人吗";
+		Click("tiwen/Button_tijiao");
+		Assert.Equal("{\"result\":\"300\"}提交失败，请重新提交", Text("tiwen/tishi"));
+		Player.Offline = true;
+		Click("tiwen/Button_tijiao");
+		Assert.Equal("网络错误", Text("tiwen/tishi"));
+		Assert.NotNull(GameObject.Find("tiwen"));
+		Assert.Equal(3, store.Table("questions").Count);
 		NoErrors();
 	}
 }

@@ -57,6 +57,7 @@ namespace UnityEngine
 	{
 		public readonly byte[] data;
 		public Texture2D(byte[] data) { this.data = data; }
+		public byte[] EncodeToPNG() { return data; }
 	}
 
 	public class TextAsset : Object
