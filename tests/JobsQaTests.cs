@@ -267,10 +267,10 @@ tiwen/Button_photo BoxCollider diji_huoquzhaopian diji_huoquzhaopian.zhappian=ti
 
 	const string AllGrid = "UI Root_bbzx/panel/UIGrid_all_bbquestion";
 
-	void AddQuestions(int n)
+	void AddQuestions(int n, string asker = "li_ming")
 	{
 		for (int i = 1; i <= n; i++)
-			store.Table("questions").Add(new JsonObject { ["提问ID"] = store.NewId(), ["提问内容"] = "问题" + i, ["提问地址"] = "河南省,许昌市,魏都区", ["提问时间"] = "2015-03-20 10:00", ["提问人"] = "li_ming", ["图片"] = "" });
+			store.Table("questions").Add(new JsonObject { ["提问ID"] = store.NewId(), ["提问内容"] = "问题" + i, ["提问地址"] = "河南省,许昌市,魏都区", ["提问时间"] = "2015-03-20 10:00", ["提问人"] = asker, ["图片"] = "" });
 	}
 
 	[Fact]
@@ -346,6 +346,75 @@ tiwen/Button_photo BoxCollider diji_huoquzhaopian diji_huoquzhaopian.zhappian=ti
 		Assert.Equal("网络错误", Text("tiwen/tishi"));
 		Assert.NotNull(GameObject.Find("tiwen"));
 		Assert.Equal(3, store.Table("questions").Count);
+		NoErrors();
+	}
+
+	const string MyGrid = "wdtw/panel/bb_wdtwUIGrid", Mine = "UI Root_bb_wdtw_xiangqing";
+
+	[Fact]
+	public void QA3_MyQuestionsLoadMoreAndDeleteOne()
+	{
+		Open(Qa, "demo_user");
+		AddQuestions(15, "demo_user");
+		Click("UI Root_bangbang/Button_wdtw");
+		Assert.Equal(Enumerable.Range(0, 15).Select(i => "问题" + (15 - i)), Titles(MyGrid, "content"));
+		Assert.Null(GameObject.Find(MyGrid + "/item1/Sprite_s"));
+		Assert.NotNull(GameObject.Find(MyGrid + "/item2/Sprite_s"));
+		Click(MyGrid + "/tw_jzgd");
+		Assert.Equal(new[] { "问题1", "许昌哪家火锅好吃？" }, Titles(MyGrid, "content").Skip(14));
+		Assert.Equal(("已有1人回答", "demo_user"), (Text(MyGrid + "/item16/count"), Text(MyGrid + "/item16/uid")));
+		Assert.Null(GameObject.Find("tw_jzgd"));
+
+		Click(MyGrid + "/item16");
+		Assert.Null(GameObject.Find("wdtw"));
+		Assert.Equal("许昌哪家火锅好吃？", Text(Mine + "/Window Panel/Scroll View/wenti_neirong/weti_content/content"));
+		Click(Mine + "/shanchu_anniu/Button_delt");
+		Click(Mine + "/shanchu_tishi/Button_no");
+		Click(Mine + "/shanchu_anniu/Button_delt");
+		Click(Mine + "/shanchu_tishi/bg");
+		Assert.Null(GameObject.Find(Mine + "/shanchu_tishi"));
+		Click(Mine + "/shanchu_anniu/Button_delt");
+		Assert.True(Player.Click(Go(Mine + "/shanchu_tishi/Button_ok")));
+		Player.Run(0.5f);
+		Assert.Equal("删除成功", Text(Mine + "/tishi/Label"));
+		Player.RunUntilIdle();
+		Assert.Null(GameObject.Find(Mine));
+		Assert.Equal(15, Titles(MyGrid, "content").Length);
+		Assert.DoesNotContain(store.Table("questions"), q => (string)q["提问ID"] == "2");
+		Assert.DoesNotContain(store.Table("answers"), a => (string)a["提问ID"] == "2");
+		Click("wdtw/Button_return");
+		Assert.NotNull(GameObject.Find("UI Root_bangbang"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void QA3_NewUserHasNoQuestionsDeleteFailsAndNoNetwork()
+	{
+		Open(Qa, null);
+		Click("UI Root_bangbang/Button_wdtw");
+		Assert.NotNull(GameObject.Find("UI Root_bangbang/tishi"));
+		Assert.Null(GameObject.Find("wdtw"));
+		Assert.Contains("200", Post("Type", "MeInsert", "Key", "k", "Uid", "xiaowang", "Pwd", "123456", "Mail", "xw@mail.example", "Phone", "13800000001", "QQ", "1"));
+		Open(Qa, "xiaowang");
+		Click("UI Root_bangbang/Button_wdtw");
+		Assert.Equal("暂无信息", Text("wdtw/tishi"));
+
+		Open(Qa, "demo_user");
+		Click("UI Root_bangbang/Button_wdtw");
+		Click(MyGrid + "/item1");
+		store.Table("questions").RemoveAll(q => (string)q["提问ID"] == "2");
+		Click(Mine + "/shanchu_anniu/Button_delt");
+		Click(Mine + "/shanchu_tishi/Button_ok");
+		Assert.Equal("删除失败", Text(Mine + "/tishi/Label"));
+		Player.Offline = true;
+		Click(Mine + "/shanchu_anniu/Button_delt");
+		Click(Mine + "/shanchu_tishi/Button_ok");
+		Assert.Equal("删除失败", Text(Mine + "/tishi/Label"));
+		Assert.NotNull(GameObject.Find(Mine));
+		Open(Qa, "demo_user");
+		Player.Offline = true;
+		Click("UI Root_bangbang/Button_wdtw");
+		Assert.Equal("网络不给力，请检查网络", Text("wdtw/tishi"));
 		NoErrors();
 	}
 }
