@@ -33,6 +33,7 @@ public class quhuida : MonoBehaviour {
         UILabel dizhi_label = (UILabel)GameObject.Find("UI Root_bb_question_xiangqing/Window Panel/Scroll View/wenti_neirong/weti_content/address").GetComponent<UILabel>();
         dizhi_label.text = address;
         UILabel tiwenren_label = (UILabel)GameObject.Find("UI Root_bb_question_xiangqing/Window Panel/Scroll View/wenti_neirong/weti_content/uid").GetComponent<UILabel>();
+        tiwenren_label.text = uid;
         // The parent's name is handed to the return button so going back can tell which list
         // opened the view.
         string fuji_name = base.gameObject.transform.parent.name;

@@ -417,4 +417,113 @@ tiwen/Button_photo BoxCollider diji_huoquzhaopian diji_huoquzhaopian.zhappian=ti
 		Assert.Equal("网络不给力，请检查网络", Text("wdtw/tishi"));
 		NoErrors();
 	}
+
+	const string Q = "UI Root_bb_question_xiangqing", QView = Q + "/Window Panel/Scroll View", QGrid = QView + "/huifu/UIGrid_questionxiangqing";
+
+	[Fact]
+	public void QA4_AQuestionWithItsPictureAndAnswersAnswerItAndBack()
+	{
+		Open(Qa, "demo_user");
+		Click("UI Root_bangbang/Button_tw");
+		Click(AllGrid + "/item2");
+		Assert.Null(GameObject.Find("UI Root_bbzx"));
+		Assert.Equal(("魏都区哪里有修自行车的？", "河南省,许昌市,魏都区", "li_ming"), (Text(QView + "/wenti_neirong/weti_content/content"),
+			Text(QView + "/wenti_neirong/weti_content/address"), Text(QView + "/wenti_neirong/weti_content/uid")));
+		Assert.Equal(new[] { "七一路口有一家，修得快" }, Titles(QGrid, "content"));
+		Assert.Equal(("demo_user", ""), (Text(QGrid + "/item1/uid"), Text(QGrid + "/item1/count")));
+		Assert.NotNull(Get<UITexture>(QGrid + "/item1/Texture").mainTexture);
+		var pic = Get<UITexture>(QView + "/pic").mainTexture;
+		Assert.NotNull(pic);
+		Click(QView + "/pic");
+		Assert.Same(pic, Get<UITexture>(Q + "/datu/Texture").mainTexture);
+
+		Get<UIInput>(Q + "/input").value = "文峰路也有";
+		Click(Q + "/Button_huifu");
+		Assert.Equal("", Get<UIInput>(Q + "/input").value);
+		Assert.Equal(new[] { "七一路口有一家，修得快", "文峰路也有" }, Titles(QGrid, "content"));
+		Assert.Equal(("demo_user", "河南省,许昌市,魏都区"), (Text(QGrid + "/item2/uid"), Text(QGrid + "/item2/address")));
+		Click(Q + "/Button_sreturn");
+		Assert.Null(GameObject.Find(Q));
+		Assert.NotNull(GameObject.Find("UI Root_bbzx"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void QA4_AddToMyQuestion()
+	{
+		Open(Qa, "demo_user");
+		Click("UI Root_bangbang/Button_wdtw");
+		Click(MyGrid + "/item1");
+		var view = Mine + "/Window Panel/Scroll View";
+		Assert.Equal(("许昌哪家火锅好吃？", "demo_user"), (Text(view + "/wenti_neirong/weti_content/content"), Text(view + "/wenti_neirong/weti_content/uid")));
+		Assert.Null(GameObject.Find(view + "/pic"));
+		Get<UIInput>(Mine + "/input").value = "不要太贵的";
+		Click(Mine + "/Button_buchong");
+		Assert.Equal(("", " 补充问题"), (Get<UIInput>(Mine + "/input").value, Text(Mine + "/input/Label")));
+		var grid = view + "/huifu/UIGrid_xiangqing";
+		Assert.Equal(new[] { "老街火锅不错", "最好是微辣的", "不要太贵的" }, Titles(grid, "content"));
+		Assert.Equal(new[] { "li_ming", "(问题补充)", "(问题补充)" }, Titles(grid, "uid"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void QA4_NoAnswersYetBlankAnswerAndNoNetwork()
+	{
+		Open(Qa, "demo_user");
+		AddQuestions(1);
+		Click("UI Root_bangbang/Button_tw");
+		Click(AllGrid + "/item1");
+		Assert.Equal(new[] { "item1" }, Go(QGrid).GetComponentsInChildren<Transform>().Skip(1).Select(t => t.name));
+		Get<UIInput>(Q + "/input").value = "  ";
+		Click(Q + "/Button_huifu");
+		Assert.Equal("  ", Get<UIInput>(Q + "/input").value);
+		Player.Offline = true;
+		Get<UIInput>(Q + "/input").value = "没人知道吗";
+		Click(Q + "/Button_huifu");
+		Assert.Equal("没人知道吗", Get<UIInput>(Q + "/input").value);
+		Assert.Equal(3, store.Table("answers").Count);
+		NoErrors();
+	}
+
+	const string Wdhd = "wdhd/panel/UIGrid_wodehuida";
+
+	[Fact]
+	public void QA5_MyAnswersLoadMoreOpenOneAndBack()
+	{
+		Open(Qa, "demo_user");
+		AddQuestions(15);
+		foreach (var q in store.Table("questions").Skip(3))
+			store.Table("answers").Add(new JsonObject { ["回答ID"] = store.NewId(), ["提问ID"] = (string)q["提问ID"], ["回答内容"] = "我知道", ["回答地址"] = "河南省,许昌市,魏都区", ["回答时间"] = "2015-03-21 10:00", ["回答人"] = "demo_user", ["图片"] = "" });
+		Click("UI Root_bangbang/Button_wdhd");
+		Assert.Null(GameObject.Find("UI Root_bangbang"));
+		Assert.Equal(Enumerable.Range(0, 15).Select(i => "问题" + (15 - i)), Titles(Wdhd, "content"));
+		Click(Wdhd + "/tw_jzgd");
+		Assert.Equal("魏都区哪里有修自行车的？", Titles(Wdhd, "content").Last());
+		Assert.Equal("已有1人回答", Text(Wdhd + "/item16/count"));
+		Assert.NotNull(Get<UITexture>(Wdhd + "/item16/Texture").mainTexture);
+		Assert.Null(GameObject.Find("tw_jzgd"));
+		Click(Wdhd + "/item16");
+		Assert.Equal("li_ming", Text(QView + "/wenti_neirong/weti_content/uid"));
+		Click(Q + "/Button_sreturn");
+		Assert.Null(GameObject.Find(Q));
+		Assert.NotNull(GameObject.Find("wdhd"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void QA5_MyAnswersNeedALoginNewUserNoNetwork()
+	{
+		Open(Qa, null);
+		Click("UI Root_bangbang/Button_wdhd");
+		Assert.NotNull(GameObject.Find("UI Root_bangbang/tishi"));
+		Assert.Null(GameObject.Find("wdhd"));
+		Open(Qa, "xiaowang");
+		Click("UI Root_bangbang/Button_wdhd");
+		Assert.Equal("暂无信息", Text("wdhd/tishi"));
+		Open(Qa, "xiaowang");
+		Player.Offline = true;
+		Click("UI Root_bangbang/Button_wdhd");
+		Assert.Equal("网络不给力，请检查网络", Text("wdhd/tishi"));
+		NoErrors();
+	}
 }
