@@ -298,6 +298,25 @@ tiwen/Button_photo BoxCollider diji_huoquzhaopian diji_huoquzhaopian.zhappian=ti
 	}
 
 	[Fact]
+	public void QA1_NeedsALoginNoQuestionsInTheCityNoNetwork()
+	{
+		Open(Qa, null);
+		Click("UI Root_bangbang/Button_tw");
+		Assert.NotNull(GameObject.Find("UI Root_bangbang/tishi"));
+		Assert.Null(GameObject.Find("UI Root_bbzx"));
+		Open(Qa, "demo_user");
+		var region = Get<diqu_xinxi>("quanjudizhi_xinxi");
+		(region.sheng, region.shi, region.xian) = ("河北省", "石家庄市", "长安区");
+		Click("UI Root_bangbang/Button_tw");
+		Assert.Equal("暂无信息", Text("UI Root_bbzx/tishi"));
+		Click("UI Root_bbzx/Button_return");
+		Player.Offline = true;
+		Click("UI Root_bangbang/Button_tw");
+		Assert.Equal("网络不给力，请检查网络", Text("UI Root_bbzx/tishi"));
+		NoErrors();
+	}
+
+	[Fact]
 	public void QA2_AskAQuestionWithAPhoto()
 	{
 		Open(Qa, "demo_user");
