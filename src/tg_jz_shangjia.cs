@@ -59,6 +59,10 @@ public class tg_jz_shangjia : MonoBehaviour
         Province = zhengtixinxi.sheng;
         City = zhengtixinxi.shi;
         County = zhengtixinxi.xian;
+        // The load-more row goes on from page 2 of this same keyword.
+        yhq_sj_jzgd gengduo = GameObject.Find("yhqsj_jzgd").GetComponent<yhq_sj_jzgd>();
+        gengduo.page = 2;
+        gengduo.keyword = keyword;
 
         // Resets the scroll view to the top; the clip offset and panel position move in opposite
         // directions so the content stays in place.
@@ -184,7 +188,7 @@ public class tg_jz_shangjia : MonoBehaviour
                     chuancan.sjd_name = (string)jdItems[i]["店名"];
                     chuancan.sj_tel = (string)jdItems[i]["手机"];
                     chuancan.yhqID = (string)jdItems[i]["优惠券ID"];
-                    chuancan.xf_tishi = (string)jdItems[i]["消费提示"];
+                    chuancan.xf_tishi = (string)jdItems[i]["消费提醒"];
                     chuancan.sj_address = (string)jdItems[i]["详细地址"];
                     chuancan.price = (string)jdItems[i]["优惠价格"];
 

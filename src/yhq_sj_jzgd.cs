@@ -53,8 +53,9 @@ public class yhq_sj_jzgd : MonoBehaviour
         form.AddField("KeyWord", keyword);
         form.AddField("Field", "商家ID");
         form.AddField("OrderType", "Desc");
-        form.AddField("Page", 1);
+        form.AddField("Page", page);
         form.AddField("PageSize", "15");
+        page++;
         form.AddField("Province", Province);
         form.AddField("City", City);
         form.AddField("County", County);
@@ -146,7 +147,7 @@ public class yhq_sj_jzgd : MonoBehaviour
                     chuancan.sjd_name = (string)jdItems[i]["店名"];
                     chuancan.sj_tel = (string)jdItems[i]["手机"];
                     chuancan.yhqID = (string)jdItems[i]["优惠券ID"];
-                    chuancan.xf_tishi = (string)jdItems[i]["消费提示"];
+                    chuancan.xf_tishi = (string)jdItems[i]["消费提醒"];
                     chuancan.sj_address = (string)jdItems[i]["详细地址"];
                     chuancan.price = (string)jdItems[i]["优惠价格"];
                     item.transform.localPosition = new Vector3(1000, 10000, 0);

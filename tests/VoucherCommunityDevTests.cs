@@ -1,0 +1,147 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Vouchers (CP1, CP2), promotions (CP3), community delivery (CM1) and the developer screens (DV1).</summary>
+public class VoucherCommunityDevTests : JobTest
+{
+	const string Base = @"
+panduandenglu Person_Msg
+quanjudizhi_xinxi diqu_xinxi diqu_xinxi.xianshixianqu=quanjudizhi_xinxi/Label
+quanjudizhi_xinxi/Label UILabel
+";
+
+	/// <summary>Builds the scene; "~" stands for the quoted root name given.</summary>
+	static void Scene(string text, string root = "UI Root_tuangou_sj") { Load((Base + text).Replace("~", "\"" + root + "\"")); Player.RunUntilIdle(); }
+
+	/// <summary>The label under each row of a grid, in order.</summary>
+	static List<string> Rows(string grid, string label = "dianming")
+	{
+		var t = Go(grid).transform;
+		return Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).Find(label)).Where(l => l != null).Select(l => l.GetComponent<UILabel>().text).ToList();
+	}
+
+	static bool Active(string path) { return GameObject.Find(path) != null; }
+
+	// The picker's category buttons: name, keyword.
+	static string Picker(params string[] buttons)
+	{
+		var s = "";
+		for (int i = 0; i < buttons.Length; i += 2)
+			s += "~/xuanze/wm_tgfl_UIGrid/" + buttons[i] + " tg_fenlei_xz BoxCollider tg_fenlei_xz.keyword=" + buttons[i + 1] + " tg_fenlei_xz.tg_xuanze=~/xuanze tg_fenlei_xz.yhq=~/yhq tg_fenlei_xz.yhxx=~/yhxx tg_fenlei_xz.ziji=~/tab/yhq tg_fenlei_xz.yhxx_l=~/tab/yhxx\n"
+				+ "~/xuanze/wm_tgfl_UIGrid/" + buttons[i] + "/Label UILabel UILabel.text=" + buttons[i + 1] + "\n";
+		return s;
+	}
+
+	static readonly string Vouchers = Picker("Button_all", "全部", "Button_ms", "美食", "Button_jd", "酒店", "Button_dy", "电影", "Button_xx", "休闲", "Button_lr", "丽人", "Button_KTV", "KTV") + @"
+~/sjtg_jz tg_jz_shangjia tg_jz_shangjia.grid=~/yhq/list/wm_sjyhq_UIGrid tg_jz_shangjia.xilaliebiao=~/yhq/list tg_jz_shangjia.tishi_xiaoxi=~/yhq/tishi tg_jz_shangjia.shuaxin_tishi=~/yhq/shuaxin tg_jz_shangjia.yhquan=~/yhq tg_jz_shangjia.yhxx=~/yhxx tg_jz_shangjia.qbyhq=~/tab/yhq tg_jz_shangjia.sxl=~/tab/xian tg_jz_shangjia.qbyhxx=~/tab/yhxx
+~/yhqsj_jzgd yhq_sj_jzgd yhq_sj_jzgd.grid=~/yhq/list/wm_sjyhq_UIGrid
+~/yhq/list/wm_sjyhq_UIGrid UIGrid
+~/yhq/list UIPanel
+!~/yhq/tishi UILabel
+~/yhq/shuaxin
+!~/yhxx
+~/tab/yhq UILabel
+~/tab/xian UISprite
+~/tab/yhxx UILabel
+~/Button_tgxuanze/Label UILabel
+~/shang_xia_Sprite UISprite
+~/shangjia
+~/Button_weixiafei youhuiquan BoxCollider youhuiquan.shangjia=~/shangjia youhuiquan.youhuiq=~/yhq youhuiquan.xuanzexianshi=~/Button_tgxuanze/Label youhuiquan.all=~/xuanze/wm_tgfl_UIGrid/Button_all youhuiquan.ms=~/xuanze/wm_tgfl_UIGrid/Button_ms youhuiquan.jd=~/xuanze/wm_tgfl_UIGrid/Button_jd youhuiquan.dy=~/xuanze/wm_tgfl_UIGrid/Button_dy youhuiquan.xx=~/xuanze/wm_tgfl_UIGrid/Button_xx youhuiquan.lr=~/xuanze/wm_tgfl_UIGrid/Button_lr youhuiquan.KTV=~/xuanze/wm_tgfl_UIGrid/Button_KTV
+sjyhq_xq yhqsj_to_xq yhqsj_to_xq.tg_dianpu=~ yhqsj_to_xq.youhuiquanxinxi=djqxq
+!djqxq
+djqxq/shangjia_ming UILabel
+djqxq/shangjia_dizhi UILabel
+djqxq/xiaofeitishi UILabel
+djqxq/price UILabel
+djqxq/yhq_xq_tupian UITexture youhuiquan_jztupian
+djqxq/Button_lijiqianggou dianjilingqu_djq BoxCollider dianjilingqu_djq.tishi=djqxq/tishi dianjilingqu_djq.tishixiaoxi=djqxq/tishi/Label
+!djqxq/tishi
+djqxq/tishi/Label UILabel
+djqxq/Button_tel dijia_dadianhua BoxCollider dijia_dadianhua.calltel=djqxq/calltel
+!djqxq/calltel
+djqxq/calltel/Button_call suercall_tel BoxCollider suercall_tel.calltel=djqxq/calltel suercall_tel.aaa=djqxq/Button_tel
+djqxq/Button_fanhui fahui BoxCollider fahui.daijinquanxiangqing=djqxq fahui.djqlist=~
+";
+
+	const string VGrid = "UI Root_tuangou_sj/yhq/list/wm_sjyhq_UIGrid";
+
+	[Fact]
+	public void CP1_VouchersByCategoryLoadMoreDetailClaimAndCall()
+	{
+		StartServer();
+		WritePerson("demo_user", "demo123", "河南省", "许昌市", "魏都区");
+		Scene(Vouchers);
+
+		Click("UI Root_tuangou_sj/Button_weixiafei");
+		var all = Rows(VGrid);
+		Assert.Equal(15, all.Count);
+		Assert.Equal("麦霸KTV", all[0]);
+		Assert.True(Active("sjtg_jzgd"));
+		Assert.NotNull(Get<UITexture>(VGrid + "/item1/UItex").mainTexture);
+		Assert.Equal("代金券", Text("UI Root_tuangou_sj/Button_tgxuanze/Label"));
+
+		Click("sjtg_jzgd");
+		Assert.Equal(new[] { "胖东来餐厅", "春都饺子馆", "老许昌烩面" }, Rows(VGrid).Skip(15));
+		Assert.False(Active("sjtg_jzgd"));
+
+		Click("UI Root_tuangou_sj/xuanze/wm_tgfl_UIGrid/Button_ms");
+		Assert.Equal("老街炖菜", Rows(VGrid)[0]);
+		Assert.Equal("美食", Text("UI Root_tuangou_sj/Button_tgxuanze/Label"));
+		Assert.False(Active("UI Root_tuangou_sj/xuanze"));
+		Click("sjtg_jzgd");
+		var food = Rows(VGrid);
+		Assert.Equal(16, food.Count);
+		Assert.Equal("老许昌烩面", food[15]);
+
+		Click(VGrid + "/item1");
+		Assert.False(Active("UI Root_tuangou_sj"));
+		Assert.Equal("老街炖菜", Text("djqxq/shangjia_ming"));
+		Assert.Equal("魏都区示例路16号", Text("djqxq/shangjia_dizhi"));
+		Assert.Equal("每桌限用一张，节假日通用", Text("djqxq/xiaofeitishi"));
+		Assert.Equal("￥ 95", Text("djqxq/price"));
+		Assert.NotNull(Get<UITexture>("djqxq/yhq_xq_tupian").mainTexture);
+
+		Click("djqxq/Button_lijiqianggou");
+		Assert.Equal("已成功获取，请到个人中心查看", Text("djqxq/tishi/Label"));
+		Assert.Single(store.Table("user_vouchers"), r => (string)r["用户名"] == "demo_user" && (string)r["优惠券ID"] == "16");
+		Click("djqxq/Button_lijiqianggou");
+		Assert.Equal("你已有该类型的代金券未消费", Text("djqxq/tishi/Label"));
+
+		Click("djqxq/Button_tel");
+		Click("djqxq/calltel/Button_call");
+		Assert.Equal("tel:13800001016", Player.OpenedUrls.Single());
+		Assert.False(Active("djqxq/calltel"));
+
+		Click("djqxq/Button_fanhui");
+		Assert.False(Active("djqxq"));
+		Assert.Equal("麦霸KTV", Rows(VGrid)[0]);
+		NoErrors();
+	}
+
+	[Fact]
+	public void CP1_NoVouchersNoNetworkAndClaimWithoutLogin()
+	{
+		StartServer();
+		WritePerson(null, "", "河北省", "石家庄市", "长安区");
+		Scene(Vouchers);
+		Click("UI Root_tuangou_sj/Button_weixiafei");
+		Assert.Equal("暂无信息", Text("UI Root_tuangou_sj/yhq/tishi"));
+
+		var region = Get<diqu_xinxi>("quanjudizhi_xinxi");
+		(region.sheng, region.shi, region.xian) = ("河南省", "许昌市", "魏都区");
+		Click("UI Root_tuangou_sj/Button_weixiafei");
+		Click(VGrid + "/item1");
+		Click("djqxq/Button_lijiqianggou");
+		Assert.Equal("请先登录", Text("djqxq/tishi/Label"));
+
+		var person = Get<Person_Msg>("panduandenglu");
+		(person.shifoudenglu, person.username) = (true, "demo_user");
+		Player.Offline = true;
+		Click("djqxq/Button_lijiqianggou");
+		Assert.Equal("网络错误，请重新点击", Text("djqxq/tishi/Label"));
+		Click("djqxq/Button_fanhui");
+		Assert.Equal("网络不给力", Text("UI Root_tuangou_sj/yhq/tishi"));
+		Assert.Empty(Rows(VGrid));
+		NoErrors();
+	}
+}
