@@ -144,4 +144,108 @@ djqxq/Button_fanhui fahui BoxCollider fahui.daijinquanxiangqing=djqxq fahui.djql
 		Assert.Empty(Rows(VGrid));
 		NoErrors();
 	}
+
+	const string MyVouchers = @"
+grzx
+grzx/Button_djq dao_daijiquan BoxCollider dao_daijiquan.grzx=grzx dao_daijiquan.wode_djq=~ dao_daijiquan.xianshi_huangse=grzx/Button_djq/Label dao_daijiquan.sfdl=panduandenglu dao_daijiquan.dltishi=grzx/tishi
+grzx/Button_djq/Label UILabel
+!grzx/tishi UILabel
+!~
+~/user_yhq_jz jizai_yhq jizai_yhq.grid=~/list/UIGrid_huodeyouhu jizai_yhq.xilaliebiao=~/list jizai_yhq.meiyoujiegou=~/meiyou
+~/jzgd_user_yhq jzgd_yhq jzgd_yhq.grid=~/list/UIGrid_huodeyouhu
+~/list/UIGrid_huodeyouhu UIGrid
+~/list UIPanel
+!~/meiyou
+~/Button_wsy yishiyong_yhq BoxCollider yishiyong_yhq.ziji=~/Button_wsy/Label yishiyong_yhq.qita=~/Button_ysy/Label
+~/Button_wsy/Label UILabel
+~/Button_ysy yishiyong_yhq BoxCollider yishiyong_yhq.shifoushiyong=true yishiyong_yhq.ziji=~/Button_ysy/Label yishiyong_yhq.qita=~/Button_wsy/Label
+~/Button_ysy/Label UILabel
+~/Button_fanhui yhq_fanhui BoxCollider yhq_fanhui.use_yhq=~ yhq_fanhui.grzx=grzx
+~/dakaishanchu daikaishanchu daikaishanchu.shanchuye=~/shanchuye
+!~/shanchuye
+~/shanchuye/""Scroll View""/Texture/Button_sure d_shanchu_sure BoxCollider d_shanchu_sure.grid=~/list/UIGrid_huodeyouhu d_shanchu_sure.ziji=~/shanchuye d_shanchu_sure.xianshi=~/list
+~/shanchuye/""Scroll View""/Texture/Button_no NO_shanchu BoxCollider NO_shanchu.shanchu=~/shanchuye
+~/user_yhq_tiaozhuan user_yhq_tiaozhuan user_yhq_tiaozhuan.yonghu_xq=""UI Root_user_youhuixiangqing"" user_yhq_tiaozhuan.yhq_list=~
+!""UI Root_user_youhuixiangqing""
+""UI Root_user_youhuixiangqing/tishi"" UILabel
+""UI Root_user_youhuixiangqing/jiazhi"" UILabel
+""UI Root_user_youhuixiangqing/jiezhiriqi"" UILabel
+""UI Root_user_youhuixiangqing/yanzhenma"" UILabel
+""UI Root_user_youhuixiangqing/title/zhuangtai"" UILabel
+""UI Root_user_youhuixiangqing/title/t1"" UILabel
+""UI Root_user_youhuixiangqing/Button_fanhui"" xinxi_fanhui BoxCollider xinxi_fanhui.yhq_xq=""UI Root_user_youhuixiangqing"" xinxi_fanhui.yhq_list=~
+";
+
+	const string MGrid = "UIGrid_huodeyouhu", Sure = "shanchuye/Scroll View/Texture/Button_sure", Xq = "UI Root_user_youhuixiangqing/";
+
+	[Fact]
+	public void CP2_MyVouchersUnusedUsedLoadMoreDetailDelete()
+	{
+		StartServer();
+		for (int id = 1; id <= 16; id++) Assert.Contains("200", Post("Key", "k", "Type", "VoucherMake", "CouponID", id.ToString(), "Uname", "bob"));
+		WritePerson("bob", "pw", "河南省", "许昌市", "魏都区");
+		Scene(MyVouchers, "UI Root_wdyhq");
+
+		Click("grzx/Button_djq");
+		Assert.False(Active("grzx"));
+		Assert.Equal(15, Rows(MGrid).Count);
+		Assert.Equal("老街炖菜", Rows(MGrid)[0]);
+		Click("user_yhq_jzgd");
+		Assert.Equal(16, Rows(MGrid).Count);
+		Assert.Equal("老许昌烩面", Rows(MGrid)[15]);
+		Assert.False(Active("user_yhq_jzgd"));
+
+		Click(MGrid + "/item1");
+		Assert.False(Active("UI Root_wdyhq"));
+		var serial = (string)store.Table("user_vouchers").Single(r => (string)r["用户名"] == "bob" && (string)r["优惠券ID"] == "16")["序列号"];
+		Assert.Equal(("每桌限用一张，节假日通用", "95", "2030-12-31", "验证码：   " + serial, "未使用", "老街炖菜"),
+			(Text(Xq + "tishi"), Text(Xq + "jiazhi"), Text(Xq + "jiezhiriqi"), Text(Xq + "yanzhenma"), Text(Xq + "title/zhuangtai"), Text(Xq + "title/t1")));
+		Click(Xq + "Button_fanhui");
+		Assert.False(Active("UI Root_user_youhuixiangqing"));
+
+		Click(MGrid + "/item3/shanchu");
+		Click("shanchuye/Scroll View/Texture/Button_no");
+		Assert.False(Active("shanchuye"));
+		Click(MGrid + "/item2/shanchu");
+		Click(Sure);
+		Assert.False(Active("shanchuye"));
+		Assert.DoesNotContain("面点王", Rows(MGrid));
+		Assert.Equal(15, Rows(MGrid).Count);
+		Assert.Equal(15, store.Table("user_vouchers").Count(r => (string)r["用户名"] == "bob"));
+
+		foreach (var r in store.Table("user_vouchers").Where(r => (string)r["用户名"] == "bob" && int.Parse((string)r["优惠券ID"]) <= 2)) r["状态"] = "已使用";
+		Click("UI Root_wdyhq/Button_ysy");
+		Assert.Equal(new[] { "春都饺子馆", "老许昌烩面" }, Rows(MGrid));
+		Click("UI Root_wdyhq/Button_wsy");
+		Assert.Equal(13, Rows(MGrid).Count);
+
+		var grid = Go(MGrid).transform;
+		Click("UI Root_wdyhq/Button_fanhui");
+		Assert.True(Active("grzx"));
+		Assert.False(Active("UI Root_wdyhq"));
+		Assert.Equal(0, grid.childCount);
+		NoErrors();
+	}
+
+	[Fact]
+	public void CP2_LoginFirstNoNetworkAndNoVouchers()
+	{
+		StartServer();
+		WritePerson(null, "", "河南省", "许昌市", "魏都区");
+		Scene(MyVouchers, "UI Root_wdyhq");
+		Click("grzx/Button_djq");
+		Assert.Equal("请先登陆或注册", Text("grzx/tishi"));
+		Assert.False(Active("UI Root_wdyhq"));
+
+		var person = Get<Person_Msg>("panduandenglu");
+		(person.shifoudenglu, person.username) = (true, "carol");
+		Click("grzx/Button_djq");
+		Assert.True(Active("UI Root_wdyhq/meiyou"));
+		Click("UI Root_wdyhq/Button_fanhui");
+		Player.Offline = true;
+		Click("grzx/Button_djq");
+		Assert.True(Active("UI Root_wdyhq/meiyou"));
+		Assert.Empty(Rows(MGrid));
+		NoErrors();
+	}
 }
