@@ -248,4 +248,73 @@ grzx/Button_djq/Label UILabel
 		Assert.Empty(Rows(MGrid));
 		NoErrors();
 	}
+
+	const string Promotions = @"
+~/Button_yhxx huoquyouhuixinxi BoxCollider huoquyouhuixinxi.yhq=~/yhq huoquyouhuixinxi.yh_msg=~/yhxx huoquyouhuixinxi.flxz=~/xuanze huoquyouhuixinxi.ziji=~/tab/yhxx huoquyouhuixinxi.qta=~/tab/yhq huoquyouhuixinxi.scrow=~/yhxx/list huoquyouhuixinxi.grid=~/yhxx/list/UIGrid_yhmsg huoquyouhuixinxi.tishi=~/yhxx/tishi huoquyouhuixinxi.zhengzaijiazai=~/yhxx/jiazai huoquyouhuixinxi.sxl=~/tab/xian
+~/yhq
+!~/yhxx
+~/yhxx/list UIPanel
+~/yhxx/list/UIGrid_yhmsg UIGrid
+!~/yhxx/tishi UILabel
+!~/yhxx/jiazai
+~/xuanze
+~/tab/yhq UILabel
+~/tab/xian UISprite
+~/tab/yhxx UILabel
+~/jzgd_yhmsg jzgd_yhmsg jzgd_yhmsg.grid=~/yhxx/list/UIGrid_yhmsg
+yhmsg_xiangqing dao_xiangqingye dao_xiangqingye.yhq_list=~ dao_xiangqingye.yhqxq=yhxxxq
+!yhxxxq
+yhxxxq/jz_yhxx_Camera jz_yhxxxq jz_yhxxxq.dianming=yhxxxq/dianming jz_yhxxxq.weizhi=yhxxxq/view jz_yhxxxq.leibiao_weizhi=yhxxxq/view/tuwenhunpai_gg jz_yhxxxq.wangluo_tishi=yhxxxq/wangluo
+yhxxxq/dianming UILabel
+yhxxxq/view UIPanel
+yhxxxq/view/tuwenhunpai_gg/wenzi1 UILabel
+yhxxxq/wangluo
+yhxxxq/Button_tel dijia_dadianhua BoxCollider dijia_dadianhua.calltel=yhxxxq/calltel
+!yhxxxq/calltel
+yhxxxq/calltel/Button_quxiao qxyhxxcalltel BoxCollider qxyhxxcalltel.calltel=yhxxxq/calltel
+";
+
+	[Fact]
+	public void CP3_PromotionsLoadMoreDetailAndCall()
+	{
+		StartServer();
+		Scene(Promotions);
+		Click("UI Root_tuangou_sj/Button_yhxx");
+		Assert.False(Active("UI Root_tuangou_sj/yhq"));
+		Assert.Equal(15, Rows("UIGrid_yhmsg").Count);
+		Assert.Equal(("老街炖菜", "截止时间：2030-12-16"), (Rows("UIGrid_yhmsg")[0], Rows("UIGrid_yhmsg", "time")[0]));
+		Assert.NotNull(Get<UITexture>("UIGrid_yhmsg/item1/UItex").mainTexture);
+		Click("yhxxdj_jzgd");
+		Assert.Equal(16, Rows("UIGrid_yhmsg").Count);
+		Assert.Equal("老许昌烩面", Rows("UIGrid_yhmsg")[15]);
+		Assert.False(Active("yhxxdj_jzgd"));
+
+		Click("UIGrid_yhmsg/item1");
+		Assert.False(Active("UI Root_tuangou_sj"));
+		Assert.Equal("老街炖菜", Text("yhxxxq/dianming"));
+		Assert.Equal("周末全场八折", Text("tuwenhunpai_gg/wenzi2"));
+		Assert.Equal("周末全场八折，详情请到店咨询 。 ", Text("tuwenhunpai_gg/wenzi3"));
+		Assert.NotNull(Get<UITexture>("tuwenhunpai_gg/tupian1").mainTexture);
+
+		Click("yhxxxq/Button_tel");
+		Assert.True(Active("yhxxxq/calltel"));
+		Click("yhxxxq/calltel/Button_quxiao");
+		Assert.False(Active("yhxxxq/calltel"));
+		Assert.Empty(Player.OpenedUrls);
+		NoErrors();
+	}
+
+	[Fact]
+	public void CP3_NoPromotionsAndNoNetwork()
+	{
+		StartServer();
+		WritePerson(null, "", "河北省", "石家庄市", "长安区");
+		Scene(Promotions);
+		Click("UI Root_tuangou_sj/Button_yhxx");
+		Assert.Equal("暂无信息", Text("UI Root_tuangou_sj/yhxx/tishi"));
+		Player.Offline = true;
+		Click("UI Root_tuangou_sj/Button_yhxx");
+		Assert.Equal("网络错误，请检查网络", Text("UI Root_tuangou_sj/yhxx/tishi"));
+		NoErrors();
+	}
 }
