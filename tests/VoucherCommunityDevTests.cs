@@ -317,4 +317,98 @@ yhxxxq/calltel/Button_quxiao qxyhxxcalltel BoxCollider qxyhxxcalltel.calltel=yhx
 		Assert.Equal("网络错误，请检查网络", Text("UI Root_tuangou_sj/yhxx/tishi"));
 		NoErrors();
 	}
+
+	const string Delivery = @"
+shequ/Button_smps sq_smps BoxCollider sq_smps.shequ_ye=shequ sq_smps.tijiaoye=~ sq_smps.tishi=shequ/tishi
+!shequ/tishi UILabel
+shequ/Button_dk dk_smps BoxCollider dk_smps.tishi=shequ/tishi
+!~
+~/dizhi UIInput
+~/tel UIInput
+~/content UIInput
+~/sq_tjorder tjsc_smps BoxCollider tjsc_smps.dizhi=~/dizhi tjsc_smps.tel=~/tel tjsc_smps.content=~/content tjsc_smps.tishi=~/tishi tjsc_smps.fanhuiye=shequ tjsc_smps.tijiao_ye=~ tjsc_smps.ziji=~/sq_tjorder
+!~/tishi UILabel
+~/Button_fanhui smps_sczy BoxCollider smps_sczy.sqzyl=shequ smps_sczy.smpsy=~
+grzx/Button_smps djjz_smps BoxCollider djjz_smps.grzx=grzx djjz_smps.smps_ye=wdsmps djjz_smps.tishi=grzx/tishi
+!grzx/tishi UILabel
+!wdsmps
+wdsmps/jz_smps grzxjz_smps grzxjz_smps.grid=wdsmps/list/UIGrid_smps grzxjz_smps.xilaliebiao=wdsmps/list grzxjz_smps.tishi=wdsmps/tishi grzxjz_smps.shuanxi=wdsmps/shuaxin
+wdsmps/list UIPanel
+wdsmps/list/UIGrid_smps UIGrid
+!wdsmps/tishi UILabel
+!wdsmps/shuaxin
+";
+
+	const string Form = "UI Root_smps/";
+
+	/// <summary>Fills the request form and taps submit; returns the form's message.</summary>
+	static string Submit(string address, string tel, string content)
+	{
+		var form = Get<tjsc_smps>(Form + "sq_tjorder");
+		(form.dizhi.value, form.tel.value, form.content.value) = (address, tel, content);
+		Click(Form + "sq_tjorder");
+		return form.tishi.text;
+	}
+
+	[Fact]
+	public void CM1_DeliveryRequestsAndMyRequests()
+	{
+		StartServer();
+		WritePerson("bob", "pw", "河南省", "许昌市", "魏都区");
+		Scene(Delivery, "UI Root_smps");
+		Click("shequ/Button_dk");
+		Assert.Equal("即将开放，尽请期待", Text("shequ/tishi"));
+		Click("shequ/Button_smps");
+		Assert.False(Active("shequ"));
+		Click(Form + "Button_fanhui");
+		Assert.True(Active("shequ"));
+		Assert.False(Active("UI Root_smps"));
+
+		foreach (var want in new[] { "买一袋大米", "取一件快递" })
+		{
+			Click("shequ/Button_smps");
+			Assert.Equal("订单已提交，请到个人中心查看", Submit("魏都区示例路9号", "13800000009", want));
+			Assert.True(Active("shequ"));
+			Assert.False(Active("UI Root_smps"));
+		}
+		Assert.Equal(2, store.Table("smps").Count(r => (string)r["用户名"] == "bob" && (string)r["县区"] == "魏都区" && (string)r["电话"] == "13800000009"));
+
+		Click("grzx/Button_smps");
+		Assert.False(Active("grzx"));
+		Assert.Equal(new[] { "用户需求：取一件快递", "用户需求：买一袋大米" }, Rows("UIGrid_smps", "content"));
+		Assert.Equal(("待配送", "总价￥：0"), (Rows("UIGrid_smps", "zhuangtai")[0], Rows("UIGrid_smps", "zongjia")[0]));
+		NoErrors();
+	}
+
+	[Fact]
+	public void CM1_LoginFirstFieldChecksNoNetworkAndNoRequests()
+	{
+		StartServer();
+		WritePerson(null, "", "河南省", "许昌市", "魏都区");
+		Scene(Delivery, "UI Root_smps");
+		Click("shequ/Button_smps");
+		Assert.Equal("请先到个人中心登陆", Text("shequ/tishi"));
+		Click("grzx/Button_smps");
+		Assert.Equal("请先登陆或注册", Text("grzx/tishi"));
+		Assert.False(Active("UI Root_smps") || Active("wdsmps"));
+
+		var person = Get<Person_Msg>("panduandenglu");
+		(person.shifoudenglu, person.username) = (true, "carol");
+		Click("shequ/Button_smps");
+		Assert.Equal("内容不能为空", Submit("魏都区示例路9号", " ", "买菜"));
+		Assert.Equal("电话格式错误", Submit("魏都区示例路9号", "23800000009", "买菜"));
+		Assert.True(Get<BoxCollider>(Form + "sq_tjorder").enabled);
+		Player.Offline = true;
+		Assert.Equal("网络错误，请检查网络", Submit("魏都区示例路9号", "13800000009", "买菜"));
+		Assert.True(Active("UI Root_smps"));
+		var grzx = Go("grzx");
+		Click("grzx/Button_smps");
+		Assert.Equal("网络错误", Text("wdsmps/tishi"));
+		Player.Offline = false;
+		grzx.SetActive(true); // back to the personal centre
+		Click("grzx/Button_smps");
+		Assert.Equal("暂无信息", Text("wdsmps/tishi"));
+		Assert.DoesNotContain(store.Table("smps"), r => (string)r["用户名"] == "carol");
+		NoErrors();
+	}
 }
