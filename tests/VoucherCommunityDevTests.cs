@@ -411,4 +411,76 @@ wdsmps/list/UIGrid_smps UIGrid
 		Assert.DoesNotContain(store.Table("smps"), r => (string)r["用户名"] == "carol");
 		NoErrors();
 	}
+
+	const string Dev = @"
+demo DemoScripts DemoScripts.QQloginText=demo/qq DemoScripts.WBLoginText=demo/wb DemoScripts.WXLoginText=demo/wx DemoScripts.Location=demo/loc DemoScripts.image=demo/img
+demo/qq Text
+demo/wb Text
+demo/wx Text
+demo/loc Text
+demo/img RawImage
+dev/dingwei ceshi_dingwei BoxCollider ceshi_dingwei.aaasfsafa=dev/zuobiao ceshi_dingwei.cianshi=dev/dizhi
+dev/zuobiao UILabel
+dev/dizhi UILabel
+dev/dwq csdwq BoxCollider csdwq.xinxi=dev/dwq/Label
+dev/dwq/Label UILabel
+dev/weizhi cs_weizhisssss BoxCollider cs_weizhisssss.jieguo=dev/weizhi/Label
+dev/weizhi/Label UILabel
+dev/guoqu guoqudizhi_zy BoxCollider
+dev/gg ceshi_guanggao_list BoxCollider
+dev/kuaidi ceshi_kuaidi BoxCollider
+dev/web ceshi_tel_url BoxCollider ceshi_tel_url.aaa=1
+dev/tel ceshi_tel_url BoxCollider
+dev/lujing ceshi_dakailujing BoxCollider
+dev/zhongwen cs_zhongwenlujing BoxCollider
+dev/shijian ceshi_shijianxiaoshi BoxCollider ceshi_shijianxiaoshi.tishi=dev/shijian/Label
+dev/shijian/Label UILabel
+dev/zuoyou ceshi_zuoyuhua BoxCollider ceshi_zuoyuhua.aassfasfasf=dev/zuoyou/Label
+dev/zuoyou/Label UILabel
+";
+
+	const string Here = "34.03,113.85";
+
+	/// <summary>What Debug.Log printed while the action ran (these screens show their results there).</summary>
+	static string Logged(Action a)
+	{
+		var w = new StringWriter();
+		var old = Console.Out;
+		Console.SetOut(w);
+		try { a(); } finally { Console.SetOut(old); }
+		return w.ToString();
+	}
+
+	/// <summary>A uGUI button's listener calling the method.</summary>
+	static void Call(string path, string method) { Go(path).SendMessage(method); Player.RunUntilIdle(); }
+
+	[Fact]
+	public void DV1_DemoScriptsSignInPayPushPhotoAndLocation()
+	{
+		Environment.SetEnvironmentVariable("DEVICE_LOCATION", Here);
+		Scene(Dev);
+		Assert.Equal("Longitude=113.85&Latitude=34.03", Get<UnityEngine.UI.Text>("demo/loc").text);
+		Assert.False(Active("demo/qq"));
+		foreach (var (m, label, service) in new[] { ("QQLogin", "qq", "qq"), ("WBLogin", "wb", "wb"), ("WXLogin", "wx", "wx") })
+		{
+			Call("demo", m);
+			Assert.Equal("LoginSuccess:ret=0&nickname=stand-in&openid=" + service + "-stand-in-openid", Get<UnityEngine.UI.Text>("demo/" + label).text);
+		}
+		Assert.Equal(3, Player.Alerts.Count(a => a.StartsWith("LoginSuccess: ")));
+		Call("demo", "WXPay");
+		Assert.StartsWith("wxPay(", AndroidActivity.LastPayment);
+		Call("demo", "AliPay");
+		Assert.StartsWith("aliPay(", AndroidActivity.LastPayment);
+		Assert.DoesNotContain(Player.Alerts, a => a.StartsWith("PaySuccess"));
+		Call("demo", "RegistNotifycation");
+		Assert.Contains("RID: stand-in-push-id", Player.Alerts);
+		Call("demo", "TakePhoto");
+		Assert.NotNull(Get<UnityEngine.UI.RawImage>("demo/img").texture);
+
+		Environment.SetEnvironmentVariable("DEVICE_LOCATION", null);
+		Load("demo2 DemoScripts DemoScripts.QQloginText=demo2/t DemoScripts.WBLoginText=demo2/t DemoScripts.WXLoginText=demo2/t DemoScripts.Location=demo2/loc\ndemo2/t Text\ndemo2/loc Text");
+		Player.RunUntilIdle();
+		Assert.Equal("location get failed", Get<UnityEngine.UI.Text>("demo2/loc").text);
+		NoErrors();
+	}
 }

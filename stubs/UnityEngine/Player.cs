@@ -80,6 +80,8 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
+			// The last run's objects are gone, so a script's static reference to one reads as null again.
+			foreach (var g in AllObjects().ToList()) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
 			roots.Clear(); coroutines.Clear(); destroyQueue.Clear(); posted.Clear(); keys.Clear();
 			Errors.Clear(); OpenedUrls.Clear(); Alerts.Clear();
 			QuitCalled = false; Offline = false; frameCount = 0; time = 0;
