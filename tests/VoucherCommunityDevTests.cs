@@ -483,4 +483,98 @@ dev/zuoyou/Label UILabel
 		Assert.Equal("location get failed", Get<UnityEngine.UI.Text>("demo2/loc").text);
 		NoErrors();
 	}
+
+	[Fact]
+	public void DV1_CeshiDingweiShowsPositionAndGeocoderReply()
+	{
+		StartServer();
+		Scene(Dev);
+		Click("dev/dingwei");
+		Assert.Equal("isEnabledByUser value is:False Please turn on the GPS", Get<ceshi_dingwei>("dev/dingwei").gps_info);
+		Environment.SetEnvironmentVariable("DEVICE_LOCATION", Here);
+		Click("dev/dingwei");
+		Assert.Equal("34.034176,113.86256", Text("dev/zuobiao")); // the lookup coroutine adds its offsets first
+		Assert.Contains("\"district\":\"魏都区\"", Text("dev/dizhi"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void DV1_CsDWQShowsTheGeocoderReplyForTheDevicePosition()
+	{
+		StartServer();
+		Environment.SetEnvironmentVariable("DEVICE_LOCATION", "38.05,114.54");
+		Scene(Dev);
+		Click("dev/dwq");
+		Assert.StartsWith("11<?xml", Text("dev/dwq/Label"));
+		Assert.Contains("<district>长安区</district>", Text("dev/dwq/Label"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void DV1_CsWeizhiShowsTheGeocoderReply()
+	{
+		StartServer();
+		Scene(Dev);
+		Click("dev/weizhi");
+		Assert.Equal("", Text("dev/weizhi/Label"));
+		Environment.SetEnvironmentVariable("DEVICE_LOCATION", Here);
+		Click("dev/weizhi");
+		Assert.Contains("<province>河南省</province><city>许昌市</city><district>魏都区</district>", Text("dev/weizhi/Label"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void DV1_GuoqudizhiLogsTheRegionOfThePosition()
+	{
+		StartServer();
+		Scene(Dev);
+		Click("dev/guoqu");
+		Assert.Equal("isEnabledByUser value is:False Please turn on the GPS", Get<guoqudizhi_zy>("dev/guoqu").gps_info);
+		Environment.SetEnvironmentVariable("DEVICE_LOCATION", Here);
+		var log = Logged(() => Click("dev/guoqu"));
+		Assert.StartsWith("N:34.03 E:113.85 Time:", Get<guoqudizhi_zy>("dev/guoqu").gps_info);
+		Assert.Contains("province :河南省", log);
+		Assert.Contains("district :魏都区", log);
+		NoErrors();
+	}
+
+	[Fact]
+	public void DV1_CeshiKuaidiLogsTheServerReply()
+	{
+		StartServer();
+		Scene(Dev);
+		Assert.Contains("\"result\"", Logged(() => Click("dev/kuaidi")));
+		NoErrors();
+	}
+
+	[Fact]
+	public void DV1_OpenUrlScreensAreRecorded()
+	{
+		Scene(Dev);
+		Click("dev/web");
+		Click("dev/tel");
+		Click("dev/lujing");
+		Assert.Equal(new[] { "http://www.baidu.com", "tel:13800000001", "file:\\" + data }, Player.OpenedUrls);
+		NoErrors();
+	}
+
+	[Fact]
+	public void DV1_ChineseTextLogTimeWindowAndSwipe()
+	{
+		Scene(Dev);
+		Assert.Contains("王123", Logged(() => Click("dev/zhongwen")));
+		Click("dev/shijian");
+		int hour = DateTime.Now.Hour;
+		Assert.Equal(hour < 9 || hour >= 22 ? "不在时间段" : "在时间断", Text("dev/shijian/Label"));
+
+		Assert.Contains("aaaaaaaaa", Logged(() => Click("dev/zuoyou")));
+		var swipe = Get<ceshi_zuoyuhua>("dev/zuoyou");
+		Go("dev/zuoyou").SendMessage("OnPress", true);
+		Player.Frame();
+		Assert.True(swipe.isPress);
+		Assert.Equal("", Text("dev/zuoyou/Label"));
+		Go("dev/zuoyou").SendMessage("OnPress", false);
+		Assert.False(swipe.isPress);
+		NoErrors();
+	}
 }
