@@ -577,4 +577,17 @@ dev/zuoyou/Label UILabel
 		Assert.False(swipe.isPress);
 		NoErrors();
 	}
+
+	[Fact]
+	public void DV1_CeshiGuanggaoListLogsFourAdsOfTheRegion()
+	{
+		StartServer();
+		Scene(Dev);
+		var log = Logged(() => Click("dev/gg"));
+		Assert.Contains("\"result\":\"200\"", log);
+		Assert.Contains("夏季外卖节", log);
+		Assert.Contains("快递代发", log);
+		Assert.DoesNotContain("招聘专区", log);
+		NoErrors();
+	}
 }
