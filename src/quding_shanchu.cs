@@ -28,7 +28,7 @@ public string wutiname;
 		  if(wq.text.Contains("200")){
 		  //删除成功
 		  //重新加载页面
-		  GameObject tu=GameObject.Find("UIGrid_useryigou");
+		  GameObject tu=GameObject.Find("UIGrid_wmddmx");
 		  if(tu.transform.childCount>0){
 		  for(int i=0;i<tu.transform.childCount;i++){
 		  GameObject go=tu.transform.GetChild(i).gameObject;

@@ -27,7 +27,7 @@ public class waimai_tuijianjiazai : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		
+		StartCoroutine(jiazai_wm_tuijian());
 	}
 	
 	// Update is called once per frame

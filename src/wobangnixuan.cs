@@ -146,7 +146,7 @@ public class wobangnixuan : MonoBehaviour {
                     // The first row drops its top separator sprite.
                     if (count == 1)
                     {
-                        GameObject sx = GameObject.Find(o.name + "Sprite_s");
+                        GameObject sx = GameObject.Find(o.name + "/Sprite_s");
                         Destroy(sx);
                     }
                     UILabel dian_name = GameObject.Find(o.name + "/dianming").GetComponent<UILabel>();

@@ -83,13 +83,23 @@ namespace UnityEngine
 			var p = f == null ? comp.GetType().GetProperty(name, all) : null;
 			var type = f?.FieldType ?? p?.PropertyType ?? throw new ArgumentException(comp.GetType().Name + " has no member " + name);
 			object v;
-			if (typeof(Object).IsAssignableFrom(type))
+			if (type.IsArray)
 			{
-				var g = Resolve(value, root, roots) ?? throw new ArgumentException("no object at " + value);
-				v = type == typeof(GameObject) ? g : (object)(type == typeof(Transform) ? g.transform : g.components.FirstOrDefault(type.IsInstanceOfType));
+				// An array (a list in the inspector): its elements' values, comma-separated.
+				var items = value.Split(',');
+				var a = Array.CreateInstance(type.GetElementType(), items.Length);
+				for (int i = 0; i < items.Length; i++) a.SetValue(Value(type.GetElementType(), items[i], root, roots), i);
+				v = a;
 			}
-			else v = Convert.ChangeType(value, type);
+			else v = Value(type, value, root, roots);
 			if (f != null) f.SetValue(comp, v); else p.SetValue(comp, v);
+		}
+
+		static object Value(Type type, string value, GameObject root, List<GameObject> roots)
+		{
+			if (!typeof(Object).IsAssignableFrom(type)) return type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type);
+			var g = Resolve(value, root, roots) ?? throw new ArgumentException("no object at " + value);
+			return type == typeof(GameObject) ? g : (object)(type == typeof(Transform) ? g.transform : g.components.FirstOrDefault(type.IsInstanceOfType));
 		}
 
 		public static Type FindType(string name)
