@@ -234,4 +234,244 @@ pay/queren/tijiao BoxCollider tijiao_dingdan tijiao_dingdan.tishineirong=pay/que
 		Assert.Equal(0, Go("wm_sj_UIGrid").transform.childCount);
 		NoErrors();
 	}
+
+	[Fact]
+	public void TO2_RecommendedShopsAndHelpMeChoose()
+	{
+		Begin(Shops + Menu);
+		var shops = new[] { "片皮烤鸭", "老王家常菜", "许昌烩面馆" };
+		Assert.Equal(shops, new[] { Text("t1/name"), Text("t2/name"), Text("t3/name") }.OrderBy(x => x));
+		Assert.NotNull(Get<UITexture>("t1/tu").mainTexture);
+
+		Click("wm/wobangni");
+		Assert.Equal(shops, Column("wm_sj_UIGrid", "dianming").OrderBy(x => x));
+		Assert.Equal(new[] { "魏都区", "魏都区", "魏都区" }, Column("wm_sj_UIGrid", "diqu"));
+		Assert.Null(GameObject.Find("item1/Sprite_s"));
+		Assert.NotNull(GameObject.Find("item2/Sprite_s"));
+
+		var name = Text("t2/name");
+		Click("wm/t2");
+		Assert.Null(GameObject.Find("wm"));
+		Assert.Equal((string)store.Table("merchants").First(r => (string)r["店名"] == name)["用户名"], Get<wm_dp_sp>("Button_dianpu_sp").sj_name);
+		Assert.Equal(name == "许昌烩面馆" ? 2 : name == "片皮烤鸭" ? 1 : 3, Go("wm_sjsp_UIGrid").transform.childCount);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TO2_NoShopsOrNoNetwork()
+	{
+		WritePerson(null, "", "河北省", "石家庄市", "长安区");
+		Begin(Shops + Menu);
+		Assert.Equal("", Text("t1/name"));
+		Click("wm/wobangni");
+		Assert.Equal("暂无信息", Text("wm/tishi"));
+		Player.Offline = true;
+		Click("wm/wobangni");
+		Assert.Equal("网络不给力", Text("wm/tishi"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TO3_MenuLoadMoreReviews()
+	{
+		Copies("dishes", "4001", "信息ID", 4101, 20, i => new[] { ("标题", "小炒" + (i + 1)), ("发布时间", "2024-04-" + (10 + i) + " 10:00:00") });
+		Begin(Shops + Menu);
+		OpenShop("老王家常菜");
+
+		Assert.Equal(new[] { "米饭", "宫保鸡丁", "鱼香肉丝", "小炒20" }, Column("wm_sjsp_UIGrid", "sp_name").Take(4));
+		Assert.Equal(20, Column("wm_sjsp_UIGrid", "sp_name").Length);
+		Assert.Equal(("2", "总售(0)", "★★★☆☆ 3分"), (Text("item1/price_button/price"), Text("item1/ys"), Text("item1/pj")));
+		Assert.Equal(("☆☆☆☆☆ 0分", "★★★★☆ 4.5分"), (Text("item2/pj"), Text("item3/pj")));
+		Assert.NotNull(Get<UITexture>("item3/UItex").mainTexture);
+		Assert.True(Go("yingye").activeSelf);
+		Assert.Null(GameObject.Find("bujieshou"));
+		Assert.Equal("起送价￥ 20", Text("order_bc/qisong"));
+		Click("wmspsp_jzgd");
+		Assert.Equal(new[] { "小炒3", "小炒2", "小炒1" }, new[] { Text("item21/sp_name"), Text("item22/sp_name"), Text("item23/sp_name") });
+		Assert.Null(GameObject.Find("wmspsp_jzgd"));
+
+		Click("item3");
+		Assert.Null(GameObject.Find("UI Root_wm_splb"));
+		Assert.Equal(("鱼香肉丝", "￥ 18", "酸甜微辣"), (Text("tirle"), Text("wm_sp_pj/price"), Text("wm_sp_pj/jianjie")));
+		Assert.Equal(new[] { "l*****i", "d*****r" }, Column("wm_sppj_UIGrid", "username"));
+		Assert.Equal(new[] { "无", "很好吃" }, Column("wm_sppj_UIGrid", "pj_content"));
+		Assert.Equal(new[] { "★★★☆☆", "★★★★★" }, Column("wm_sppj_UIGrid", "pj"));
+		Assert.NotNull(Get<UITexture>("zhutu").mainTexture);
+		Assert.Null(GameObject.Find("wupingjia"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TO3_NightNoReviewsNoNetwork()
+	{
+		Clock(2);
+		Begin(Shops + Menu);
+		var list = Go("wm");
+		OpenShop("许昌烩面馆");
+		var menu = Go("UI Root_wm_splb");
+		Assert.Equal("夜间请直接拨打电话提交订单", Text("bujieshou/Label"));
+		Assert.Null(GameObject.Find("yingye"));
+		Assert.False(Player.Click(Go("item1/price_button")));
+		Click("call");
+		Assert.Equal(new[] { "tel:13800002222" }, Player.OpenedUrls);
+
+		menu.SetActive(false);
+		list.SetActive(true);
+		OpenShop("老王家常菜");
+		Assert.Equal("休息中，暂不接受新的订单", Text("bujieshou/Label"));
+		Assert.Null(GameObject.Find("call"));
+		Click("item1");
+		Assert.True(Go("wupingjia").activeSelf);
+		Assert.Equal(0, Go("wm_sppj_UIGrid").transform.childCount);
+
+		Go("UI Root_wm_sppj").SetActive(false);
+		menu.SetActive(true);
+		Player.Offline = true;
+		Click("Button_dianpu_sp");
+		Assert.Equal("网络错误", Text("UI Root_wm_splb/tishi"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TO4_BasketCountsRemoveAndBack()
+	{
+		Begin(Shops + Menu);
+		OpenShop("老王家常菜");
+		Click("item3/price_button");
+		Assert.Equal(("1", "1", "份  ￥", "18"), (Text("item3/sul"), Text("fen_s"), Text("Label_f_￥"), Text("zongjia")));
+		Assert.Equal("还差￥ 2起送", Text("order_bc/qisong"));
+		Click("item2/price_button");
+		Click("item2/price_button");
+		Assert.Equal(("3", "50", "去结算"), (Text("fen_s"), Text("zongjia"), Text("order_bc/qisong")));
+		Click("item2/jian");
+		Assert.Equal(("1", "2", "34"), (Text("item2/sul"), Text("fen_s"), Text("zongjia")));
+
+		Click("order_car");
+		Assert.Null(GameObject.Find("UI Root_wm_splb"));
+		Assert.Equal(new[] { "宫保鸡丁", "鱼香肉丝" }, Column("wm_msl_UIGrid", "sp_name"));
+		Assert.Equal(new[] { "16", "18" }, Column("wm_msl_UIGrid", "totle_price"));
+		Assert.Equal(("2 份美食    ¥34", "去支付"), (Text("meishilan/zongneirong"), Text("ordecar_topay/Label")));
+		Click("meishi1/jia");
+		Assert.Equal(("2", "32", "3 份美食    ¥50"), (Text("meishi1/count"), Text("meishi1/totle_price"), Text("meishilan/zongneirong")));
+		Click("meishi2/jian");
+		Assert.True(Go("meishilan/shanchu").activeSelf);
+		Click("msl_jianyi_shanchu");
+		Assert.Equal(new[] { "宫保鸡丁" }, Column("wm_msl_UIGrid", "sp_name"));
+		Assert.Null(GameObject.Find("meishilan/shanchu"));
+		Assert.Equal(("2 份美食    ¥32", "去支付"), (Text("meishilan/zongneirong"), Text("ordecar_topay/Label")));
+
+		Click("Button_return");
+		Assert.Null(GameObject.Find("meishilan"));
+		Assert.Equal(("2", "32", "去结算"), (Text("fen_s"), Text("zongjia"), Text("order_bc/qisong")));
+		Assert.Equal("2", Text("item2/sul"));
+		Assert.Null(GameObject.Find("item3/sul"));
+		Assert.Null(GameObject.Find("item3/jian"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TO4_EmptyBasketAndBelowTheMinimum()
+	{
+		Begin(Shops + Menu);
+		OpenShop("老王家常菜");
+		Click("gouwuche");
+		Assert.Null(GameObject.Find("meishilan"));
+		Click("item3/price_button");
+		Click("gouwuche");
+		Assert.Equal("还差￥2起送", Text("ordecar_topay/Label"));
+		Click("ordecar_topay");
+		Assert.Null(GameObject.Find("meishilan"));
+		Assert.Null(GameObject.Find("pay"));
+		Assert.Equal("18", Text("zongjia"));
+		NoErrors();
+	}
+
+	void Basket(string shop, params string[] rows)
+	{
+		OpenShop(shop);
+		foreach (var r in rows) Click(r + "/price_button");
+		Click("order_car");
+		Click("ordecar_topay");
+	}
+
+	[Fact]
+	public void TO5_CheckOutLogsInAndPaysOnDelivery()
+	{
+		store.Table("users").Add(new JsonObject { ["用户名"] = "xiaoming", ["密码"] = "pw12345", ["邮箱"] = "", ["手机"] = "", ["QQ"] = "" });
+		Begin(Shops + Menu);
+		OpenShop("许昌烩面馆");
+		Assert.Equal("另需￥5配送费", Text("order_bc/qisong"));
+		Click("item2/price_button");
+		Click("item1/price_button");
+		Click("order_car");
+		Assert.Equal("￥  5", Text("meishi3/pei_price"));
+		Assert.Equal(("2 份美食    ¥36", "去支付"), (Text("meishilan/zongneirong"), Text("ordecar_topay/Label")));
+		Click("ordecar_topay");
+		Assert.Null(GameObject.Find("meishilan"));
+		Assert.Equal("许昌烩面馆\n2 份美食    ¥36", Text("pay/xinxi"));
+		Click("ordercar_pay");
+		Assert.Equal("请先登录", Text("pay/tishi"));
+
+		Click("pay/denglu");
+		Assert.Null(GameObject.Find("pay"));
+		Get<UIInput>("UI Root_Login/user").value = "xiaoming";
+		Get<UIInput>("UI Root_Login/pwd").value = "pw12345";
+		Click("Button_Login");
+		Assert.Null(GameObject.Find("UI Root_Login"));
+		Assert.Null(GameObject.Find("pay/denglu"));
+		Assert.Null(GameObject.Find("pay/tishi"));
+
+		Click("pay/hdfk");
+		Assert.Equal(new Color(111f / 255f, 136f / 255f, 1f), Get<UISprite>("hdfk/Sprite").color);
+		Get<UIInput>("pay/dizhi").value = "魏都区学院路8号";
+		Get<UIInput>("pay/tel").value = "13900001234";
+		Click("ordercar_pay");
+		Assert.Equal("尊敬的:xiaoming用户\n您的送货地址为:魏都区学院路8号\n您的联系电话为:13900001234\n确定后是否提交订单？", Text("queren/Label"));
+		Click("queren/tijiao");
+		Assert.True(Go("chenggong").activeSelf);
+		Assert.Null(GameObject.Find("pay"));
+
+		var order = store.Table("takeout_orders").Single(o => (string)o["用户名"] == "xiaoming");
+		Assert.Equal(("许昌烩面馆", "36", "货到付款", "魏都区学院路8号", "13900001234"),
+			((string)order["商家店名"], (string)order["合计"], (string)order["支付状态"], (string)order["地址"], (string)order["电话"]));
+		Assert.Equal(new[] { "牛肉烩面x1", "羊肉烩面x1" }, order["OrderList"].AsArray().Select(l => (string)l["商品名称"] + "x" + (string)l["数量"]));
+		Assert.Contains("许昌烩面馆", Post("Type", "UserOrderlList", "Uid", "xiaoming", "Stic", "1", "Page", "1", "PageSize", "20"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TO5_MissingFieldsOnlinePaymentUnpaidNoNetwork()
+	{
+		Begin(Shops + Menu, "demo_user");
+		Basket("老王家常菜", "item2", "item3");
+		Assert.Null(GameObject.Find("pay/denglu"));
+		Click("ordercar_pay");
+		Assert.Equal("请填写用户信息", Text("pay/tishi"));
+		Get<UIInput>("pay/dizhi").value = "许昌学院";
+		Get<UIInput>("pay/tel").value = "13700000000";
+		Click("ordercar_pay");
+		Assert.Equal("请选择支付方式", Text("pay/tishi"));
+
+		Click("pay/wx");
+		Click("ordercar_pay");
+		Click("queren/tijiao");
+		Assert.StartsWith("wxPay(", AndroidActivity.LastPayment);
+		Assert.Contains(", 3400, ", AndroidActivity.LastPayment);
+		Click("pay/zfb");
+		Click("ordercar_pay");
+		Click("queren/tijiao");
+		var trade = (string)store.Table("takeout_orders").Last()["订单编号"];
+		Assert.Equal(15, trade.Length);
+		Assert.StartsWith("aliPay(", AndroidActivity.LastPayment);
+		Assert.Contains(trade, AndroidActivity.LastPayment);
+		Assert.Null(GameObject.Find("chenggong"));
+		Assert.Equal(new[] { "未付款", "未付款" }, store.Table("takeout_orders").Where(o => (string)o["商家店名"] == "老王家常菜" && (string)o["状态"] == "1").Select(o => (string)o["支付状态"]));
+		Assert.DoesNotContain("老王家常菜", Post("Type", "UserOrderlList", "Uid", "demo_user", "Stic", "1", "Page", "1", "PageSize", "20"));
+
+		Player.Offline = true;
+		Click("ordercar_pay");
+		Click("queren/tijiao");
+		Assert.Equal("网络错误", Text("pay/tishi"));
+		NoErrors();
+	}
 }
