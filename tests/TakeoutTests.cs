@@ -113,6 +113,42 @@ pay/queren/tijiao BoxCollider tijiao_dingdan tijiao_dingdan.tishineirong=pay/que
 ""UI Root_Login/tishi/Label"" UILabel
 ";
 
+	// My takeout orders (personal centre), an order's lines with delete, and the rating page.
+	const string Orders = @"
+grzx/Button_wmyg BoxCollider grzx_waimaiyg grzx_waimaiyg.grzx=grzx grzx_waimaiyg.wmyg_list=wmyg grzx_waimaiyg.sfdl=panduandenglu grzx_waimaiyg.dltishi=grzx/tishi
+!grzx/tishi UILabel
+!wmyg
+wmyg/dingdan/peisongzhong BoxCollider UILabel wmjz_psz wmjz_psz.jzgd=wmyg/dingdan/user_yg_jzgd wmjz_psz.ygjz=wmyg/dingdan/jz_yigou_wm wmjz_psz.clz=wmyg/dingdan/peisongzhong wmjz_psz.ysd=wmyg/dingdan/yisongda
+wmyg/dingdan/yisongda BoxCollider UILabel wmjz_ywc wmjz_ywc.jzgd=wmyg/dingdan/user_yg_jzgd wmjz_ywc.ygjz=wmyg/dingdan/jz_yigou_wm wmjz_ywc.clz=wmyg/dingdan/peisongzhong wmjz_ywc.ysd=wmyg/dingdan/yisongda
+wmyg/dingdan/jz_yigou_wm wm_yigou_jz wm_yigou_jz.xilaliebiao=wmyg/dingdan/list wm_yigou_jz.grid=wmyg/dingdan/list/UIGrid_useryigou wm_yigou_jz.tishi_meiyou=wmyg/dingdan/tishi wm_yigou_jz.zajz=wmyg/dingdan/zajz
+wmyg/dingdan/user_yg_jzgd wm_yg_jzgd wm_yg_jzgd.grid=wmyg/dingdan/list/UIGrid_useryigou
+wmyg/dingdan/list UIPanel
+wmyg/dingdan/list/UIGrid_useryigou UIGrid
+wmyg/dingdan/tishi UILabel
+!wmyg/dingdan/zajz
+wmyg/dingdan/to_xiangqing wmygdd_xiangqing wmygdd_xiangqing.dingdan=wmyg/dingdan wmygdd_xiangqing.ddxq=wmyg/xiangqing wmygdd_xiangqing.aa=wmyg/dingdan/jz_yigou_wm
+wmyg/Button_return BoxCollider wmyg_return wmyg_return.grzx=grzx wmyg_return.wmyg_list=wmyg
+!wmyg/xiangqing
+wmyg/xiangqing/jz_wmdmx wmjzddmx wmjzddmx.xilaliebiao=wmyg/xiangqing/list wmjzddmx.grid=wmyg/xiangqing/list/UIGrid_wmddmx wmjzddmx.zzjz=wmyg/xiangqing/zzjz
+wmyg/xiangqing/list UIPanel
+wmyg/xiangqing/list/UIGrid_wmddmx UIGrid
+!wmyg/xiangqing/zzjz
+wmyg/xiangqing/opendelete daikai_shanchu daikai_shanchu.shanchutishi=wmyg/xiangqing/shanchu
+!wmyg/xiangqing/shanchu
+wmyg/xiangqing/shanchu/queding BoxCollider quding_shanchu quding_shanchu.grid=wmyg/xiangqing/list/UIGrid_wmddmx quding_shanchu.ziji=wmyg/xiangqing/shanchu quding_shanchu.xianshi=wmyg/xiangqing/list
+wmyg/xiangqing/to_pingjia yg_tiaozhuan yg_tiaozhuan.yg_list=wmyg/xiangqing yg_tiaozhuan.pingjia=pingjia
+!pingjia
+pingjia/Button_stijiao BoxCollider tijiaopingjia tijiaopingjia.ziji_tijiao=pingjia/Button_stijiao tijiaopingjia.tishi_xiaoxi=pingjia/tishi tijiaopingjia.a5s=pingjia/x1,pingjia/x2,pingjia/x3,pingjia/x4,pingjia/x5 tijiaopingjia.tijiao_pingjiaye=pingjia tijiaopingjia.yigou_list=wmyg/xiangqing tijiaopingjia.shuru=pingjia/shuru
+!pingjia/tishi UILabel
+pingjia/shuru UIInput
+pingjia/fenshu UILabel
+pingjia/x1 BoxCollider UILabel dafen dafen.a1=pingjia/x1 dafen.a2=pingjia/x2 dafen.a3=pingjia/x3 dafen.a4=pingjia/x4 dafen.a5=pingjia/x5 dafen.fenshushuoming=pingjia/fenshu dafen.fenshu=one dafen.tijiao=pingjia/Button_stijiao
+pingjia/x2 BoxCollider UILabel dafen dafen.a1=pingjia/x1 dafen.a2=pingjia/x2 dafen.a3=pingjia/x3 dafen.a4=pingjia/x4 dafen.a5=pingjia/x5 dafen.fenshushuoming=pingjia/fenshu dafen.fenshu=two dafen.tijiao=pingjia/Button_stijiao
+pingjia/x3 BoxCollider UILabel dafen dafen.a1=pingjia/x1 dafen.a2=pingjia/x2 dafen.a3=pingjia/x3 dafen.a4=pingjia/x4 dafen.a5=pingjia/x5 dafen.fenshushuoming=pingjia/fenshu dafen.fenshu=three dafen.tijiao=pingjia/Button_stijiao
+pingjia/x4 BoxCollider UILabel dafen dafen.a1=pingjia/x1 dafen.a2=pingjia/x2 dafen.a3=pingjia/x3 dafen.a4=pingjia/x4 dafen.a5=pingjia/x5 dafen.fenshushuoming=pingjia/fenshu dafen.fenshu=fore dafen.tijiao=pingjia/Button_stijiao
+pingjia/x5 BoxCollider UILabel dafen dafen.a1=pingjia/x1 dafen.a2=pingjia/x2 dafen.a3=pingjia/x3 dafen.a4=pingjia/x4 dafen.a5=pingjia/x5 dafen.fenshushuoming=pingjia/fenshu dafen.fenshu=five dafen.tijiao=pingjia/Button_stijiao
+";
+
 	readonly string zone;
 
 	public TakeoutTests()
@@ -472,6 +508,107 @@ pay/queren/tijiao BoxCollider tijiao_dingdan tijiao_dingdan.tishineirong=pay/que
 		Click("ordercar_pay");
 		Click("queren/tijiao");
 		Assert.Equal("网络错误", Text("pay/tishi"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TO6_MyOrdersByStateLoadMoreDetailsDelete()
+	{
+		Copies("takeout_orders", "5002", "订单ID", 5101, 20, i => new[] { ("订单编号", "WM" + (5101 + i)), ("商家店名", "分店" + (i + 1)), ("合计", "15") });
+		Begin(Orders, "demo_user");
+		Click("grzx/Button_wmyg");
+		Assert.Null(GameObject.Find("grzx/Button_wmyg"));
+		Assert.Equal(20, Column("UIGrid_useryigou", "sj_name").Length);
+		Assert.Equal(("分店20", "签封号:未签封", "￥：15", "正在配送"), (Text("item1/sj_name"), Text("item1/qfh"), Text("item1/price"), Text("item1/zt")));
+		Click("ygwm_jzgd");
+		Assert.Equal("许昌烩面馆", Text("item21/sj_name"));
+		Assert.Null(GameObject.Find("ygwm_jzgd"));
+
+		Click("yisongda");
+		Assert.Equal(new[] { "老王家常菜" }, Column("UIGrid_useryigou", "sj_name"));
+		Assert.Equal(("签封号:QF0001", "￥：36", "已送达"), (Text("item1/qfh"), Text("item1/price"), Text("item1/zt")));
+		Click("item1");
+		Assert.Null(GameObject.Find("wmyg/dingdan"));
+		Assert.Equal(new[] { "鱼香肉丝", "宫保鸡丁", "米饭" }, Column("UIGrid_wmddmx", "sp_name"));
+		Assert.Equal(new[] { "￥：18", "￥：16", "￥：2" }, Column("UIGrid_wmddmx", "price"));
+		Assert.Equal("已送达", Text("item2/pinglun"));
+		Click("item2/shanchu");
+		Assert.True(Go("xiangqing/shanchu").activeSelf);
+		Click("queding");
+		Assert.Equal(new[] { "鱼香肉丝", "米饭" }, Column("UIGrid_wmddmx", "sp_name"));
+		Assert.Null(GameObject.Find("xiangqing/shanchu"));
+		Assert.Equal(new[] { "6001", "6003" }, store.Table("takeout_orders").First(o => (string)o["订单编号"] == "WM5001")["OrderList"].AsArray().Select(l => (string)l["明细ID"]));
+
+		Click("wmyg/Button_return");
+		Assert.Null(GameObject.Find("wmyg"));
+		Assert.NotNull(GameObject.Find("grzx/Button_wmyg"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TO6_NotLoggedInNoOrdersNoNetwork()
+	{
+		Begin(Orders);
+		Click("grzx/Button_wmyg");
+		Assert.Equal("请先登陆或注册", Text("grzx/tishi"));
+		Assert.Null(GameObject.Find("wmyg"));
+		Get<Person_Msg>("panduandenglu").shifoudenglu = true;
+		Get<Person_Msg>("panduandenglu").username = "newcomer";
+		Click("grzx/Button_wmyg");
+		Assert.Equal("暂无信息", Text("wmyg/dingdan/tishi"));
+		Player.Offline = true;
+		Click("yisongda");
+		Assert.Equal("网络不给力，请检查网络", Text("wmyg/dingdan/tishi"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TO7_RateADeliveredDish()
+	{
+		Begin(Orders, "demo_user");
+		Click("grzx/Button_wmyg");
+		Click("yisongda");
+		Click("item1");
+		Click("item1");
+		Assert.Null(GameObject.Find("wmyg/xiangqing"));
+		var tishi = Go("pingjia").transform.Find("tishi").GetComponent<UILabel>();
+		Assert.Equal(Color.grey, Get<UILabel>("pingjia/x5").color);
+		Click("pingjia/x4");
+		Assert.Equal(("★", "★", "☆", "4 分 满意"), (Text("pingjia/x1"), Text("pingjia/x4"), Text("pingjia/x5"), Text("pingjia/fenshu")));
+		Get<UIInput>("pingjia/shuru").value = "味道不错";
+		Click("Button_stijiao");
+		Assert.Equal("成功", tishi.text);
+		Assert.Null(GameObject.Find("pingjia"));
+		Assert.NotNull(GameObject.Find("wmyg/xiangqing"));
+		var review = store.Table("discussions").Last();
+		Assert.Equal(("4001", "4", "admin", "味道不错"), ((string)review["信息ID"], (string)review["评价等级"], (string)review["用户名"], (string)review["内容"]));
+		Assert.Equal("4", (string)store.Table("dishes").First(d => (string)d["信息ID"] == "4001")["评价星等级"]);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TO7_OnTheWayNoStarsNoNetwork()
+	{
+		Begin(Orders, "demo_user");
+		Click("grzx/Button_wmyg");
+		var orders = Go("wmyg/dingdan");
+		Click("item1");
+		Assert.Equal("正在配送", Text("item1/pinglun"));
+		Click("item1");
+		Assert.Null(GameObject.Find("pingjia"));
+		Go("wmyg/xiangqing").SetActive(false);
+		orders.SetActive(true);
+		Click("yisongda");
+		Click("item1");
+		Click("item1");
+		Click("Button_stijiao");
+		Assert.Equal("您还没有打分", Text("pingjia/tishi"));
+		Click("pingjia/x2");
+		Player.Offline = true;
+		Click("Button_stijiao");
+		Assert.Equal("请检查网络", Text("pingjia/tishi"));
+		Assert.True(Get<BoxCollider>("Button_stijiao").enabled);
+		Assert.Equal(2, store.Table("discussions").Count);
 		NoErrors();
 	}
 }
