@@ -149,6 +149,24 @@ pingjia/x4 BoxCollider UILabel dafen dafen.a1=pingjia/x1 dafen.a2=pingjia/x2 daf
 pingjia/x5 BoxCollider UILabel dafen dafen.a1=pingjia/x1 dafen.a2=pingjia/x2 dafen.a3=pingjia/x3 dafen.a4=pingjia/x4 dafen.a5=pingjia/x5 dafen.fenshushuoming=pingjia/fenshu dafen.fenshu=five dafen.tijiao=pingjia/Button_stijiao
 ";
 
+	// The favourites page (takeout tab) opened from home.
+	const string Favourites = @"
+zhuye/Button_sc BoxCollider dakai_shoucang dakai_shoucang.zhuye=zhuye dakai_shoucang.sc_ye=scye
+!scye
+scye/sc_waimai BoxCollider djjz_wmsc djjz_wmsc.wm_l=scye/sc_waimai/Label djjz_wmsc.sc_l=scye/sc_shangcheng/Label djjz_wmsc.wm_list=scye/wmlist djjz_wmsc.shangcheng_list=scye/sclist
+scye/sc_waimai/Label UILabel
+scye/sc_shangcheng/Label UILabel
+scye/sclist
+!scye/wmlist
+scye/wmlist/jzsc_wm sc_wmsj sc_wmsj.grid=scye/wmlist/panel/UIGrid_scwm sc_wmsj.scrow=scye/wmlist/panel sc_wmsj.tishi=scye/wmlist/tishi sc_wmsj.chushihua=scye/wmlist/wmsc_jzgd sc_wmsj.zhengzaijiazai=scye/wmlist/jiazai
+scye/wmlist/wmsc_jzgd wmsc_jzgd wmsc_jzgd.grid=scye/wmlist/panel/UIGrid_scwm
+scye/wmlist/panel UIPanel
+scye/wmlist/panel/UIGrid_scwm UIGrid
+scye/wmlist/tishi UILabel
+!scye/wmlist/jiazai
+scye/wmsc_goodlist wmsc_goodslist wmsc_goodslist.shoucangye=scye wmsc_goodslist.wm_dp_caidan=""UI Root_wm_splb""
+";
+
 	readonly string zone;
 
 	public TakeoutTests()
@@ -609,6 +627,94 @@ pingjia/x5 BoxCollider UILabel dafen dafen.a1=pingjia/x1 dafen.a2=pingjia/x2 daf
 		Assert.Equal("请检查网络", Text("pingjia/tishi"));
 		Assert.True(Get<BoxCollider>("Button_stijiao").enabled);
 		Assert.Equal(2, store.Table("discussions").Count);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TO8_FavouriteShops()
+	{
+		Copies("merchants", "3001", "商家ID", 3101, 14, i => new[] { ("店名", "分店" + (i + 1)) });
+		foreach (var sid in new[] { "3001", "3003" }.Concat(Enumerable.Range(3101, 14).Select(i => i.ToString())))
+			store.Table("collects").Add(new JsonObject { ["id"] = store.NewId(), ["用户名"] = "demo_user", ["sid"] = sid });
+		Begin(Shops + Menu + Favourites, "demo_user");
+		OpenShop("许昌烩面馆");
+		Assert.Equal(new Color(150f / 255, 150f / 255, 150f / 255), Get<UISprite>("Button_shoucang/xin").color);
+		Click("Button_shoucang");
+		Assert.Equal(("收藏成功", Color.red), (Text("sc_tishi/Label"), Get<UISprite>("Button_shoucang/xin").color));
+		var menu = Go("UI Root_wm_splb");
+		menu.SetActive(false);
+
+		Click("zhuye/Button_sc");
+		Assert.Null(GameObject.Find("zhuye"));
+		var names = Column("UIGrid_scwm", "dianming");
+		Assert.Equal(15, names.Length);
+		Assert.Equal(new[] { "许昌烩面馆", "分店14" }, names.Take(2));
+		Assert.Equal(("商家不支持配送，配送费5", "魏都区"), (Text("item1/hd"), Text("item1/diqu")));
+		Assert.NotNull(Get<UITexture>("item1/UItex").mainTexture);
+		Click("wmsc_jzgditem");
+		Assert.Equal(new[] { "片皮烤鸭", "老王家常菜" }, new[] { Text("item16/dianming"), Text("item17/dianming") });
+
+		Click("item1");
+		Assert.Null(GameObject.Find("scye"));
+		Assert.Equal(new[] { "牛肉烩面", "羊肉烩面" }, Column("wm_sjsp_UIGrid", "sp_name"));
+		Assert.Equal(Color.red, Get<UISprite>("Button_shoucang/xin").color);
+		Click("Button_shoucang");
+		Assert.Equal("已取消", Text("sc_tishi/Label"));
+		Assert.DoesNotContain(store.Table("collects"), r => (string)r["sid"] == "3002");
+
+		store.Table("mallshops").Add(new JsonObject { ["商家ID"] = "8001", ["商家用户名"] = "mall_a", ["店名"] = "百货店", ["配送费"] = "3", ["图片"] = "a.png", ["起送价格"] = 10, ["手机"] = "1", ["详细地址"] = "路1号" });
+		Assert.Contains("\"id\"", Post("Type", "addcollect", "Uid", "demo_user", "sid", "8001"));
+		Assert.Contains("{\"店名\":\"百货店\",\"详细地址\":\"路1号\",\"县区\":\"\",\"起送价格\":10,", Post("type", "usercollect", "uid", "demo_user", "power", "7", "Field", "id", "OrderType", "Desc", "Page", "1", "PageSize", "15"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TO8_NotLoggedInNoFavouritesNoNetwork()
+	{
+		Begin(Shops + Menu + Favourites);
+		OpenShop("老王家常菜");
+		Click("Button_shoucang");
+		Assert.Equal("请先登录", Text("sc_tishi/Label"));
+		Go("UI Root_wm_splb").SetActive(false);
+		Click("zhuye/Button_sc");
+		Assert.Equal("您还没有登录", Text("scye/wmlist/tishi"));
+		Get<Person_Msg>("panduandenglu").shifoudenglu = true;
+		Get<Person_Msg>("panduandenglu").username = "newcomer";
+		Click("sc_waimai");
+		Assert.Equal("暂无信息", Text("scye/wmlist/tishi"));
+		Player.Offline = true;
+		Click("sc_waimai");
+		Assert.Equal("网络错误", Text("scye/wmlist/tishi"));
+		NoErrors();
+	}
+
+	const string Default = @"
+waimai_moren BoxCollider waimai_moren waimai_moren.grid=waimai_UIGrid
+waimai_UIGrid UIGrid
+wamai_jzgd waimai_jiazaigengduo waimai_jiazaigengduo.grid=waimai_UIGrid
+";
+
+	[Fact]
+	public void TO9_DefaultListAndLoadMore()
+	{
+		Copies("dishes", "4001", "信息ID", 4201, 14, i => new (string, string)[0]);
+		Begin(Default);
+		Click("waimai_moren");
+		var grid = Go("waimai_UIGrid").transform;
+		Assert.Equal(16, grid.childCount);
+		Assert.Equal(("item15", "zc_jzgd"), (grid.GetChild(14).name, grid.GetChild(15).name));
+		Click("zc_jzgd");
+		Assert.Equal(Enumerable.Range(1, 20).Select(i => "item" + i), Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).name));
+		NoErrors();
+	}
+
+	[Fact]
+	public void TO9_NoNetwork()
+	{
+		Begin(Default);
+		Player.Offline = true;
+		Click("waimai_moren");
+		Assert.Equal(0, Go("waimai_UIGrid").transform.childCount);
 		NoErrors();
 	}
 }
