@@ -292,13 +292,15 @@ scye/wmsc_goodlist wmsc_goodslist wmsc_goodslist.shoucangye=scye wmsc_goodslist.
 	[Fact]
 	public void TO2_RecommendedShopsAndHelpMeChoose()
 	{
+		Copies("merchants", "3001", "商家ID", 3101, 2, i => new[] { ("店名", "分店" + (i + 1)), ("用户名", "wm_fendian") });
 		Begin(Shops + Menu);
-		var shops = new[] { "片皮烤鸭", "老王家常菜", "许昌烩面馆" };
-		Assert.Equal(shops, new[] { Text("t1/name"), Text("t2/name"), Text("t3/name") }.OrderBy(x => x));
+		var shops = new[] { "片皮烤鸭", "老王家常菜", "许昌烩面馆", "分店1", "分店2" };
+		var tiles = new[] { Text("t1/name"), Text("t2/name"), Text("t3/name") };
+		Assert.Equal(3, tiles.Intersect(shops).Count());
 		Assert.NotNull(Get<UITexture>("t1/tu").mainTexture);
 
 		Click("wm/wobangni");
-		Assert.Equal(shops, Column("wm_sj_UIGrid", "dianming").OrderBy(x => x));
+		Assert.Equal(3, Column("wm_sj_UIGrid", "dianming").Intersect(shops).Count());
 		Assert.Equal(new[] { "魏都区", "魏都区", "魏都区" }, Column("wm_sj_UIGrid", "diqu"));
 		Assert.Null(GameObject.Find("item1/Sprite_s"));
 		Assert.NotNull(GameObject.Find("item2/Sprite_s"));
@@ -306,8 +308,9 @@ scye/wmsc_goodlist wmsc_goodslist wmsc_goodslist.shoucangye=scye wmsc_goodslist.
 		var name = Text("t2/name");
 		Click("wm/t2");
 		Assert.Null(GameObject.Find("wm"));
-		Assert.Equal((string)store.Table("merchants").First(r => (string)r["店名"] == name)["用户名"], Get<wm_dp_sp>("Button_dianpu_sp").sj_name);
-		Assert.Equal(name == "许昌烩面馆" ? 2 : name == "片皮烤鸭" ? 1 : 3, Go("wm_sjsp_UIGrid").transform.childCount);
+		var user = (string)store.Table("merchants").First(r => (string)r["店名"] == name)["用户名"];
+		Assert.Equal(user, Get<wm_dp_sp>("Button_dianpu_sp").sj_name);
+		Assert.Equal(store.Table("dishes").Count(d => (string)d["用户名"] == user), Go("wm_sjsp_UIGrid").transform.childCount);
 		NoErrors();
 	}
 

@@ -33,11 +33,11 @@ static class Takeout
 		}));
 	}
 
-	/// <summary>The region's shops in a random order (recommended, "help me choose").</summary>
+	/// <summary>Three of the region's shops picked at random (recommended, "help me choose"); the tiles show at most three.</summary>
 	[Op("RanMerList")]
 	static string RanMerList(Form f, Store s)
 	{
-		return Api.List("MerList", Shops(f, s).OrderBy(_ => Random.Shared.Next()).Select(r => Collect.Row(r, ShopKeys)));
+		return Api.List("MerList", Shops(f, s).OrderBy(_ => Random.Shared.Next()).Take(3).Select(r => Collect.Row(r, ShopKeys)));
 	}
 
 	/// <summary>A shop's dishes (Uid: the shop's 用户名), each with the shop's name.</summary>
