@@ -1,0 +1,105 @@
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The mall: categories, goods, shops, goods detail and reviews, cart, orders, favourites.</summary>
+public class MallTests : JobTest
+{
+	const string Scene = @"
+panduandenglu Person_Msg
+quanjudizhi_xinxi diqu_xinxi diqu_xinxi.xianshixianqu=quanjudizhi_xinxi/Label
+quanjudizhi_xinxi/Label UILabel
+# mall home: categories, subcategories, the featured good, search
+home/Button_fl BoxCollider jiazai_fenlei jiazai_fenlei.grid=home/UIGrid_zl jiazai_fenlei.tishi=home/tishi jiazai_fenlei.gg=home/gg jiazai_fenlei.jiazai=home/loading
+home/UIGrid_zl UIGrid
+home/tishi UILabel
+home/gg
+!home/loading
+home/jz_xxfl jz_spxxfl jz_spxxfl.tishi=home/tishi jz_spxxfl.gg=home/gg jz_spxxfl.xianshi1=home/gg/fl jz_spxxfl.jiazai=home/loading
+home/gg/fl/sc_zl
+home/xiaogg UITexture scxc_singlegood scxc_singlegood.si_good=home/xiaogg
+home/ss_input UIInput
+home/jzts
+home/Button_ss BoxCollider sousuo_scsp sousuo_scsp.shuru=home/ss_input sousuo_scsp.sc_zhuye=home sousuo_scsp.wplist=list sousuo_scsp.xzpx=list/xzpx sousuo_scsp.jzts=home/jzts
+dao_goodslist dao_goodslist dao_goodslist.shangcheng_zhuye=home dao_goodslist.goods_list=list
+# goods list with its sort menu
+!list
+list/jz_goods jz_goodslist jz_goodslist.grid=list/UIGrid_goods jz_goodslist.tishi=list/tishi jz_goodslist.xzpx=list/xzpx
+list/jzgd_goods jzgd_goodslist jzgd_goodslist.grid=list/UIGrid_goods
+list/UIGrid_goods UIGrid
+list/tishi UILabel
+list/Button_px BoxCollider dakai_zhpaixu dakai_zhpaixu.scrow_view=list/xzpx
+list/xzpx
+list/xzpx/xl BoxCollider sc_xlyx sc_xlyx.xzpx=list/xzpx sc_xlyx.jz=list/jz_goods sc_xlyx.jzgd=list/jzgd_goods
+list/xzpx/js BoxCollider sc_jgshengxu sc_jgshengxu.xzpx=list/xzpx sc_jgshengxu.jz=list/jz_goods sc_jgshengxu.jzgd=list/jzgd_goods
+list/xzpx/jj BoxCollider sc_jgjx sc_jgjx.xzpx=list/xzpx sc_jgjx.jz=list/jz_goods sc_jgjx.jzgd=list/jzgd_goods
+dao_goodsdetail goodslist_detail goodslist_detail.goodslist=list goodslist_detail.detaile_ye=detail
+# goods detail and its reviews
+!detail
+detail/goodsdetail_show gwcxianshi gwcxianshi.name=detail/name gwcxianshi.price=detail/price gwcxianshi.ps_price=detail/ps gwcxianshi.tupian=detail/pic gwcxianshi.pingjianame=detail/plname gwcxianshi.pj_content=detail/plcontent gwcxianshi.time=detail/pltime gwcxianshi.chankanhuoobu=detail/more gwcxianshi.xsjianjie=detail/jianjie
+detail/name UILabel
+detail/price UILabel
+detail/ps UILabel
+detail/pic UITexture
+detail/plname UILabel
+detail/plcontent UILabel
+detail/pltime UILabel
+detail/jianjie UILabel
+detail/more BoxCollider UILabel scgood_pingjia scgood_pingjia.gooddetail=detail scgood_pingjia.pinglun=pl scgood_pingjia.tishi=detail/more
+!pl
+pl/jz_pllist jiazai_pingjia jiazai_pingjia.grid=pl/view/UIGrid_scpjxq jiazai_pingjia.panel=pl/view jiazai_pingjia.tishi=pl/tishi jiazai_pingjia.jiazai=pl/loading
+pl/view UIPanel
+pl/view/UIGrid_scpjxq UIGrid
+pl/tishi UILabel
+pl/loading
+pl/back BoxCollider pingluxiangqing_good pingluxiangqing_good.plxq_ye=pl pingluxiangqing_good.good_ye=detail
+";
+
+	void Start(string scene = Scene)
+	{
+		StartServer();
+		Load(scene);
+		Player.RunUntilIdle();
+	}
+
+	/// <summary>The labels of a list's rows, in order.</summary>
+	static string[] Rows(string grid, string label)
+	{
+		var t = Go(grid).transform;
+		return Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).Find(label)).Where(l => l != null).Select(l => l.GetComponent<UILabel>().text).ToArray();
+	}
+
+	[Fact]
+	public void MA1_CategoriesSubcategoriesAndTheFeaturedGood()
+	{
+		Start();
+		Click("home/Button_fl");
+
+		Assert.Equal(new[] { "食品", "日用" }, Rows("UIGrid_zl", "Label"));
+		Assert.Equal(Color.red, Get<UISprite>("UIGrid_zl/item1/yred").color);
+		Assert.Equal(new[] { "零食", "饮料" }, Rows("sc_zl", "Label"));
+		Assert.Equal("零食", Get<scxc_singlegood>("home/xiaogg").flname);
+		Assert.NotNull(Get<UITexture>("home/xiaogg").mainTexture);
+
+		Click("UIGrid_zl/item2");
+		Assert.Equal(Color.white, Get<UISprite>("UIGrid_zl/item1/yred").color);
+		Assert.Equal(new[] { "洗护", "厨具" }, Rows("sc_zl", "Label"));
+		Assert.Equal((2, 21), (Get<click_xxfl>("sc_zl/xxfl1").dflid, Get<click_xxfl>("sc_zl/xxfl1").xxfl_id));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA1_EmptyAndNoNetworkShowTheirHints()
+	{
+		Start();
+		store.Table("goodstypes").Clear();
+		Click("home/Button_fl");
+		Assert.Equal("暂无信息", Text("home/tishi"));
+
+		Player.Offline = true;
+		Click("home/Button_fl");
+		Assert.Equal("网络错误", Text("home/tishi"));
+		Assert.False(Go("home").transform.Find("gg").gameObject.activeSelf);
+		NoErrors();
+	}
+}
