@@ -28,6 +28,7 @@ list/jz_goods jz_goodslist jz_goodslist.grid=list/UIGrid_goods jz_goodslist.tish
 list/jzgd_goods jzgd_goodslist jzgd_goodslist.grid=list/UIGrid_goods
 list/UIGrid_goods UIGrid
 list/tishi UILabel
+list/back BoxCollider goodslist_shangchengzhuye goodslist_shangchengzhuye.shangchengzhuye=home goodslist_shangchengzhuye.Goodslist=list
 list/Button_px BoxCollider dakai_zhpaixu dakai_zhpaixu.scrow_view=list/xzpx
 list/xzpx
 list/xzpx/xl BoxCollider sc_xlyx sc_xlyx.xzpx=list/xzpx sc_xlyx.jz=list/jz_goods sc_xlyx.jzgd=list/jzgd_goods
@@ -60,6 +61,20 @@ pl/back BoxCollider pingluxiangqing_good pingluxiangqing_good.plxq_ye=pl pinglux
 		StartServer();
 		Load(scene);
 		Player.RunUntilIdle();
+	}
+
+	/// <summary>Adds n copies of a seed row with new ids and titles (prefix + number) to a table.</summary>
+	void More(string table, string key, string id, string title, int n, params (string k, string v)[] set)
+	{
+		var row = store.Table(table).First(r => (string)r[key] == id);
+		for (int i = 1; i <= n; i++)
+		{
+			var c = row.DeepClone().AsObject();
+			c[key] = id + "-" + i;
+			c[title] = (string)row[title] + i.ToString("00");
+			foreach (var (k, v) in set) c[k] = v;
+			store.Table(table).Add(c);
+		}
 	}
 
 	/// <summary>The labels of a list's rows, in order.</summary>
@@ -100,6 +115,58 @@ pl/back BoxCollider pingluxiangqing_good pingluxiangqing_good.plxq_ye=pl pinglux
 		Click("home/Button_fl");
 		Assert.Equal("网络错误", Text("home/tishi"));
 		Assert.False(Go("home").transform.Find("gg").gameObject.activeSelf);
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA2_GoodsOfASubcategorySortedSearchedAndLoadMore()
+	{
+		Start();
+		More("goods", "产品ID", "g2", "标题", 14, ("价格", "2"), ("已售", "1"));
+		Click("home/Button_fl");
+		Click("sc_zl/xxfl2");
+		Assert.Null(GameObject.Find("home"));
+		var names = Rows("UIGrid_goods", "name");
+		Assert.Equal(15, names.Length);
+		Assert.Equal(new[] { "可乐", "牛奶", "牛奶01" }, names.Take(3));
+		Assert.Equal(("￥：3", "已售：300", "已售：0"), (Text("UIGrid_goods/item1/price"), Text("UIGrid_goods/item1/Label"), Text("UIGrid_goods/item2/Label")));
+		Assert.NotNull(Get<UITexture>("UIGrid_goods/item1/pic").mainTexture);
+
+		Click("UIGrid_goods/sj_jzgd");
+		Assert.Equal(new[] { "牛奶14", "鲜榨果汁" }, Rows("UIGrid_goods", "name").Skip(15));
+		Assert.Null(GameObject.Find("sj_jzgd"));
+
+		Click("list/Button_px");
+		Click("list/xzpx/jj");
+		Assert.Equal("鲜榨果汁", Rows("UIGrid_goods", "name")[0]);
+		Assert.False(Go("list").transform.Find("xzpx").gameObject.activeSelf);
+		Click("list/Button_px");
+		Click("list/xzpx/xl");
+		Assert.Equal(new[] { "可乐", "鲜榨果汁" }, Rows("UIGrid_goods", "name").Take(2));
+		Click("list/Button_px");
+		Click("list/xzpx/js");
+		Assert.Equal("￥：2", Text("UIGrid_goods/item1/price"));
+
+		Click("list/back");
+		Get<UIInput>("home/ss_input").value = " 坚果 ";
+		Click("home/Button_ss");
+		Assert.Equal(new[] { "坚果礼盒" }, Rows("UIGrid_goods", "name"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA2_NothingFoundAndNoNetwork()
+	{
+		Start();
+		Get<UIInput>("home/ss_input").value = "火星";
+		Click("home/Button_ss");
+		Assert.Equal("暂无信息", Text("list/tishi"));
+		Assert.Empty(Rows("UIGrid_goods", "name"));
+
+		Player.Offline = true;
+		Click("list/Button_px");
+		Click("list/xzpx/js");
+		Assert.Equal("网络错误，请检查网络", Text("list/tishi"));
 		NoErrors();
 	}
 }
