@@ -54,6 +54,39 @@ pl/view/UIGrid_scpjxq UIGrid
 pl/tishi UILabel
 pl/loading
 pl/back BoxCollider pingluxiangqing_good pingluxiangqing_good.plxq_ye=pl pingluxiangqing_good.good_ye=detail
+# mall shops and a shop's goods
+zhuye/Button_mall BoxCollider dao_shangcheng dao_shangcheng.zhuye=zhuye dao_shangcheng.shangchengye=shops
+!shops
+shops/jzsc_shops sc_jzshop sc_jzshop.grid=shops/view/UIGrid_scshop sc_jzshop.tishi=shops/tishi sc_jzshop.loading=shops/loading sc_jzshop.scrow=shops/view
+shops/jzgd_scshops jzgdsc_shops jzgdsc_shops.grid=shops/view/UIGrid_scshop
+shops/view UIPanel
+shops/view/UIGrid_scshop UIGrid
+shops/tishi UILabel
+shops/loading
+shops/Sprite_sxl UISprite
+shops/Button_jlzj BoxCollider scdj_julizuijin scdj_julizuijin.ziji=shops/Button_jlzj/Label scdj_julizuijin.xlux=shops/Button_xuanze/Label scdj_julizuijin.canshuo=shops/jzsc_shops scdj_julizuijin.fljz=shops/fljz scdj_julizuijin.flxz=shops/fljz
+shops/Button_jlzj/Label UILabel
+shops/Button_xuanze BoxCollider dianjisc_ihelpyou dianjisc_ihelpyou.ziji=shops/Button_xuanze/Label dianjisc_ihelpyou.xlux=shops/Button_jlzj/Label dianjisc_ihelpyou.canshuo=shops/jzsc_shops dianjisc_ihelpyou.flxz=shops/fljz
+shops/Button_xuanze/Label UILabel
+!shops/fljz
+shops/fljz/Button_all BoxCollider scfl_jz scfl_jz.fljz=shops/fljz
+shops/fljz/Button_sg BoxCollider scfl_jz scfl_jz.leixing=水果 scfl_jz.fljz=shops/fljz
+shops/search UIInput
+shops/Button_search BoxCollider dianji_jzscshop dianji_jzscshop.shuru=shops/search dianji_jzscshop.flxz=shops/fljz
+to_shopgoods to_shopgoods to_shopgoods.shop_list=shops to_shopgoods.goods_list=shopgoods
+!shopgoods
+shopgoods/jzsc_goods jzsc_shopgoods jzsc_shopgoods.loading=shopgoods/loading jzsc_shopgoods.tishi=shopgoods/tishi jzsc_shopgoods.grid=shopgoods/view/UIGrid_scgoods jzsc_shopgoods.scrow=shopgoods/view
+shopgoods/jzgd_scgoods jzgdscgoods jzgdscgoods.grid=shopgoods/view/UIGrid_scgoods
+shopgoods/view UIPanel
+shopgoods/view/UIGrid_scgoods UIGrid
+shopgoods/tishi UILabel
+shopgoods/loading
+shopgoods/bottom/count UILabel
+shopgoods/bottom/lab UILabel
+shopgoods/bottom/price UILabel
+shopgoods/Button_sc BoxCollider UISprite sc_shoucang sc_shoucang.scaixin=shopgoods/Button_sc sc_shoucang.ziji=shopgoods/Button_sc sc_shoucang.shop_id=shopgoods/jzsc_goods sc_shoucang.sc_tishi=shopgoods/sc_tishi sc_shoucang.scts_content=shopgoods/sc_tishi
+!shopgoods/sc_tishi UILabel
+to_goodsdetail dao_chanpinxiangqing dao_chanpinxiangqing.xiangqingye=detail dao_chanpinxiangqing.goods_list=shopgoods
 ";
 
 	void Start(string scene = Scene)
@@ -167,6 +200,64 @@ pl/back BoxCollider pingluxiangqing_good pingluxiangqing_good.plxq_ye=pl pinglux
 		Click("list/Button_px");
 		Click("list/xzpx/js");
 		Assert.Equal("网络错误，请检查网络", Text("list/tishi"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA3_ShopsByCategoryRecommendedNearestAndAShopsGoods()
+	{
+		Environment.SetEnvironmentVariable("DEVICE_LOCATION", "34.03,113.83");
+		Start();
+		More("mallshops", "商家ID", "502", "店名", 15);
+		More("goods", "产品ID", "g4", "标题", 12);
+		Click("zhuye/Button_mall");
+		var shops = Rows("UIGrid_scshop", "dianming");
+		Assert.Equal(15, shops.Length);
+		Assert.Equal(new[] { "惠民超市", "鲜果坊" }, shops.Take(2));
+		Assert.Equal(("200米以内", "商家30元起送", "3公里以内", "商家0元起送"), (Text("UIGrid_scshop/item1/diqu"), Text("UIGrid_scshop/item1/hd"), Text("UIGrid_scshop/item2/diqu"), Text("UIGrid_scshop/item2/hd")));
+		Assert.NotNull(Get<UITexture>("UIGrid_scshop/item1/UItex").mainTexture);
+		Click("UIGrid_scshop/jzgd_shops");
+		Assert.Equal(new[] { "鲜果坊14", "鲜果坊15" }, Rows("UIGrid_scshop", "dianming").Skip(15));
+
+		Click("shops/Button_xuanze");
+		Assert.Equal(new[] { "惠民超市" }, Rows("UIGrid_scshop", "dianming"));
+		Click("shops/Button_jlzj");
+		Click("shops/fljz/Button_sg");
+		Assert.Equal(("水果", "鲜果坊"), (Text("shops/Button_jlzj/Label"), Rows("UIGrid_scshop", "dianming")[0]));
+		Assert.Null(GameObject.Find("shops/fljz"));
+		Get<UIInput>("shops/search").value = "惠民";
+		Click("shops/Button_search");
+		Assert.Equal(new[] { "惠民超市" }, Rows("UIGrid_scshop", "dianming"));
+
+		Click("UIGrid_scshop/item1");
+		Assert.Null(GameObject.Find("shops"));
+		var goods = Rows("UIGrid_scgoods", "name");
+		Assert.Equal(new[] { "可乐", "洗发水", "洗发水01" }, goods.Take(3));
+		Assert.Equal(("￥：3", "已售：300"), (Text("UIGrid_scgoods/item1/price"), Text("UIGrid_scgoods/item1/Label")));
+		Assert.NotNull(Get<UITexture>("UIGrid_scgoods/item1/pic").mainTexture);
+		Click("UIGrid_scgoods/jzgd_shops");
+		Assert.Equal(new[] { "薯片" }, Rows("UIGrid_scgoods", "name").Skip(15));
+		Assert.Equal("mall_a", Get<jzsc_shopgoods>("shopgoods/jzsc_goods").shop_uname);
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA3_NoShopNoGoodsAndNoNetwork()
+	{
+		Start();
+		Click("zhuye/Button_mall");
+		Get<UIInput>("shops/search").value = "火星";
+		Click("shops/Button_search");
+		Assert.Equal("暂无信息", Text("shops/tishi"));
+		Player.Offline = true;
+		Click("shops/Button_xuanze");
+		Assert.Equal("网络错误", Text("shops/tishi"));
+
+		Player.Offline = false;
+		Click("shops/Button_xuanze");
+		store.Table("goods").Clear();
+		Click("UIGrid_scshop/item1");
+		Assert.Equal("暂无信息", Text("shopgoods/tishi"));
 		NoErrors();
 	}
 }
