@@ -260,4 +260,54 @@ to_goodsdetail dao_chanpinxiangqing dao_chanpinxiangqing.xiangqingye=detail dao_
 		Assert.Equal("暂无信息", Text("shopgoods/tishi"));
 		NoErrors();
 	}
+
+	[Fact]
+	public void MA4_GoodsDetailWithItsNewestReviewAndAllReviews()
+	{
+		Start();
+		Click("zhuye/Button_mall");
+		Click("UIGrid_scshop/item1");
+		Click("UIGrid_scgoods/item1");
+		Assert.Null(GameObject.Find("shopgoods"));
+		Assert.Equal(("可乐", "￥：3", "商家配送费￥：5", "demo_user", "不错"), (Text("detail/name"), Text("detail/price"), Text("detail/ps"), Text("detail/plname"), Text("detail/plcontent")));
+
+		Get<UIInput>("home/ss_input").value = "薯片";
+		Click("home/Button_ss");
+		Click("UIGrid_goods/item1");
+		Assert.Null(GameObject.Find("list"));
+		Assert.Equal(("薯片", "￥：6.5", "商家配送费￥：5", "简介：原味薯片"), (Text("detail/name"), Text("detail/price"), Text("detail/ps"), Text("detail/jianjie")));
+		Assert.NotNull(Get<UITexture>("detail/pic").mainTexture);
+		Assert.Equal(("lily", "有点咸", "2026/5/3 9:30:00", "点击查看更多评论"), (Text("detail/plname"), Text("detail/plcontent"), Text("detail/pltime"), Text("detail/more")));
+
+		Click("detail/more");
+		Assert.Null(GameObject.Find("detail"));
+		Assert.Equal(new[] { "lily", "demo_user" }, Rows("UIGrid_scpjxq", "name"));
+		Assert.Equal(new[] { "★★★☆☆", "★★★★★" }, Rows("UIGrid_scpjxq", "dengji"));
+		Assert.Equal(new[] { "有点咸", "很好吃" }, Rows("UIGrid_scpjxq", "content"));
+		Click("pl/back");
+		Assert.Equal("薯片", Text("detail/name"));
+		Assert.Null(GameObject.Find("pl"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA4_NoReviewsAndNoNetwork()
+	{
+		Start();
+		Click("zhuye/Button_mall");
+		Click("UIGrid_scshop/item1");
+		Click("UIGrid_scgoods/item2");
+		Assert.Equal(("洗发水", "暂无评论", ""), (Text("detail/name"), Text("detail/more"), Text("detail/plname")));
+		Click("detail/more");
+		Assert.Null(GameObject.Find("pl"));
+
+		Get<UIInput>("home/ss_input").value = "可乐";
+		Click("home/Button_ss");
+		Click("UIGrid_goods/item1");
+		Player.Offline = true;
+		Click("detail/more");
+		Assert.Equal("暂无评价", Text("pl/tishi"));
+		Assert.Empty(Rows("UIGrid_scpjxq", "name"));
+		NoErrors();
+	}
 }
