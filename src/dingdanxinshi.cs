@@ -49,6 +49,7 @@ public class dingdanxinshi : MonoBehaviour {
 		}
 		float zongjj=counts*float.Parse(good_price.Trim())+float.Parse(shop_transform_price.ToString());
 		zj.text="合计：￥ "+zongjj.ToString();
+		StartCoroutine(jztupian());
 		
 	}
 	IEnumerator jztupian()

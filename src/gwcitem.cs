@@ -48,6 +48,17 @@ public class gwcitem : MonoBehaviour
         // The quantity label shows "x n"; this strips the x so only the number remains.
         ss.text = xianshisl.text.Replace("x", string.Empty).Trim();
     }
+    /// <summary>
+    /// Select all and clear all (xuanze_all) tap the row's own select button where its state differs.
+    /// </summary>
+    void quanxuan()
+    {
+        if (!xuanze) gameObject.GetComponentInChildren<xuanzegec>().gameObject.SendMessage("OnClick");
+    }
+    void qx_qx()
+    {
+        if (xuanze) gameObject.GetComponentInChildren<xuanzegec>().gameObject.SendMessage("OnClick");
+    }
     void xianshi_name()
     {
         xinshi_name.SetActive(true);

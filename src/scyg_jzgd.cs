@@ -36,9 +36,7 @@ public class scyg_jzgd : MonoBehaviour {
                     form.AddField("Field", "订单明细");
                     form.AddField("OrderType", "Desc");
 					form.AddField("State",leixing);
-                    // The request always asks for page 1 with 20 items; the page field raised
-                    // above is not sent.
-                    form.AddField("Page", 1); ;
+                    form.AddField("Page", page); ;
                     form.AddField("PageSize", 20);
                     WWW wq = new WWW(jiekou, form);
                     yield return wq;

@@ -13,11 +13,11 @@ public class xuanze_all : MonoBehaviour {
 	}
 	void OnClick()
 	{
-		// All goods items are collected once; the flag toggles between select all and clear all.
-		zx_goodsitem[] ss=GameObject.Find("UIGrid_scgoodspayd").GetComponentsInChildren<zx_goodsitem>();
+		// All cart rows are collected once; the flag toggles between select all and clear all.
+		gwcitem[] ss=GameObject.Find("UIGrid_gwc").GetComponentsInChildren<gwcitem>();
 		if(shifuquanxuan==false)
 		{
-			foreach(zx_goodsitem ll in ss)
+			foreach(gwcitem ll in ss)
 			{
 				// The item is found again by name, so duplicate names would send the message to
 				// the first match only.
@@ -28,7 +28,7 @@ public class xuanze_all : MonoBehaviour {
 
         else
 		{
-			foreach(zx_goodsitem ggg in ss)
+			foreach(gwcitem ggg in ss)
 			{
 				GameObject.Find(ggg.gameObject.name).SendMessage("qx_qx");
 			}

@@ -87,6 +87,75 @@ shopgoods/bottom/price UILabel
 shopgoods/Button_sc BoxCollider UISprite sc_shoucang sc_shoucang.scaixin=shopgoods/Button_sc sc_shoucang.ziji=shopgoods/Button_sc sc_shoucang.shop_id=shopgoods/jzsc_goods sc_shoucang.sc_tishi=shopgoods/sc_tishi sc_shoucang.scts_content=shopgoods/sc_tishi
 !shopgoods/sc_tishi UILabel
 to_goodsdetail dao_chanpinxiangqing dao_chanpinxiangqing.xiangqingye=detail dao_chanpinxiangqing.goods_list=shopgoods
+# cart
+detail/Button_add BoxCollider add_ordercar add_ordercar.tishi=detail/addtishi
+!detail/addtishi UILabel
+detail/Button_gwc BoxCollider gwc_gwclist gwc_gwclist.gooddetail=detail gwc_gwclist.gwc=gwc gwc_gwclist.bianji=gwc/bianji/Label gwc_gwclist.jiesuan=gwc/bottom/jiesuan gwc_gwclist.shanchu=gwc/bottom/shanchu gwc_gwclist.zongjia=gwc/bottom/zongjia gwc_gwclist.zj=gwc/bottom/zongjia gwc_gwclist.jsuanshu=gwc/bottom/jiesuan
+!gwc
+gwc/jzgwc_list jzgwc_list jzgwc_list.grid=gwc/view/UIGrid_gwc jzgwc_list.xilaliebiao=gwc/view jzgwc_list.tishi=gwc/tishi
+gwc/view UIPanel
+gwc/view/UIGrid_gwc UIGrid
+gwc/tishi UILabel
+gwc/bottom jisuan_zongjia jisuan_zongjia.zongjiage=gwc/bottom/zongjia jisuan_zongjia.jiesuan=gwc/bottom/jiesuan
+gwc/bottom/zongjia UILabel
+gwc/bottom/jiesuan BoxCollider UILabel gwc_qujiesuan gwc_qujiesuan.gwc_list=gwc gwc_qujiesuan.toorder_list=order
+!gwc/bottom/shanchu BoxCollider sc_gwc sc_gwc.tishi=gwc/tishi
+gwc/bottom/all BoxCollider xuanze_all
+gwc/bianji BoxCollider bianjiquanbu bianjiquanbu.zi=gwc/bianji/Label bianjiquanbu.jiesuan=gwc/bottom/jiesuan bianjiquanbu.shanchu=gwc/bottom/shanchu bianjiquanbu.zongjia=gwc/bottom/zongjia bianjiquanbu.zongjiage=gwc/bottom/zongjia
+gwc/bianji/Label UILabel
+gwc/back BoxCollider gwc_goodslist gwc_goodslist.gwc=gwc gwc_goodslist.goodlist=shopgoods
+# check-out: from the cart, and from a shop's goods with address, payment, submit and call
+!order
+order/jz_orderlist jz_orderlist jz_orderlist.xilaliebiao=order/view jz_orderlist.grid=order/view/UIGrid_ordercar jz_orderlist.name=order/info jz_orderlist.tel=order/info jz_orderlist.address=order/info jz_orderlist.sjr=order/info jz_orderlist.xinxi=gwl/Button_xuanze
+order/view UIPanel
+order/view/UIGrid_ordercar UIGrid
+order/info UILabel
+shopgoods/Button_js BoxCollider jiesuanshopgoods jiesuanshopgoods.goodlist=shopgoods jiesuanshopgoods.gwl_list=gwl
+!gwl
+gwl/jz_orderlist jiazai_gwllist jiazai_gwllist.xilaliebiao=gwl/view jiazai_gwllist.grid=gwl/view/UIGrid_ordercar jiazai_gwllist.name=gwl/Button_xuanze/name jiazai_gwllist.tel=gwl/Button_xuanze/tel jiazai_gwllist.address=gwl/Button_xuanze/address jiazai_gwllist.sjr=gwl/Button_xuanze/sjr jiazai_gwllist.xinxi=gwl/Button_xuanze jiazai_gwllist.bohaogn=gwl/Button_call jiazai_gwllist.hdfk=gwl/hdfk jiazai_gwllist.zfbzf=gwl/zfbzf jiazai_gwllist.wxzf=gwl/wxzf jiazai_gwllist.zffs=gwl/tijiao_order
+gwl/view UIPanel
+gwl/view/UIGrid_ordercar UIGrid
+gwl/Button_xuanze BoxCollider dk_gwcxz dk_gwcxz.gwclist=gwl dk_gwcxz.addresschoice=addr dk_gwcxz.u_name=gwl/Button_xuanze/name dk_gwcxz.u_tel=gwl/Button_xuanze/tel dk_gwcxz.u_address=gwl/Button_xuanze/address dk_gwcxz.xs_lavle=gwl/Button_xuanze/sjr
+gwl/Button_xuanze/name UILabel
+gwl/Button_xuanze/tel UILabel
+gwl/Button_xuanze/address UILabel
+gwl/Button_xuanze/sjr UILabel
+gwl/hdfk BoxCollider UISprite sc_smps sc_smps.hdfk=gwl/hdfk sc_smps.wxzf=gwl/wxzf sc_smps.zfbzf=gwl/zfbzf sc_smps.aaa=gwl/tijiao_order
+gwl/wxzf BoxCollider UISprite sc_wxzf sc_wxzf.hdfk=gwl/hdfk sc_wxzf.wxzf=gwl/wxzf sc_wxzf.zfbzf=gwl/zfbzf sc_wxzf.aaa=gwl/tijiao_order
+gwl/zfbzf BoxCollider UISprite sc_zfbzf sc_zfbzf.hdfk=gwl/hdfk sc_zfbzf.wxzf=gwl/wxzf sc_zfbzf.zfbzf=gwl/zfbzf sc_zfbzf.aaa=gwl/tijiao_order
+gwl/tijiao_order BoxCollider gwclist_tijiao gwclist_tijiao.xinxi=gwl/Button_xuanze gwclist_tijiao.tishi=gwl/tishi gwclist_tijiao.zheliye=gwl gwclist_tijiao.zijide=gwl/tijiao_order gwclist_tijiao.chenggongye=done
+!gwl/tishi UILabel
+gwl/Button_call BoxCollider scxianshi_calltel scxianshi_calltel.aaa=gwl/call
+!gwl/call
+gwl/call/ok BoxCollider sc_calltel sc_calltel.aaa=gwl/jz_orderlist sc_calltel.dhgn=gwl/call
+gwl/call/no BoxCollider scqx_calltel scqx_calltel.aaa=gwl/call
+!done
+!addr
+addr/Button_sure BoxCollider querendizhi querendizhi.xuanzeye=addr querendizhi.gwc_listye=gwl querendizhi.tishi=addr/tishi querendizhi.in_tel=addr/tel querendizhi.in_address=addr/address querendizhi.in_beizhu=addr/beizhu
+addr/tel UIInput
+addr/address UIInput
+addr/beizhu UIInput
+!addr/tishi UILabel
+addr/back BoxCollider gwc_dizhiguanli_tjdd gwc_dizhiguanli_tjdd.dizhiguanli=addr gwc_dizhiguanli_tjdd.tjdd=gwl
+# buy now
+detail/Button_ljgm BoxCollider dianji_ljgm dianji_ljgm.good_detail=detail dianji_ljgm.gmy=buy dianji_ljgm.zheli=detail/goodsdetail_show
+!buy
+buy/xinshi_dingdan dingdanxinshi dingdanxinshi.sp_name=buy/name dingdanxinshi.sp_price=buy/price dingdanxinshi.count=buy/count dingdanxinshi.peisongf=buy/ps dingdanxinshi.u_name=buy/u_name dingdanxinshi.u_tel=buy/u_tel dingdanxinshi.u_address=buy/u_address dingdanxinshi.u_beizhu=buy/u_beizhu dingdanxinshi.js_count=buy/js_count dingdanxinshi.zj=buy/zj dingdanxinshi.tu_pic=buy/pic
+buy/name UILabel
+buy/price UILabel
+buy/count UILabel
+buy/ps UILabel
+buy/js_count UILabel
+buy/zj UILabel
+buy/pic UITexture
+buy/u_name UIInput
+buy/u_tel UIInput
+buy/u_address UIInput
+buy/u_beizhu UIInput
+!buy/tishi UILabel
+buy/jian BoxCollider sl_js sl_js.hejijia=buy/zj sl_js.XS_count=buy/count sl_js.count=buy/js_count sl_js.XINXI=buy/xinshi_dingdan sl_js.tishi=buy/tishi
+buy/jia BoxCollider sl_zengjia sl_zengjia.hejijia=buy/zj sl_zengjia.XS_count=buy/count sl_zengjia.count=buy/js_count sl_zengjia.XINXI=buy/xinshi_dingdan
+buy/tijiao BoxCollider tijiaodingdan tijiaodingdan.u_name=buy/u_name tijiaodingdan.U_tel=buy/u_tel tijiaodingdan.U_address=buy/u_address tijiaodingdan.beizhu=buy/u_beizhu tijiaodingdan.count=buy/js_count tijiaodingdan.xinxi=buy/xinshi_dingdan tijiaodingdan.tishi=buy/tishi tijiaodingdan.zheye=buy tijiaodingdan.list_ye=list tijiaodingdan.ziji=buy/tijiao
 ";
 
 	void Start(string scene = Scene)
@@ -96,6 +165,29 @@ to_goodsdetail dao_chanpinxiangqing dao_chanpinxiangqing.xiangqingye=detail dao_
 		Player.RunUntilIdle();
 	}
 
+	static void Type(string path, string value) { Get<UIInput>(path).value = value; }
+
+	/// <summary>Searches goods on the mall home and opens the first one's detail.</summary>
+	static void Detail(string search)
+	{
+		Type("home/ss_input", search);
+		Click("home/Button_ss");
+		Click("UIGrid_goods/item1");
+	}
+
+	/// <summary>Opens the first mall shop's goods (惠民超市).</summary>
+	static void ShopGoods()
+	{
+		Click("zhuye/Button_mall");
+		Click("UIGrid_scshop/item1");
+	}
+
+	/// <summary>The user's orders in a state, as ShopOrderList answers them.</summary>
+	static string Orders(string user, string status)
+	{
+		return Post("Type", "ShopOrderList", "Key", "k", "Uid", user, "Status", status, "Field", "订单ID", "OrderType", "Desc", "Page", "1", "PageSize", "20");
+	}
+
 	/// <summary>Adds n copies of a seed row with new ids and titles (prefix + number) to a table.</summary>
 	void More(string table, string key, string id, string title, int n, params (string k, string v)[] set)
 	{
@@ -103,7 +195,7 @@ to_goodsdetail dao_chanpinxiangqing dao_chanpinxiangqing.xiangqingye=detail dao_
 		for (int i = 1; i <= n; i++)
 		{
 			var c = row.DeepClone().AsObject();
-			c[key] = id + "-" + i;
+			c[key] = id + i.ToString("00");
 			c[title] = (string)row[title] + i.ToString("00");
 			foreach (var (k, v) in set) c[k] = v;
 			store.Table(table).Add(c);
@@ -308,6 +400,219 @@ to_goodsdetail dao_chanpinxiangqing dao_chanpinxiangqing.xiangqingye=detail dao_
 		Click("detail/more");
 		Assert.Equal("暂无评价", Text("pl/tishi"));
 		Assert.Empty(Rows("UIGrid_scpjxq", "name"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA5_CartAddCountsSelectEditDeleteAndTotals()
+	{
+		Start();
+		ShopGoods();
+		Click("UIGrid_scgoods/item1/jia");
+		Click("UIGrid_scgoods/item1/jia");
+		Click("UIGrid_scgoods/item4/jia");
+		Assert.Equal(("2", "3", "12.5"), (Text("UIGrid_scgoods/item1/shuliang"), Text("shopgoods/bottom/count"), Text("shopgoods/bottom/price")));
+		Click("UIGrid_scgoods/item4/jian");
+		Assert.Null(GameObject.Find("UIGrid_scgoods/item4/shuliang"));
+		Assert.Equal(("2", "6"), (Text("shopgoods/bottom/count"), Text("shopgoods/bottom/price")));
+
+		Click("UIGrid_scgoods/item1");
+		Click("detail/Button_add");
+		Click("detail/Button_add");
+		Assert.Equal("购物车已存在该商品", Text("detail/addtishi"));
+		Detail("薯片");
+		Click("detail/Button_add");
+		Assert.Equal("加入购物车成功", Text("detail/addtishi"));
+
+		Click("detail/Button_gwc");
+		Assert.Equal(new[] { "可乐", "薯片" }, Rows("UIGrid_gwc", "name"));
+		Assert.Equal(("￥ 6.5", "x 1", "结算（0）"), (Text("UIGrid_gwc/item2/price"), Text("UIGrid_gwc/item2/xianshi_count"), Text("gwc/bottom/jiesuan")));
+		Click("UIGrid_gwc/item1/xuanze");
+		Assert.Equal(("总价￥：3", "结算（1）"), (Text("gwc/bottom/zongjia"), Text("gwc/bottom/jiesuan")));
+		Click("gwc/bianji");
+		Click("UIGrid_gwc/item1/jia");
+		Click("UIGrid_gwc/item1/jia");
+		Click("UIGrid_gwc/item1/jian");
+		Assert.Equal(("x 2", "2", "完成"), (Text("UIGrid_gwc/item1/xianshi_count"), Text("UIGrid_gwc/item1/shuliang"), Text("gwc/bianji/Label")));
+		Click("gwc/bianji");
+		Assert.Equal("总价￥：6", Text("gwc/bottom/zongjia"));
+		Click("gwc/bottom/all");
+		Assert.Equal(("总价￥：12.5", "结算（2）"), (Text("gwc/bottom/zongjia"), Text("gwc/bottom/jiesuan")));
+		Click("gwc/bottom/all");
+		Assert.Equal(("总价￥：0", Color.white), (Text("gwc/bottom/zongjia"), Get<UIButton>("UIGrid_gwc/item1/xuanze").defaultColor));
+
+		Click("UIGrid_gwc/item2/xuanze");
+		Click("gwc/bianji");
+		Click("gwc/bottom/shanchu");
+		Assert.Equal(new[] { "可乐" }, Rows("UIGrid_gwc", "name"));
+		var cart = System.Xml.Linq.XDocument.Load(Path.Combine(data, "goods.xml"));
+		Assert.Equal(new[] { "可乐 2 5" }, cart.Root.Elements("good").Select(g => g.Element("good_name").Value + " " + g.Element("count").Value + " " + g.Element("peisongfei").Value));
+		Click("gwc/back");
+		Assert.Null(GameObject.Find("gwc"));
+		Assert.Equal("可乐", Rows("UIGrid_scgoods", "name")[0]);
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA5_EmptyCart()
+	{
+		Start();
+		ShopGoods();
+		Click("UIGrid_scgoods/item1");
+		Click("detail/Button_gwc");
+		Assert.Equal("购物车为空", Text("gwc/tishi"));
+		Click("gwc/back");
+		Click("UIGrid_scgoods/item1");
+		Click("detail/Button_add");
+		Click("detail/Button_gwc");
+		Click("UIGrid_gwc/item1/xuanze");
+		Click("gwc/bianji");
+		Click("gwc/bottom/shanchu");
+		Assert.Equal("购物车为空", Text("gwc/tishi"));
+		Assert.Empty(Rows("UIGrid_gwc", "name"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA6_CartCheckoutListsTheChosenGoods()
+	{
+		Start();
+		Detail("薯片");
+		Click("detail/Button_add");
+		Click("detail/Button_gwc");
+		Click("gwc/bottom/jiesuan");
+		Assert.Null(GameObject.Find("order"));
+		Click("UIGrid_gwc/item1/xuanze");
+		Click("gwc/bottom/jiesuan");
+		Assert.Null(GameObject.Find("gwc"));
+		Assert.Equal(new[] { "薯片" }, Rows("UIGrid_ordercar", "name"));
+		Assert.Equal(("￥：6.5", "x 1", "￥：5"), (Text("UIGrid_ordercar/gwc_order1/price"), Text("UIGrid_ordercar/gwc_order1/count"), Text("UIGrid_ordercar/gwc_order1/peisongfei")));
+		NoErrors();
+	}
+
+	/// <summary>A new user fills a shop's basket under its minimum order and checks out.</summary>
+	void ShopCheckout()
+	{
+		WritePerson("newbie", "pw", "河南省", "许昌市", "魏都区");
+		Start();
+		ShopGoods();
+		Click("UIGrid_scgoods/item1/jia");
+		Click("UIGrid_scgoods/item1/jia");
+		Click("UIGrid_scgoods/item4/jia");
+		Click("shopgoods/Button_js");
+	}
+
+	void Address(string tel, string address)
+	{
+		Click("gwl/Button_xuanze");
+		Type("addr/tel", tel);
+		Type("addr/address", address);
+		Click("addr/Button_sure");
+	}
+
+	[Fact]
+	public void MA6_ShopCheckoutWithAddressAndCashOnDeliverySubmits()
+	{
+		ShopCheckout();
+		Assert.Equal(new[] { "可乐", "薯片", "配送费" }, Rows("UIGrid_ordercar", "name"));
+		Assert.Equal(("x 2", "￥：5"), (Text("UIGrid_ordercar/gwc_order1/count"), Text("UIGrid_ordercar/gwc_order3/price")));
+		Click("gwl/Button_call");
+		Click("gwl/call/ok");
+		Assert.Equal(new[] { "tel:13900000001" }, Player.OpenedUrls);
+		Assert.Null(GameObject.Find("gwl/call"));
+
+		Address("13912345678", "八一路3号");
+		Assert.Equal(("收货地址：八一路3号", "newbie", "13912345678"), (Text("gwl/Button_xuanze/address"), Text("gwl/Button_xuanze/name"), Text("gwl/Button_xuanze/tel")));
+		Assert.Contains("<tel>13912345678</tel>", File.ReadAllText(Path.Combine(data, "shangcheng.xml")));
+		Click("gwl/hdfk");
+		Click("gwl/tijiao_order");
+		Assert.NotNull(GameObject.Find("done"));
+		Assert.Null(GameObject.Find("gwl"));
+		var order = store.Table("mall_orders").Last();
+		Assert.Equal(("mall_a", "货到付款", "八一路3号", 2), ((string)order["商家用户名"], (string)order["支付状态"], (string)order["地址"], order["OrderList"].AsArray().Count));
+		Assert.Contains("\"订单总价\":\"17.5\"", Orders("newbie", "未配送"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA6_CheckoutChecksAddressAndPaymentAndWeChatStaysUnpaid()
+	{
+		ShopCheckout();
+		Click("gwl/tijiao_order");
+		Assert.Equal("请填写用户信息", Text("gwl/tishi"));
+		foreach (var (tel, address, hint) in new[] { ("", "八一路3号", "联系电话不能为空"), ("123", "八一路3号", "电话格式错误"), ("13912345678", "", "地址不能为空") })
+		{
+			Address(tel, address);
+			Assert.Equal(hint, Text("addr/tishi"));
+			Click("addr/back");
+		}
+		Address("13912345678", "八一路3号");
+		Click("gwl/tijiao_order");
+		Assert.Equal("请选择支付方式", Text("gwl/tishi"));
+
+		Click("gwl/wxzf");
+		Click("gwl/tijiao_order");
+		Assert.StartsWith("wxPay(", AndroidActivity.LastPayment);
+		Assert.Null(GameObject.Find("done"));
+		Assert.Equal("未付款", (string)store.Table("mall_orders").Last()["支付状态"]);
+		Assert.DoesNotContain("惠民超市", Orders("newbie", "未配送"));
+
+		Player.Offline = true;
+		Click("gwl/hdfk");
+		Click("gwl/tijiao_order");
+		Assert.Equal("网络错误", Text("gwl/tishi"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA7_BuyNowCountsAndSubmits()
+	{
+		WritePerson("newbie", "pw", "河南省", "许昌市", "魏都区");
+		Start();
+		Detail("薯片");
+		Click("detail/Button_ljgm");
+		Assert.Equal(("薯片", "￥：6.5", "x 1", "配送费：5", "合计：￥ 11.5"), (Text("buy/name"), Text("buy/price"), Text("buy/count"), Text("buy/ps"), Text("buy/zj")));
+		Assert.NotNull(Get<UITexture>("buy/pic").mainTexture);
+		Click("buy/jia");
+		Click("buy/jia");
+		Click("buy/jian");
+		Assert.Equal(("x 2", "合计：￥ 18"), (Text("buy/count"), Text("buy/zj")));
+		Type("buy/u_name", "小明");
+		Type("buy/u_tel", "13912345678");
+		Type("buy/u_address", "八一路3号");
+		var tijiao = Get<tijiaodingdan>("buy/tijiao");
+		Click("buy/tijiao");
+		Assert.Equal("提交成功，请等待接单", tijiao.tishi.text);
+		Assert.NotNull(GameObject.Find("list"));
+		Assert.Null(GameObject.Find("buy"));
+		Assert.Contains("\"订单总价\":\"18\"", Orders("newbie", "未配送"));
+		Assert.Equal(("g1", "2"), ((string)store.Table("mall_orders").Last()["OrderList"][0]["产品ID"], (string)store.Table("mall_orders").Last()["OrderList"][0]["数量"]));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA7_BuyNowChecksItsFieldsAndTheNetwork()
+	{
+		WritePerson("newbie", "pw", "河南省", "许昌市", "魏都区");
+		Start();
+		Detail("薯片");
+		Click("detail/Button_ljgm");
+		Click("buy/jian");
+		Assert.Equal("宝贝不能再少了", Text("buy/tishi"));
+		foreach (var (name, tel, address, hint) in new[] { ("", "13912345678", "八一路3号", "请填写用户名"), ("小明", "", "八一路3号", "联系方式为空"),
+			("小明", "139", "八一路3号", "请填写正确的联系方式"), ("小明", "13912345678", "", "地址不能为空") })
+		{
+			Type("buy/u_name", name);
+			Type("buy/u_tel", tel);
+			Type("buy/u_address", address);
+			Click("buy/tijiao");
+			Assert.Equal(hint, Text("buy/tishi"));
+		}
+		Type("buy/u_address", "八一路3号");
+		Player.Offline = true;
+		Click("buy/tijiao");
+		Assert.Equal("网络错误，请重新提交", Text("buy/tishi"));
+		Assert.Empty(store.Table("mall_orders").Where(o => (string)o["用户名"] == "newbie"));
 		NoErrors();
 	}
 }

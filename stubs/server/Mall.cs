@@ -100,13 +100,14 @@ public static partial class Api
 	}
 
 	/// <summary>Stores the order of the Josn text (cart or buy-now shape); the shop comes from the top
-	/// level or from the lines. New orders are not delivered yet and have no seal number.</summary>
+	/// level or from the lines, lines without a good (the delivery fee) are left out. New orders are not
+	/// delivered yet and have no seal number.</summary>
 	[Op("ShopOrderDown")]
 	static string ShopOrderDown(Form f, Store s)
 	{
 		JsonObject j;
 		try { j = JsonNode.Parse(f["Josn"]) as JsonObject; } catch (System.Text.Json.JsonException) { return Fail(); }
-		var lines = j?["OrderList"] as JsonArray;
+		var lines = (j?["OrderList"] as JsonArray)?.Where(l => !string.IsNullOrEmpty(l?["产品ID"]?.ToString())).ToList();
 		if (lines == null || lines.Count == 0 || string.IsNullOrWhiteSpace(j["用户名"]?.ToString())) return Fail();
 		var order = new JsonObject
 		{
