@@ -156,6 +156,57 @@ buy/u_beizhu UIInput
 buy/jian BoxCollider sl_js sl_js.hejijia=buy/zj sl_js.XS_count=buy/count sl_js.count=buy/js_count sl_js.XINXI=buy/xinshi_dingdan sl_js.tishi=buy/tishi
 buy/jia BoxCollider sl_zengjia sl_zengjia.hejijia=buy/zj sl_zengjia.XS_count=buy/count sl_zengjia.count=buy/js_count sl_zengjia.XINXI=buy/xinshi_dingdan
 buy/tijiao BoxCollider tijiaodingdan tijiaodingdan.u_name=buy/u_name tijiaodingdan.U_tel=buy/u_tel tijiaodingdan.U_address=buy/u_address tijiaodingdan.beizhu=buy/u_beizhu tijiaodingdan.count=buy/js_count tijiaodingdan.xinxi=buy/xinshi_dingdan tijiaodingdan.tishi=buy/tishi tijiaodingdan.zheye=buy tijiaodingdan.list_ye=list tijiaodingdan.ziji=buy/tijiao
+# my mall orders, their goods, bought goods, rating a good
+grzx/Button_scyg BoxCollider grzxscyg_yglist grzxscyg_yglist.grzx=grzx grzxscyg_yglist.sc_yglist=yg grzxscyg_yglist.tishi=grzx/tishi
+!grzx/tishi UILabel
+grzx/Button_ygall BoxCollider grzx_shangchengyigou grzx_shangchengyigou.grzx=grzx grzx_shangchengyigou.shangchengyg=ygall
+!ygall
+ygall/view/UIGrid_scgoodspayd UIGrid
+ygall/Button_ygsp BoxCollider sc_padejzgd
+ygall/Button_ygsp/Label UILabel
+!yg
+yg/Button_psz BoxCollider disc_psz disc_psz.ziji=yg/Button_psz/Label disc_psz.qita=yg/Button_ysd/Label disc_psz.jz=yg/jz_oderlist disc_psz.jzgd=jzgd_list
+yg/Button_psz/Label UILabel
+yg/Button_ysd BoxCollider djsc_ysongda djsc_ysongda.ziji=yg/Button_ysd/Label djsc_ysongda.qita=yg/Button_psz/Label djsc_ysongda.jz=yg/jz_oderlist djsc_ysongda.jzgd=jzgd_list
+yg/Button_ysd/Label UILabel
+yg/jz_oderlist jz_userorder jz_userorder.tishi=yg/tishi jz_userorder.grid=yg/view/UIGrid_scorders jz_userorder.scroe_view=yg/view jz_userorder.zzjz=yg/loading
+yg/view UIPanel
+yg/view/UIGrid_scorders UIGrid
+yg/tishi UILabel
+yg/loading
+jzgd_list jzgd_userorder scyg_jzgd jzgd_userorder.grid=yg/view/UIGrid_scorders scyg_jzgd.grid=ygall/view/UIGrid_scgoodspayd
+to_xq scoderto_xiangqing scoderto_xiangqing.xiangqingye=ygsp scoderto_xiangqing.scoderlist=yg
+!ygsp
+ygsp/jz_googlist jiaza_yggoods jiaza_yggoods.tishi=ygsp/tishi jiaza_yggoods.grid=ygsp/view/UIGrid_scgoodspayd jiaza_yggoods.scroe_view=ygsp/view jiaza_yggoods.zzjz=ygsp/loading
+ygsp/view UIPanel
+ygsp/view/UIGrid_scgoodspayd UIGrid
+ygsp/tishi UILabel
+ygsp/loading
+qupinglun dao_pinglun dao_pinglun.pinglunye=pj dao_pinglun.scyglist=ygsp
+!pj
+pj/x4 BoxCollider scsp_df scsp_df.a1=pj/a1 scsp_df.a2=pj/a2 scsp_df.a3=pj/a3 scsp_df.a4=pj/a4 scsp_df.a5=pj/a5 scsp_df.fenshushuoming=pj/sm scsp_df.fenshu=fore scsp_df.tijiao=pj/Button_stijiao
+pj/a1 UILabel
+pj/a2 UILabel
+pj/a3 UILabel
+pj/a4 UILabel
+pj/a5 UILabel
+pj/sm UILabel
+pj/Button_stijiao BoxCollider sc_goodspltj sc_goodspltj.neirong=pj/input sc_goodspltj.tishi=pj/tishi sc_goodspltj.ply=pj sc_goodspltj.fanhuiye=ygsp
+pj/input UIInput
+!pj/tishi UILabel
+# mall favourites; the mall tab's paging object answers the load-more row of the takeout twin
+sclist/Button_scsc BoxCollider djjz_scsc djjz_scsc.wm_l=sclist/wm_l djjz_scsc.sc_l=sclist/sc_l djjz_scsc.wm_list=sclist/wm djjz_scsc.shangcheng_list=sclist/mall
+sclist/wm_l UILabel
+sclist/sc_l UILabel
+sclist/wm
+!sclist/mall
+sclist/mall/jzsc_sc sc_scsj sc_scsj.grid=sclist/mall/view/UIGrid_scsc sc_scsj.scrow=sclist/mall/view sc_scsj.tishi=sclist/mall/tishi sc_scsj.chushihua=sclist/mall/wmsc_jzgd sc_scsj.zhengzaijiazai=sclist/mall/loading
+sclist/mall/wmsc_jzgd scsc_jzgd scsc_jzgd.grid=sclist/mall/view/UIGrid_scsc
+sclist/mall/view UIPanel
+sclist/mall/view/UIGrid_scsc UIGrid
+!sclist/mall/tishi UILabel
+sclist/mall/loading
+shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang_goodslist.goods_list=shopgoods
 ";
 
 	void Start(string scene = Scene)
@@ -613,6 +664,131 @@ buy/tijiao BoxCollider tijiaodingdan tijiaodingdan.u_name=buy/u_name tijiaodingd
 		Click("buy/tijiao");
 		Assert.Equal("网络错误，请重新提交", Text("buy/tishi"));
 		Assert.Empty(store.Table("mall_orders").Where(o => (string)o["用户名"] == "newbie"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA8_MyOrdersTheirGoodsAndRatingAGood()
+	{
+		WritePerson("demo_user", "demo123", "河南省", "许昌市", "魏都区");
+		Start();
+		More("mall_orders", "订单ID", "1", "订单号", 20);
+		Click("grzx/Button_scyg");
+		Assert.Equal(new[] { "鲜果坊" }, Rows("UIGrid_scorders", "shopname"));
+		Assert.Equal(("配送中还未签封", "配送中", "￥：11"), (Text("UIGrid_scorders/item1/content"), Text("UIGrid_scorders/item1/zt"), Text("UIGrid_scorders/item1/price")));
+		Click("yg/Button_ysd");
+		Assert.Equal(20, Rows("UIGrid_scorders", "shopname").Length);
+		Assert.Equal(("惠民超市", "签封号：SF2026001", "已送达"), (Text("UIGrid_scorders/item1/shopname"), Text("UIGrid_scorders/item1/content"), Text("UIGrid_scorders/item1/zt")));
+		Click("UIGrid_scorders/order_jzgd");
+		Assert.Equal(21, Rows("UIGrid_scorders", "shopname").Length);
+
+		Click("UIGrid_scorders/item21");
+		Assert.Null(GameObject.Find("yg"));
+		Assert.Equal(new[] { "薯片", "可乐" }, Rows("UIGrid_scgoodspayd", "name"));
+		Assert.Equal(("x2   ￥：6.5", "签封号：SF2026001"), (Text("UIGrid_scgoodspayd/item1/count"), Text("UIGrid_scgoodspayd/item1/price")));
+		Assert.NotNull(GameObject.Find("UIGrid_scgoodspayd/item1/qupingjia"));
+		Click("UIGrid_scgoodspayd/item1");
+		Click("pj/Button_stijiao");
+		Assert.Equal("请您给商品打分", Text("pj/tishi"));
+		Click("pj/x4");
+		Player.Offline = true;
+		Click("pj/Button_stijiao");
+		Assert.Equal("网络错误", Text("pj/tishi"));
+		Player.Offline = false;
+		Assert.Equal(("4 分 满意", "☆"), (Text("pj/sm"), Text("pj/a5")));
+		Type("pj/input", "香脆");
+		var tijiao = Get<sc_goodspltj>("pj/Button_stijiao");
+		Click("pj/Button_stijiao");
+		Assert.Equal("操作成功", tijiao.tishi.text);
+		Assert.NotNull(GameObject.Find("ygsp"));
+		Assert.Contains("{\"用户名\":\"demo_user\",\"分数\":\"4\",\"内容\":\"香脆\"", Post("Type", "GoodsComment", "Key", "k", "GoodsId", "g1", "Field", "评论ID", "OrderType", "Desc", "Page", "1", "PageSize", "80"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA8_BoughtGoodsAndTheirLoadMoreAskTheNextPage()
+	{
+		WritePerson("demo_user", "demo123", "河南省", "许昌市", "魏都区");
+		Start();
+		Click("grzx/Button_ygall");
+		Click("ygall/Button_ygsp");
+		Assert.Equal(new[] { "鲜榨果汁", "薯片", "可乐" }, Rows("UIGrid_scgoodspayd", "name"));
+		Assert.Equal(("配送中还未签封", "签封号：SF2026001"), (Text("UIGrid_scgoodspayd/item0/price"), Text("UIGrid_scgoodspayd/item1/price")));
+
+		More("mall_orders", "订单ID", "1", "订单号", 16);
+		Click("ygall/Button_ygsp");
+		Assert.NotNull(GameObject.Find("UIGrid_scgoodspayd/goods_jzgd"));
+		Click("UIGrid_scgoodspayd/goods_jzgd");
+		Assert.Null(GameObject.Find("UIGrid_scgoodspayd/goods_jzgd"));
+		Assert.Equal(3, Rows("UIGrid_scgoodspayd", "name").Length);
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA8_SignedOutNoOrdersNoStarsAndNoNetwork()
+	{
+		Start();
+		Click("grzx/Button_scyg");
+		Assert.Equal("请先登陆或注册", Text("grzx/tishi"));
+		Get<Person_Msg>("panduandenglu").shifoudenglu = true;
+		Get<Person_Msg>("panduandenglu").username = "newbie";
+		Click("grzx/Button_scyg");
+		Assert.Equal("暂无信息", Text("yg/tishi"));
+		Player.Offline = true;
+		Click("yg/Button_ysd");
+		Assert.Equal("网络错误，请检查网络", Text("yg/tishi"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA9_FavouriteMallShopsListLoadMoreOpenRemoveAndAdd()
+	{
+		WritePerson("newbie", "pw", "河南省", "许昌市", "魏都区");
+		Start();
+		More("mallshops", "商家ID", "502", "店名", 15);
+		foreach (var sid in new[] { "502" }.Concat(Enumerable.Range(1, 15).Select(i => "502" + i.ToString("00"))))
+			Post("Type", "addcollect", "Key", "k", "Uid", "newbie", "sid", sid);
+		Click("sclist/Button_scsc");
+		Assert.Null(GameObject.Find("sclist/wm"));
+		Assert.Equal(new[] { "鲜果坊15", "鲜果坊14" }, Rows("UIGrid_scsc", "dianming").Take(2));
+		Assert.Equal(("七一路8号", "魏都区", "商家0元起送"), (Text("UIGrid_scsc/item1/neirong"), Text("UIGrid_scsc/item1/diqu"), Text("UIGrid_scsc/item1/hd")));
+		Assert.NotNull(Get<UITexture>("UIGrid_scsc/item1/UItex").mainTexture);
+		Click("UIGrid_scsc/scsc_jzgditem");
+		Assert.Equal(new[] { "鲜果坊" }, Rows("UIGrid_scsc", "dianming").Skip(15));
+
+		Click("UIGrid_scsc/item1");
+		Assert.Null(GameObject.Find("sclist"));
+		Assert.Equal(("mall_b", "scye", Color.red), (Get<jzsc_shopgoods>("shopgoods/jzsc_goods").shop_uname, Get<jzsc_shopgoods>("shopgoods/jzsc_goods").fhzfc, Get<UISprite>("shopgoods/Button_sc").color));
+		Assert.Equal(new[] { "坚果礼盒", "鲜榨果汁" }, Rows("UIGrid_scgoods", "name"));
+		Click("shopgoods/Button_sc");
+		Assert.Equal("已取消", Text("shopgoods/sc_tishi"));
+
+		ShopGoods();
+		Assert.NotEqual(Color.red, Get<UISprite>("shopgoods/Button_sc").color);
+		Click("shopgoods/Button_sc");
+		Assert.Equal(("收藏成功", Color.red), (Text("shopgoods/sc_tishi"), Get<UISprite>("shopgoods/Button_sc").color));
+		var list = Post("type", "usercollect", "key", "k", "uid", "newbie", "power", "7", "Field", "id", "OrderType", "Desc", "Page", "1", "PageSize", "15");
+		Assert.Contains("\"店名\":\"惠民超市\"", list);
+		Assert.DoesNotContain("鲜果坊15", list);
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA9_SignedOutNoFavouritesAndNoNetwork()
+	{
+		Start();
+		ShopGoods();
+		Click("shopgoods/Button_sc");
+		Assert.Equal("请先登录", Text("shopgoods/sc_tishi"));
+		Click("sclist/Button_scsc");
+		Assert.Equal("您还没有登录", Text("sclist/mall/tishi"));
+		Get<Person_Msg>("panduandenglu").shifoudenglu = true;
+		Get<Person_Msg>("panduandenglu").username = "newbie";
+		Click("sclist/Button_scsc");
+		Assert.Equal("暂无信息", Text("sclist/mall/tishi"));
+		Player.Offline = true;
+		Click("sclist/Button_scsc");
+		Assert.Equal("网络错误", Text("sclist/mall/tishi"));
 		NoErrors();
 	}
 }
