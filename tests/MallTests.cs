@@ -2,7 +2,7 @@ using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The mall: categories, goods, shops, goods detail and reviews, cart, orders, favourites.</summary>
+/// <summary>The mall: categories, goods, shops, goods dt and reviews, cart, orders, favourites.</summary>
 public class MallTests : JobTest
 {
 	const string Scene = @"
@@ -34,26 +34,26 @@ list/xzpx
 list/xzpx/xl BoxCollider sc_xlyx sc_xlyx.xzpx=list/xzpx sc_xlyx.jz=list/jz_goods sc_xlyx.jzgd=list/jzgd_goods
 list/xzpx/js BoxCollider sc_jgshengxu sc_jgshengxu.xzpx=list/xzpx sc_jgshengxu.jz=list/jz_goods sc_jgshengxu.jzgd=list/jzgd_goods
 list/xzpx/jj BoxCollider sc_jgjx sc_jgjx.xzpx=list/xzpx sc_jgjx.jz=list/jz_goods sc_jgjx.jzgd=list/jzgd_goods
-dao_goodsdetail goodslist_detail goodslist_detail.goodslist=list goodslist_detail.detaile_ye=detail
-# goods detail and its reviews
-!detail
-detail/goodsdetail_show gwcxianshi gwcxianshi.name=detail/name gwcxianshi.price=detail/price gwcxianshi.ps_price=detail/ps gwcxianshi.tupian=detail/pic gwcxianshi.pingjianame=detail/plname gwcxianshi.pj_content=detail/plcontent gwcxianshi.time=detail/pltime gwcxianshi.chankanhuoobu=detail/more gwcxianshi.xsjianjie=detail/jianjie
-detail/name UILabel
-detail/price UILabel
-detail/ps UILabel
-detail/pic UITexture
-detail/plname UILabel
-detail/plcontent UILabel
-detail/pltime UILabel
-detail/jianjie UILabel
-detail/more BoxCollider UILabel scgood_pingjia scgood_pingjia.gooddetail=detail scgood_pingjia.pinglun=pl scgood_pingjia.tishi=detail/more
+dao_goodsdetail goodslist_detail goodslist_detail.goodslist=list goodslist_detail.detaile_ye=dt
+# goods dt and its reviews
+!dt
+dt/goodsdetail_show gwcxianshi gwcxianshi.name=dt/name gwcxianshi.price=dt/price gwcxianshi.ps_price=dt/ps gwcxianshi.tupian=dt/pic gwcxianshi.pingjianame=dt/plname gwcxianshi.pj_content=dt/plcontent gwcxianshi.time=dt/pltime gwcxianshi.chankanhuoobu=dt/more gwcxianshi.xsjianjie=dt/jianjie
+dt/name UILabel
+dt/price UILabel
+dt/ps UILabel
+dt/pic UITexture
+dt/plname UILabel
+dt/plcontent UILabel
+dt/pltime UILabel
+dt/jianjie UILabel
+dt/more BoxCollider UILabel scgood_pingjia scgood_pingjia.gooddetail=dt scgood_pingjia.pinglun=pl scgood_pingjia.tishi=dt/more
 !pl
 pl/jz_pllist jiazai_pingjia jiazai_pingjia.grid=pl/view/UIGrid_scpjxq jiazai_pingjia.panel=pl/view jiazai_pingjia.tishi=pl/tishi jiazai_pingjia.jiazai=pl/loading
 pl/view UIPanel
 pl/view/UIGrid_scpjxq UIGrid
 pl/tishi UILabel
 pl/loading
-pl/back BoxCollider pingluxiangqing_good pingluxiangqing_good.plxq_ye=pl pingluxiangqing_good.good_ye=detail
+pl/back BoxCollider pingluxiangqing_good pingluxiangqing_good.plxq_ye=pl pingluxiangqing_good.good_ye=dt
 # mall shops and a shop's goods
 zhuye/Button_mall BoxCollider dao_shangcheng dao_shangcheng.zhuye=zhuye dao_shangcheng.shangchengye=shops
 !shops
@@ -73,24 +73,24 @@ shops/fljz/Button_all BoxCollider scfl_jz scfl_jz.fljz=shops/fljz
 shops/fljz/Button_sg BoxCollider scfl_jz scfl_jz.leixing=水果 scfl_jz.fljz=shops/fljz
 shops/search UIInput
 shops/Button_search BoxCollider dianji_jzscshop dianji_jzscshop.shuru=shops/search dianji_jzscshop.flxz=shops/fljz
-to_shopgoods to_shopgoods to_shopgoods.shop_list=shops to_shopgoods.goods_list=shopgoods
-!shopgoods
-shopgoods/jzsc_goods jzsc_shopgoods jzsc_shopgoods.loading=shopgoods/loading jzsc_shopgoods.tishi=shopgoods/tishi jzsc_shopgoods.grid=shopgoods/view/UIGrid_scgoods jzsc_shopgoods.scrow=shopgoods/view
-shopgoods/jzgd_scgoods jzgdscgoods jzgdscgoods.grid=shopgoods/view/UIGrid_scgoods
-shopgoods/view UIPanel
-shopgoods/view/UIGrid_scgoods UIGrid
-shopgoods/tishi UILabel
-shopgoods/loading
-shopgoods/bottom/count UILabel
-shopgoods/bottom/lab UILabel
-shopgoods/bottom/price UILabel
-shopgoods/Button_sc BoxCollider UISprite sc_shoucang sc_shoucang.scaixin=shopgoods/Button_sc sc_shoucang.ziji=shopgoods/Button_sc sc_shoucang.shop_id=shopgoods/jzsc_goods sc_shoucang.sc_tishi=shopgoods/sc_tishi sc_shoucang.scts_content=shopgoods/sc_tishi
-!shopgoods/sc_tishi UILabel
-to_goodsdetail dao_chanpinxiangqing dao_chanpinxiangqing.xiangqingye=detail dao_chanpinxiangqing.goods_list=shopgoods
+to_shopgoods to_shopgoods to_shopgoods.shop_list=shops to_shopgoods.goods_list=sg
+!sg
+sg/jzsc_goods jzsc_shopgoods jzsc_shopgoods.loading=sg/loading jzsc_shopgoods.tishi=sg/tishi jzsc_shopgoods.grid=sg/view/UIGrid_scgoods jzsc_shopgoods.scrow=sg/view
+sg/jzgd_scgoods jzgdscgoods jzgdscgoods.grid=sg/view/UIGrid_scgoods
+sg/view UIPanel
+sg/view/UIGrid_scgoods UIGrid
+sg/tishi UILabel
+sg/loading
+sg/bottom/count UILabel
+sg/bottom/lab UILabel
+sg/bottom/price UILabel
+sg/Button_sc BoxCollider UISprite sc_shoucang sc_shoucang.scaixin=sg/Button_sc sc_shoucang.ziji=sg/Button_sc sc_shoucang.shop_id=sg/jzsc_goods sc_shoucang.sc_tishi=sg/sc_tishi sc_shoucang.scts_content=sg/sc_tishi
+!sg/sc_tishi UILabel
+to_goodsdetail dao_chanpinxiangqing dao_chanpinxiangqing.xiangqingye=dt dao_chanpinxiangqing.goods_list=sg
 # cart
-detail/Button_add BoxCollider add_ordercar add_ordercar.tishi=detail/addtishi
-!detail/addtishi UILabel
-detail/Button_gwc BoxCollider gwc_gwclist gwc_gwclist.gooddetail=detail gwc_gwclist.gwc=gwc gwc_gwclist.bianji=gwc/bianji/Label gwc_gwclist.jiesuan=gwc/bottom/jiesuan gwc_gwclist.shanchu=gwc/bottom/shanchu gwc_gwclist.zongjia=gwc/bottom/zongjia gwc_gwclist.zj=gwc/bottom/zongjia gwc_gwclist.jsuanshu=gwc/bottom/jiesuan
+dt/Button_add BoxCollider add_ordercar add_ordercar.tishi=dt/addtishi
+!dt/addtishi UILabel
+dt/Button_gwc BoxCollider gwc_gwclist gwc_gwclist.gooddetail=dt gwc_gwclist.gwc=gwc gwc_gwclist.bianji=gwc/bianji/Label gwc_gwclist.jiesuan=gwc/bottom/jiesuan gwc_gwclist.shanchu=gwc/bottom/shanchu gwc_gwclist.zongjia=gwc/bottom/zongjia gwc_gwclist.zj=gwc/bottom/zongjia gwc_gwclist.jsuanshu=gwc/bottom/jiesuan
 !gwc
 gwc/jzgwc_list jzgwc_list jzgwc_list.grid=gwc/view/UIGrid_gwc jzgwc_list.xilaliebiao=gwc/view jzgwc_list.tishi=gwc/tishi
 gwc/view UIPanel
@@ -103,14 +103,14 @@ gwc/bottom/jiesuan BoxCollider UILabel gwc_qujiesuan gwc_qujiesuan.gwc_list=gwc 
 gwc/bottom/all BoxCollider xuanze_all
 gwc/bianji BoxCollider bianjiquanbu bianjiquanbu.zi=gwc/bianji/Label bianjiquanbu.jiesuan=gwc/bottom/jiesuan bianjiquanbu.shanchu=gwc/bottom/shanchu bianjiquanbu.zongjia=gwc/bottom/zongjia bianjiquanbu.zongjiage=gwc/bottom/zongjia
 gwc/bianji/Label UILabel
-gwc/back BoxCollider gwc_goodslist gwc_goodslist.gwc=gwc gwc_goodslist.goodlist=shopgoods
+gwc/back BoxCollider gwc_goodslist gwc_goodslist.gwc=gwc gwc_goodslist.goodlist=sg
 # check-out: from the cart, and from a shop's goods with address, payment, submit and call
 !order
 order/jz_orderlist jz_orderlist jz_orderlist.xilaliebiao=order/view jz_orderlist.grid=order/view/UIGrid_ordercar jz_orderlist.name=order/info jz_orderlist.tel=order/info jz_orderlist.address=order/info jz_orderlist.sjr=order/info jz_orderlist.xinxi=gwl/Button_xuanze
 order/view UIPanel
 order/view/UIGrid_ordercar UIGrid
 order/info UILabel
-shopgoods/Button_js BoxCollider jiesuanshopgoods jiesuanshopgoods.goodlist=shopgoods jiesuanshopgoods.gwl_list=gwl
+sg/Button_js BoxCollider jiesuanshopgoods jiesuanshopgoods.goodlist=sg jiesuanshopgoods.gwl_list=gwl
 !gwl
 gwl/jz_orderlist jiazai_gwllist jiazai_gwllist.xilaliebiao=gwl/view jiazai_gwllist.grid=gwl/view/UIGrid_ordercar jiazai_gwllist.name=gwl/Button_xuanze/name jiazai_gwllist.tel=gwl/Button_xuanze/tel jiazai_gwllist.address=gwl/Button_xuanze/address jiazai_gwllist.sjr=gwl/Button_xuanze/sjr jiazai_gwllist.xinxi=gwl/Button_xuanze jiazai_gwllist.bohaogn=gwl/Button_call jiazai_gwllist.hdfk=gwl/hdfk jiazai_gwllist.zfbzf=gwl/zfbzf jiazai_gwllist.wxzf=gwl/wxzf jiazai_gwllist.zffs=gwl/tijiao_order
 gwl/view UIPanel
@@ -138,7 +138,7 @@ addr/beizhu UIInput
 !addr/tishi UILabel
 addr/back BoxCollider gwc_dizhiguanli_tjdd gwc_dizhiguanli_tjdd.dizhiguanli=addr gwc_dizhiguanli_tjdd.tjdd=gwl
 # buy now
-detail/Button_ljgm BoxCollider dianji_ljgm dianji_ljgm.good_detail=detail dianji_ljgm.gmy=buy dianji_ljgm.zheli=detail/goodsdetail_show
+dt/Button_ljgm BoxCollider dianji_ljgm dianji_ljgm.good_detail=dt dianji_ljgm.gmy=buy dianji_ljgm.zheli=dt/goodsdetail_show
 !buy
 buy/xinshi_dingdan dingdanxinshi dingdanxinshi.sp_name=buy/name dingdanxinshi.sp_price=buy/price dingdanxinshi.count=buy/count dingdanxinshi.peisongf=buy/ps dingdanxinshi.u_name=buy/u_name dingdanxinshi.u_tel=buy/u_tel dingdanxinshi.u_address=buy/u_address dingdanxinshi.u_beizhu=buy/u_beizhu dingdanxinshi.js_count=buy/js_count dingdanxinshi.zj=buy/zj dingdanxinshi.tu_pic=buy/pic
 buy/name UILabel
@@ -195,18 +195,18 @@ pj/Button_stijiao BoxCollider sc_goodspltj sc_goodspltj.neirong=pj/input sc_good
 pj/input UIInput
 !pj/tishi UILabel
 # mall favourites; the mall tab's paging object answers the load-more row of the takeout twin
-sclist/Button_scsc BoxCollider djjz_scsc djjz_scsc.wm_l=sclist/wm_l djjz_scsc.sc_l=sclist/sc_l djjz_scsc.wm_list=sclist/wm djjz_scsc.shangcheng_list=sclist/mall
-sclist/wm_l UILabel
-sclist/sc_l UILabel
-sclist/wm
-!sclist/mall
-sclist/mall/jzsc_sc sc_scsj sc_scsj.grid=sclist/mall/view/UIGrid_scsc sc_scsj.scrow=sclist/mall/view sc_scsj.tishi=sclist/mall/tishi sc_scsj.chushihua=sclist/mall/wmsc_jzgd sc_scsj.zhengzaijiazai=sclist/mall/loading
-sclist/mall/wmsc_jzgd scsc_jzgd scsc_jzgd.grid=sclist/mall/view/UIGrid_scsc
-sclist/mall/view UIPanel
-sclist/mall/view/UIGrid_scsc UIGrid
-!sclist/mall/tishi UILabel
-sclist/mall/loading
-shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang_goodslist.goods_list=shopgoods
+fav/Button_scsc BoxCollider djjz_scsc djjz_scsc.wm_l=fav/wm_l djjz_scsc.sc_l=fav/sc_l djjz_scsc.wm_list=fav/wm djjz_scsc.shangcheng_list=fav/mall
+fav/wm_l UILabel
+fav/sc_l UILabel
+fav/wm
+!fav/mall
+fav/mall/jzsc_sc sc_scsj sc_scsj.grid=fav/mall/view/UIGrid_scsc sc_scsj.scrow=fav/mall/view sc_scsj.tishi=fav/mall/tishi sc_scsj.chushihua=fav/mall/wmsc_jzgd sc_scsj.zhengzaijiazai=fav/mall/loading
+fav/mall/wmsc_jzgd scsc_jzgd scsc_jzgd.grid=fav/mall/view/UIGrid_scsc
+fav/mall/view UIPanel
+fav/mall/view/UIGrid_scsc UIGrid
+!fav/mall/tishi UILabel
+fav/mall/loading
+shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_goodslist.goods_list=sg
 ";
 
 	void Start(string scene = Scene)
@@ -214,6 +214,15 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 		StartServer();
 		Load(scene);
 		Player.RunUntilIdle();
+	}
+
+	void Login(string user) { WritePerson(user, "pw", "河南省", "许昌市", "魏都区"); }
+
+	/// <summary>The user signs in while the app runs (the login screen's part).</summary>
+	static void SignIn(string user)
+	{
+		Get<Person_Msg>("panduandenglu").shifoudenglu = true;
+		Get<Person_Msg>("panduandenglu").username = user;
 	}
 
 	static void Type(string path, string value) { Get<UIInput>(path).value = value; }
@@ -324,7 +333,7 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 		Assert.Equal("￥：2", Text("UIGrid_goods/item1/price"));
 
 		Click("list/back");
-		Get<UIInput>("home/ss_input").value = " 坚果 ";
+		Type("home/ss_input", " 坚果 ");
 		Click("home/Button_ss");
 		Assert.Equal(new[] { "坚果礼盒" }, Rows("UIGrid_goods", "name"));
 		NoErrors();
@@ -334,7 +343,7 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 	public void MA2_NothingFoundAndNoNetwork()
 	{
 		Start();
-		Get<UIInput>("home/ss_input").value = "火星";
+		Type("home/ss_input", "火星");
 		Click("home/Button_ss");
 		Assert.Equal("暂无信息", Text("list/tishi"));
 		Assert.Empty(Rows("UIGrid_goods", "name"));
@@ -368,7 +377,7 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 		Click("shops/fljz/Button_sg");
 		Assert.Equal(("水果", "鲜果坊"), (Text("shops/Button_jlzj/Label"), Rows("UIGrid_scshop", "dianming")[0]));
 		Assert.Null(GameObject.Find("shops/fljz"));
-		Get<UIInput>("shops/search").value = "惠民";
+		Type("shops/search", "惠民");
 		Click("shops/Button_search");
 		Assert.Equal(new[] { "惠民超市" }, Rows("UIGrid_scshop", "dianming"));
 
@@ -380,7 +389,7 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 		Assert.NotNull(Get<UITexture>("UIGrid_scgoods/item1/pic").mainTexture);
 		Click("UIGrid_scgoods/jzgd_shops");
 		Assert.Equal(new[] { "薯片" }, Rows("UIGrid_scgoods", "name").Skip(15));
-		Assert.Equal("mall_a", Get<jzsc_shopgoods>("shopgoods/jzsc_goods").shop_uname);
+		Assert.Equal("mall_a", Get<jzsc_shopgoods>("sg/jzsc_goods").shop_uname);
 		NoErrors();
 	}
 
@@ -389,7 +398,7 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 	{
 		Start();
 		Click("zhuye/Button_mall");
-		Get<UIInput>("shops/search").value = "火星";
+		Type("shops/search", "火星");
 		Click("shops/Button_search");
 		Assert.Equal("暂无信息", Text("shops/tishi"));
 		Player.Offline = true;
@@ -400,7 +409,7 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 		Click("shops/Button_xuanze");
 		store.Table("goods").Clear();
 		Click("UIGrid_scshop/item1");
-		Assert.Equal("暂无信息", Text("shopgoods/tishi"));
+		Assert.Equal("暂无信息", Text("sg/tishi"));
 		NoErrors();
 	}
 
@@ -408,27 +417,24 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 	public void MA4_GoodsDetailWithItsNewestReviewAndAllReviews()
 	{
 		Start();
-		Click("zhuye/Button_mall");
-		Click("UIGrid_scshop/item1");
+		ShopGoods();
 		Click("UIGrid_scgoods/item1");
-		Assert.Null(GameObject.Find("shopgoods"));
-		Assert.Equal(("可乐", "￥：3", "商家配送费￥：5", "demo_user", "不错"), (Text("detail/name"), Text("detail/price"), Text("detail/ps"), Text("detail/plname"), Text("detail/plcontent")));
+		Assert.Null(GameObject.Find("sg"));
+		Assert.Equal(("可乐", "￥：3", "商家配送费￥：5", "demo_user", "不错"), (Text("dt/name"), Text("dt/price"), Text("dt/ps"), Text("dt/plname"), Text("dt/plcontent")));
 
-		Get<UIInput>("home/ss_input").value = "薯片";
-		Click("home/Button_ss");
-		Click("UIGrid_goods/item1");
+		Detail("薯片");
 		Assert.Null(GameObject.Find("list"));
-		Assert.Equal(("薯片", "￥：6.5", "商家配送费￥：5", "简介：原味薯片"), (Text("detail/name"), Text("detail/price"), Text("detail/ps"), Text("detail/jianjie")));
-		Assert.NotNull(Get<UITexture>("detail/pic").mainTexture);
-		Assert.Equal(("lily", "有点咸", "2026/5/3 9:30:00", "点击查看更多评论"), (Text("detail/plname"), Text("detail/plcontent"), Text("detail/pltime"), Text("detail/more")));
+		Assert.Equal(("薯片", "￥：6.5", "商家配送费￥：5", "简介：原味薯片"), (Text("dt/name"), Text("dt/price"), Text("dt/ps"), Text("dt/jianjie")));
+		Assert.NotNull(Get<UITexture>("dt/pic").mainTexture);
+		Assert.Equal(("lily", "有点咸", "2026/5/3 9:30:00", "点击查看更多评论"), (Text("dt/plname"), Text("dt/plcontent"), Text("dt/pltime"), Text("dt/more")));
 
-		Click("detail/more");
-		Assert.Null(GameObject.Find("detail"));
+		Click("dt/more");
+		Assert.Null(GameObject.Find("dt"));
 		Assert.Equal(new[] { "lily", "demo_user" }, Rows("UIGrid_scpjxq", "name"));
 		Assert.Equal(new[] { "★★★☆☆", "★★★★★" }, Rows("UIGrid_scpjxq", "dengji"));
 		Assert.Equal(new[] { "有点咸", "很好吃" }, Rows("UIGrid_scpjxq", "content"));
 		Click("pl/back");
-		Assert.Equal("薯片", Text("detail/name"));
+		Assert.Equal("薯片", Text("dt/name"));
 		Assert.Null(GameObject.Find("pl"));
 		NoErrors();
 	}
@@ -437,45 +443,42 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 	public void MA4_NoReviewsAndNoNetwork()
 	{
 		Start();
-		Click("zhuye/Button_mall");
-		Click("UIGrid_scshop/item1");
+		ShopGoods();
 		Click("UIGrid_scgoods/item2");
-		Assert.Equal(("洗发水", "暂无评论", ""), (Text("detail/name"), Text("detail/more"), Text("detail/plname")));
-		Click("detail/more");
+		Assert.Equal(("洗发水", "暂无评论", ""), (Text("dt/name"), Text("dt/more"), Text("dt/plname")));
+		Click("dt/more");
 		Assert.Null(GameObject.Find("pl"));
 
-		Get<UIInput>("home/ss_input").value = "可乐";
-		Click("home/Button_ss");
-		Click("UIGrid_goods/item1");
+		Detail("可乐");
 		Player.Offline = true;
-		Click("detail/more");
+		Click("dt/more");
 		Assert.Equal("暂无评价", Text("pl/tishi"));
 		Assert.Empty(Rows("UIGrid_scpjxq", "name"));
 		NoErrors();
 	}
 
 	[Fact]
-	public void MA5_CartAddCountsSelectEditDeleteAndTotals()
+	public void MA5_MA6_CartAddCountsSelectEditDeleteTotalsAndCheckout()
 	{
 		Start();
 		ShopGoods();
 		Click("UIGrid_scgoods/item1/jia");
 		Click("UIGrid_scgoods/item1/jia");
 		Click("UIGrid_scgoods/item4/jia");
-		Assert.Equal(("2", "3", "12.5"), (Text("UIGrid_scgoods/item1/shuliang"), Text("shopgoods/bottom/count"), Text("shopgoods/bottom/price")));
+		Assert.Equal(("2", "3", "12.5"), (Text("UIGrid_scgoods/item1/shuliang"), Text("sg/bottom/count"), Text("sg/bottom/price")));
 		Click("UIGrid_scgoods/item4/jian");
 		Assert.Null(GameObject.Find("UIGrid_scgoods/item4/shuliang"));
-		Assert.Equal(("2", "6"), (Text("shopgoods/bottom/count"), Text("shopgoods/bottom/price")));
+		Assert.Equal(("2", "6"), (Text("sg/bottom/count"), Text("sg/bottom/price")));
 
 		Click("UIGrid_scgoods/item1");
-		Click("detail/Button_add");
-		Click("detail/Button_add");
-		Assert.Equal("购物车已存在该商品", Text("detail/addtishi"));
+		Click("dt/Button_add");
+		Click("dt/Button_add");
+		Assert.Equal("购物车已存在该商品", Text("dt/addtishi"));
 		Detail("薯片");
-		Click("detail/Button_add");
-		Assert.Equal("加入购物车成功", Text("detail/addtishi"));
+		Click("dt/Button_add");
+		Assert.Equal("加入购物车成功", Text("dt/addtishi"));
 
-		Click("detail/Button_gwc");
+		Click("dt/Button_gwc");
 		Assert.Equal(new[] { "可乐", "薯片" }, Rows("UIGrid_gwc", "name"));
 		Assert.Equal(("￥ 6.5", "x 1", "结算（0）"), (Text("UIGrid_gwc/item2/price"), Text("UIGrid_gwc/item2/xianshi_count"), Text("gwc/bottom/jiesuan")));
 		Click("UIGrid_gwc/item1/xuanze");
@@ -498,59 +501,49 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 		Assert.Equal(new[] { "可乐" }, Rows("UIGrid_gwc", "name"));
 		var cart = System.Xml.Linq.XDocument.Load(Path.Combine(data, "goods.xml"));
 		Assert.Equal(new[] { "可乐 2 5" }, cart.Root.Elements("good").Select(g => g.Element("good_name").Value + " " + g.Element("count").Value + " " + g.Element("peisongfei").Value));
-		Click("gwc/back");
+
+		Click("gwc/bianji");
+		Click("UIGrid_gwc/item1/xuanze");
+		Click("gwc/bottom/jiesuan");
 		Assert.Null(GameObject.Find("gwc"));
-		Assert.Equal("可乐", Rows("UIGrid_scgoods", "name")[0]);
+		Assert.Equal(new[] { "可乐" }, Rows("UIGrid_ordercar", "name"));
+		Assert.Equal(("￥：3", "x 2", "￥：5"), (Text("UIGrid_ordercar/gwc_order1/price"), Text("UIGrid_ordercar/gwc_order1/count"), Text("UIGrid_ordercar/gwc_order1/peisongfei")));
 		NoErrors();
 	}
 
 	[Fact]
-	public void MA5_EmptyCart()
+	public void MA5_MA6_EmptyCartAndNothingToCheckOut()
 	{
 		Start();
 		ShopGoods();
 		Click("UIGrid_scgoods/item1");
-		Click("detail/Button_gwc");
+		Click("dt/Button_gwc");
 		Assert.Equal("购物车为空", Text("gwc/tishi"));
 		Click("gwc/back");
 		Click("UIGrid_scgoods/item1");
-		Click("detail/Button_add");
-		Click("detail/Button_gwc");
+		Click("dt/Button_add");
+		Click("dt/Button_gwc");
 		Click("UIGrid_gwc/item1/xuanze");
 		Click("gwc/bianji");
 		Click("gwc/bottom/shanchu");
 		Assert.Equal("购物车为空", Text("gwc/tishi"));
 		Assert.Empty(Rows("UIGrid_gwc", "name"));
-		NoErrors();
-	}
-
-	[Fact]
-	public void MA6_CartCheckoutListsTheChosenGoods()
-	{
-		Start();
-		Detail("薯片");
-		Click("detail/Button_add");
-		Click("detail/Button_gwc");
+		Click("gwc/bianji");
 		Click("gwc/bottom/jiesuan");
 		Assert.Null(GameObject.Find("order"));
-		Click("UIGrid_gwc/item1/xuanze");
-		Click("gwc/bottom/jiesuan");
-		Assert.Null(GameObject.Find("gwc"));
-		Assert.Equal(new[] { "薯片" }, Rows("UIGrid_ordercar", "name"));
-		Assert.Equal(("￥：6.5", "x 1", "￥：5"), (Text("UIGrid_ordercar/gwc_order1/price"), Text("UIGrid_ordercar/gwc_order1/count"), Text("UIGrid_ordercar/gwc_order1/peisongfei")));
 		NoErrors();
 	}
 
 	/// <summary>A new user fills a shop's basket under its minimum order and checks out.</summary>
 	void ShopCheckout()
 	{
-		WritePerson("newbie", "pw", "河南省", "许昌市", "魏都区");
+		Login("newbie");
 		Start();
 		ShopGoods();
 		Click("UIGrid_scgoods/item1/jia");
 		Click("UIGrid_scgoods/item1/jia");
 		Click("UIGrid_scgoods/item4/jia");
-		Click("shopgoods/Button_js");
+		Click("sg/Button_js");
 	}
 
 	void Address(string tel, string address)
@@ -601,6 +594,8 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 		Click("gwl/tijiao_order");
 		Assert.Equal("请选择支付方式", Text("gwl/tishi"));
 
+		Click("gwl/zfbzf");
+		Assert.Equal("zfbzf", Get<gwclist_tijiao>("gwl/tijiao_order").zffs);
 		Click("gwl/wxzf");
 		Click("gwl/tijiao_order");
 		Assert.StartsWith("wxPay(", AndroidActivity.LastPayment);
@@ -618,10 +613,10 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 	[Fact]
 	public void MA7_BuyNowCountsAndSubmits()
 	{
-		WritePerson("newbie", "pw", "河南省", "许昌市", "魏都区");
+		Login("newbie");
 		Start();
 		Detail("薯片");
-		Click("detail/Button_ljgm");
+		Click("dt/Button_ljgm");
 		Assert.Equal(("薯片", "￥：6.5", "x 1", "配送费：5", "合计：￥ 11.5"), (Text("buy/name"), Text("buy/price"), Text("buy/count"), Text("buy/ps"), Text("buy/zj")));
 		Assert.NotNull(Get<UITexture>("buy/pic").mainTexture);
 		Click("buy/jia");
@@ -644,10 +639,10 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 	[Fact]
 	public void MA7_BuyNowChecksItsFieldsAndTheNetwork()
 	{
-		WritePerson("newbie", "pw", "河南省", "许昌市", "魏都区");
+		Login("newbie");
 		Start();
 		Detail("薯片");
-		Click("detail/Button_ljgm");
+		Click("dt/Button_ljgm");
 		Click("buy/jian");
 		Assert.Equal("宝贝不能再少了", Text("buy/tishi"));
 		foreach (var (name, tel, address, hint) in new[] { ("", "13912345678", "八一路3号", "请填写用户名"), ("小明", "", "八一路3号", "联系方式为空"),
@@ -663,14 +658,14 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 		Player.Offline = true;
 		Click("buy/tijiao");
 		Assert.Equal("网络错误，请重新提交", Text("buy/tishi"));
-		Assert.Empty(store.Table("mall_orders").Where(o => (string)o["用户名"] == "newbie"));
+		Assert.DoesNotContain(store.Table("mall_orders"), o => (string)o["用户名"] == "newbie");
 		NoErrors();
 	}
 
 	[Fact]
 	public void MA8_MyOrdersTheirGoodsAndRatingAGood()
 	{
-		WritePerson("demo_user", "demo123", "河南省", "许昌市", "魏都区");
+		Login("demo_user");
 		Start();
 		More("mall_orders", "订单ID", "1", "订单号", 20);
 		Click("grzx/Button_scyg");
@@ -708,7 +703,7 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 	[Fact]
 	public void MA8_BoughtGoodsAndTheirLoadMoreAskTheNextPage()
 	{
-		WritePerson("demo_user", "demo123", "河南省", "许昌市", "魏都区");
+		Login("demo_user");
 		Start();
 		Click("grzx/Button_ygall");
 		Click("ygall/Button_ygsp");
@@ -730,8 +725,7 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 		Start();
 		Click("grzx/Button_scyg");
 		Assert.Equal("请先登陆或注册", Text("grzx/tishi"));
-		Get<Person_Msg>("panduandenglu").shifoudenglu = true;
-		Get<Person_Msg>("panduandenglu").username = "newbie";
+		SignIn("newbie");
 		Click("grzx/Button_scyg");
 		Assert.Equal("暂无信息", Text("yg/tishi"));
 		Player.Offline = true;
@@ -743,13 +737,13 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 	[Fact]
 	public void MA9_FavouriteMallShopsListLoadMoreOpenRemoveAndAdd()
 	{
-		WritePerson("newbie", "pw", "河南省", "许昌市", "魏都区");
+		Login("newbie");
 		Start();
 		More("mallshops", "商家ID", "502", "店名", 15);
 		foreach (var sid in new[] { "502" }.Concat(Enumerable.Range(1, 15).Select(i => "502" + i.ToString("00"))))
 			Post("Type", "addcollect", "Key", "k", "Uid", "newbie", "sid", sid);
-		Click("sclist/Button_scsc");
-		Assert.Null(GameObject.Find("sclist/wm"));
+		Click("fav/Button_scsc");
+		Assert.Null(GameObject.Find("fav/wm"));
 		Assert.Equal(new[] { "鲜果坊15", "鲜果坊14" }, Rows("UIGrid_scsc", "dianming").Take(2));
 		Assert.Equal(("七一路8号", "魏都区", "商家0元起送"), (Text("UIGrid_scsc/item1/neirong"), Text("UIGrid_scsc/item1/diqu"), Text("UIGrid_scsc/item1/hd")));
 		Assert.NotNull(Get<UITexture>("UIGrid_scsc/item1/UItex").mainTexture);
@@ -757,16 +751,16 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 		Assert.Equal(new[] { "鲜果坊" }, Rows("UIGrid_scsc", "dianming").Skip(15));
 
 		Click("UIGrid_scsc/item1");
-		Assert.Null(GameObject.Find("sclist"));
-		Assert.Equal(("mall_b", "scye", Color.red), (Get<jzsc_shopgoods>("shopgoods/jzsc_goods").shop_uname, Get<jzsc_shopgoods>("shopgoods/jzsc_goods").fhzfc, Get<UISprite>("shopgoods/Button_sc").color));
+		Assert.Null(GameObject.Find("fav"));
+		Assert.Equal(("mall_b", "scye", Color.red), (Get<jzsc_shopgoods>("sg/jzsc_goods").shop_uname, Get<jzsc_shopgoods>("sg/jzsc_goods").fhzfc, Get<UISprite>("sg/Button_sc").color));
 		Assert.Equal(new[] { "坚果礼盒", "鲜榨果汁" }, Rows("UIGrid_scgoods", "name"));
-		Click("shopgoods/Button_sc");
-		Assert.Equal("已取消", Text("shopgoods/sc_tishi"));
+		Click("sg/Button_sc");
+		Assert.Equal("已取消", Text("sg/sc_tishi"));
 
 		ShopGoods();
-		Assert.NotEqual(Color.red, Get<UISprite>("shopgoods/Button_sc").color);
-		Click("shopgoods/Button_sc");
-		Assert.Equal(("收藏成功", Color.red), (Text("shopgoods/sc_tishi"), Get<UISprite>("shopgoods/Button_sc").color));
+		Assert.NotEqual(Color.red, Get<UISprite>("sg/Button_sc").color);
+		Click("sg/Button_sc");
+		Assert.Equal(("收藏成功", Color.red), (Text("sg/sc_tishi"), Get<UISprite>("sg/Button_sc").color));
 		var list = Post("type", "usercollect", "key", "k", "uid", "newbie", "power", "7", "Field", "id", "OrderType", "Desc", "Page", "1", "PageSize", "15");
 		Assert.Contains("\"店名\":\"惠民超市\"", list);
 		Assert.DoesNotContain("鲜果坊15", list);
@@ -778,17 +772,16 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=sclist shoucang
 	{
 		Start();
 		ShopGoods();
-		Click("shopgoods/Button_sc");
-		Assert.Equal("请先登录", Text("shopgoods/sc_tishi"));
-		Click("sclist/Button_scsc");
-		Assert.Equal("您还没有登录", Text("sclist/mall/tishi"));
-		Get<Person_Msg>("panduandenglu").shifoudenglu = true;
-		Get<Person_Msg>("panduandenglu").username = "newbie";
-		Click("sclist/Button_scsc");
-		Assert.Equal("暂无信息", Text("sclist/mall/tishi"));
+		Click("sg/Button_sc");
+		Assert.Equal("请先登录", Text("sg/sc_tishi"));
+		Click("fav/Button_scsc");
+		Assert.Equal("您还没有登录", Text("fav/mall/tishi"));
+		SignIn("newbie");
+		Click("fav/Button_scsc");
+		Assert.Equal("暂无信息", Text("fav/mall/tishi"));
 		Player.Offline = true;
-		Click("sclist/Button_scsc");
-		Assert.Equal("网络错误", Text("sclist/mall/tishi"));
+		Click("fav/Button_scsc");
+		Assert.Equal("网络错误", Text("fav/mall/tishi"));
 		NoErrors();
 	}
 }
