@@ -598,9 +598,9 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 		Assert.Equal("zfbzf", Get<gwclist_tijiao>("gwl/tijiao_order").zffs);
 		Click("gwl/wxzf");
 		Click("gwl/tijiao_order");
-		Assert.StartsWith("wxPay(", AndroidActivity.LastPayment);
+		var unpaid = store.Table("mall_orders").Last();
+		Assert.Equal(("未付款", true), ((string)unpaid["支付状态"], AndroidActivity.LastPayment.StartsWith("wxPay(") && AndroidActivity.LastPayment.Contains((string)unpaid["订单号"])));
 		Assert.Null(GameObject.Find("done"));
-		Assert.Equal("未付款", (string)store.Table("mall_orders").Last()["支付状态"]);
 		Assert.DoesNotContain("惠民超市", Orders("newbie", "未配送"));
 
 		Player.Offline = true;
