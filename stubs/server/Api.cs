@@ -83,6 +83,12 @@ public static partial class Api
 		return string.CompareOrdinal(a, b);
 	}
 
+	/// <summary>Whether the row lies in the region sent (Province, City, County; "" and "0" match anything).</summary>
+	public static bool InRegion(JsonObject r, Form f)
+	{
+		return r != null && Matches(r, "省份", f["Province"]) && Matches(r, "城市", f["City"]) && Matches(r, "县区", f["County"]);
+	}
+
 	/// <summary>Whether the row's value under key matches the sent value ("" and "0" match anything).</summary>
 	public static bool Matches(JsonObject row, string key, string sent)
 	{

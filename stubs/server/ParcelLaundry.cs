@@ -48,8 +48,7 @@ static class ParcelLaundry
 	[Op("WashList")]
 	static string WashList(Form f, Store s)
 	{
-		var rows = s.Table("washitems").Where(r => Api.Matches(r, "省份", f["Province"]) && Api.Matches(r, "城市", f["City"])
-			&& Api.Matches(r, "县区", f["County"]) && (string)r["分类"] == f["Class"]);
+		var rows = s.Table("washitems").Where(r => Api.InRegion(r, f) && (string)r["分类"] == f["Class"]);
 		return Api.List("MerMsg", Api.Page(rows, f).Select(r => Pick(r, "商品名称", "现价", "原价", "社区洗衣ID")));
 	}
 

@@ -33,8 +33,7 @@ public static partial class Api
 	[Op("adlist")]
 	static string AdList(Form f, Store s)
 	{
-		var rows = s.Table("ads").Where(r => Matches(r, "省份", f["Province"]) && Matches(r, "城市", f["City"])
-			&& Matches(r, "县区", f["County"]) && Matches(r, "typeid", f["typeid"]));
+		var rows = s.Table("ads").Where(r => InRegion(r, f) && Matches(r, "typeid", f["typeid"]));
 		return List("MerMsg", rows.Take(f.Int("Count", 5)));
 	}
 }

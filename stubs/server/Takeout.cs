@@ -13,8 +13,7 @@ static class Takeout
 	static IEnumerable<JsonObject> Shops(Form f, Store s)
 	{
 		var kw = f["KeyWord"];
-		return s.Table("merchants").Where(r => Api.Matches(r, "省份", f["Province"]) && Api.Matches(r, "城市", f["City"])
-			&& Api.Matches(r, "县区", f["County"]) && (kw.Length == 0 || kw.Contains("全部") || ((string)r["分类"]).Contains(kw)));
+		return s.Table("merchants").Where(r => Api.InRegion(r, f) && (kw.Length == 0 || kw.Contains("全部") || ((string)r["分类"]).Contains(kw)));
 	}
 
 	static double Num(string v) { return double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out var d) ? d : 0; }

@@ -4,11 +4,6 @@ using System.Text.Json.Nodes;
 
 public static partial class Api
 {
-	static bool InRegion(JsonObject r, Form f)
-	{
-		return Matches(r, "省份", f["Province"]) && Matches(r, "城市", f["City"]) && Matches(r, "县区", f["County"]);
-	}
-
 	/// <summary>Vouchers on offer in the region, of one category (KeyWord; "全部" is every one).</summary>
 	[Op("VoucherList")]
 	static string VoucherList(Form f, Store s)
