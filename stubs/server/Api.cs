@@ -83,6 +83,24 @@ public static partial class Api
 		return string.CompareOrdinal(a, b);
 	}
 
+	/// <summary>A reply row with just these keys of the row.</summary>
+	public static JsonObject Pick(JsonObject row, params string[] keys)
+	{
+		var o = new JsonObject();
+		foreach (var k in keys) o[k] = row[k]?.DeepClone();
+		return o;
+	}
+
+	/// <summary>Kilometres from the sent latitude (y) and longitude (x) to the row's lat / lng.</summary>
+	public static double Km(JsonObject row, string y, string x)
+	{
+		double.TryParse(y, NumberStyles.Float, CultureInfo.InvariantCulture, out var lat);
+		double.TryParse(x, NumberStyles.Float, CultureInfo.InvariantCulture, out var lng);
+		double r = Math.PI / 180, a = (double)row["lat"] * r, b = lat * r;
+		double h = Math.Pow(Math.Sin((b - a) / 2), 2) + Math.Cos(a) * Math.Cos(b) * Math.Pow(Math.Sin(((double)row["lng"] - lng) * r / 2), 2);
+		return 2 * 6371 * Math.Asin(Math.Sqrt(h));
+	}
+
 	/// <summary>Whether the row lies in the region sent (Province, City, County; "" and "0" match anything).</summary>
 	public static bool InRegion(JsonObject r, Form f)
 	{

@@ -13,7 +13,7 @@ public static partial class Api
 		var rows = s.Table("employ").Where(r =>
 		{
 			var region = s.Table("regions").FirstOrDefault(g => (string)g["县区"] == (string)r["县区"]);
-			return region != null && Matches(region, "省份", f["Province"]) && Matches(region, "城市", f["City"]) && Matches(r, "县区", f["County"])
+			return InRegion(region, f)
 				&& (cls.Length == 0 || (string)r["所属行业"] == cls || ((string)r["职位名称"]).Contains(cls) || ((string)r["店名"]).Contains(cls));
 		});
 		return List("MerMsg", Page(rows, f));

@@ -5,14 +5,6 @@ using System.Text.Json.Nodes;
 
 public static partial class Api
 {
-	/// <summary>A reply row with just these keys of the row.</summary>
-	static JsonObject Pick(JsonObject row, params string[] keys)
-	{
-		var o = new JsonObject();
-		foreach (var k in keys) o[k] = row[k]?.DeepClone();
-		return o;
-	}
-
 	static JsonObject Shop(Store s, string user) { return s.Table("mallshops").FirstOrDefault(r => (string)r["商家用户名"] == user); }
 
 	static JsonObject Good(Store s, string id) { return s.Table("goods").FirstOrDefault(r => (string)r["产品ID"] == id); }
@@ -55,16 +47,6 @@ public static partial class Api
 			o["配送费"] = (string)Shop(s, (string)r["商家用户名"])["配送费"];
 			return o;
 		}));
-	}
-
-	/// <summary>Kilometres from the sent latitude (y) and longitude (x) to the shop.</summary>
-	static double Km(JsonObject shop, string y, string x)
-	{
-		double.TryParse(y, NumberStyles.Float, CultureInfo.InvariantCulture, out var lat);
-		double.TryParse(x, NumberStyles.Float, CultureInfo.InvariantCulture, out var lng);
-		double r = Math.PI / 180, a = (double)shop["lat"] * r, b = lat * r;
-		double h = Math.Pow(Math.Sin((b - a) / 2), 2) + Math.Cos(a) * Math.Cos(b) * Math.Pow(Math.Sin(((double)shop["lng"] - lng) * r / 2), 2);
-		return 2 * 6371 * Math.Asin(Math.Sqrt(h));
 	}
 
 	[Op("ShopGoodsDetail")]

@@ -6,21 +6,13 @@ using System.Text.Json.Nodes;
 
 static class ParcelLaundry
 {
-	/// <summary>A copy of the row with just the keys the app reads.</summary>
-	static JsonObject Pick(JsonObject row, params string[] keys)
-	{
-		var o = new JsonObject();
-		foreach (var k in keys) o[k] = row[k].DeepClone();
-		return o;
-	}
-
 	/// <summary>Static "1" = not signed for yet, "2" = signed, else all.</summary>
 	[Op("expresslist")]
 	static string ExpressList(Form f, Store s)
 	{
 		var rows = s.Table("express").Where(r => (string)r["用户名"] == f["Uid"]
 			&& (f["Static"] == "1" ? (string)r["快递状态"] != "已签收" : f["Static"] != "2" || (string)r["快递状态"] == "已签收"));
-		return Api.List("MerList", Api.Page(rows, f).Select(r => Pick(r, "签封号", "快递状态", "收件地市", "收件县区", "收件地址")));
+		return Api.List("MerList", Api.Page(rows, f).Select(r => Api.Pick(r, "签封号", "快递状态", "收件地市", "收件县区", "收件地址")));
 	}
 
 	/// <summary>Stores the parcel as it arrives; it waits to be picked up (未领件).</summary>
@@ -49,7 +41,7 @@ static class ParcelLaundry
 	static string WashList(Form f, Store s)
 	{
 		var rows = s.Table("washitems").Where(r => Api.InRegion(r, f) && (string)r["分类"] == f["Class"]);
-		return Api.List("MerMsg", Api.Page(rows, f).Select(r => Pick(r, "商品名称", "现价", "原价", "社区洗衣ID")));
+		return Api.List("MerMsg", Api.Page(rows, f).Select(r => Api.Pick(r, "商品名称", "现价", "原价", "社区洗衣ID")));
 	}
 
 	/// <summary>Stores the order's JSON as the app writes it: the first 地址 is the city, the second the
@@ -83,7 +75,7 @@ static class ParcelLaundry
 	static string WashOrderList(Form f, Store s)
 	{
 		var rows = s.Table("wash_orders").Where(r => r["用户名"].ToString() == f["Uid"]);
-		return Api.List("MerMsg", Api.Page(rows, f).Select(r => Pick(r, "签封号", "状态", "商品数量", "总额", "订单号", "洗衣订单ID")));
+		return Api.List("MerMsg", Api.Page(rows, f).Select(r => Api.Pick(r, "签封号", "状态", "商品数量", "总额", "订单号", "洗衣订单ID")));
 	}
 
 	/// <summary>The order's lines, named from the laundry items.</summary>

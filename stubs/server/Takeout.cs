@@ -22,12 +22,10 @@ static class Takeout
 	[Op("MerList")]
 	static string MerList(Form f, Store s)
 	{
-		double lat = Num(f["y"]) * Math.PI / 180, lng = Num(f["x"]) * Math.PI / 180;
 		return Api.List("MerList", Api.Page(Shops(f, s), f).Select(r =>
 		{
-			double la = (double)r["lat"] * Math.PI / 180, ln = (double)r["lng"] * Math.PI / 180;
 			var row = Collect.Row(r, ShopKeys);
-			row["desum"] = Math.Round(6371 * Math.Acos(Math.Min(1, Math.Sin(lat) * Math.Sin(la) + Math.Cos(lat) * Math.Cos(la) * Math.Cos(lng - ln))), 3).ToString(CultureInfo.InvariantCulture);
+			row["desum"] = Math.Round(Api.Km(r, f["y"], f["x"]), 3).ToString(CultureInfo.InvariantCulture);
 			return row;
 		}));
 	}
