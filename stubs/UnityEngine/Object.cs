@@ -281,13 +281,15 @@ namespace UnityEngine
 		{
 			if (from is Collider fc) ((Collider)to).enabled = fc.enabled;
 			if (from is Behaviour fb) ((Behaviour)to).enabled = fb.enabled;
-			for (Type t = from.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
+			foreach (var f in SerializedFields(from.GetType())) f.SetValue(to, Remap(f.GetValue(from), map));
+		}
+
+		/// <summary>The fields Unity serializes: public or [SerializeField], of a serializable type, declared below MonoBehaviour.</summary>
+		internal static IEnumerable<FieldInfo> SerializedFields(Type type)
+		{
+			for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-					if (!Serializable(f.FieldType)) continue;
-					f.SetValue(to, Remap(f.GetValue(from), map));
-				}
+					if ((f.IsPublic || f.GetCustomAttribute<SerializeField>() != null) && Serializable(f.FieldType)) yield return f;
 		}
 
 		internal static bool Serializable(Type t)

@@ -117,15 +117,13 @@ namespace UnityEngine
 		/// <summary>Unity's serialization gives a loaded object's serialized strings "" and its arrays and lists empty ones, never null.</summary>
 		internal static void Serialized(Component c)
 		{
-			for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component) && t != null; t = t.BaseType)
-				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetValue(c) != null) continue;
-					if (f.FieldType == typeof(string)) f.SetValue(c, "");
-					else if (f.FieldType.IsArray && Cloner.Serializable(f.FieldType)) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
-					else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) && Cloner.Serializable(f.FieldType))
-						f.SetValue(c, Activator.CreateInstance(f.FieldType));
-				}
+			foreach (var f in Cloner.SerializedFields(c.GetType()))
+			{
+				if (f.GetValue(c) != null) continue;
+				if (f.FieldType == typeof(string)) f.SetValue(c, "");
+				else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+				else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
+			}
 		}
 	}
 

@@ -81,7 +81,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			// A new run: objects of the last one (UnitySocial's DontDestroyOnLoad object too) are gone.
-			foreach (var g in AllObjects().ToList()) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
+			foreach (var g in roots.ToArray()) MarkDestroyed(g);
 			roots.Clear(); coroutines.Clear(); destroyQueue.Clear(); posted.Clear(); keys.Clear();
 			Errors.Clear(); OpenedUrls.Clear(); Alerts.Clear();
 			QuitCalled = false; Offline = false; frameCount = 0; time = 0;
@@ -252,6 +252,15 @@ namespace UnityEngine
 			}
 		}
 
+		static void MarkDestroyed(GameObject g)
+		{
+			foreach (var x in g.transform.Subtree().ToList())
+			{
+				x.destroyed = true;
+				foreach (var c in x.components) c.destroyed = true;
+			}
+		}
+
 		static void DestroyPending()
 		{
 			var queue = destroyQueue.ToArray();
@@ -264,11 +273,7 @@ namespace UnityEngine
 					if (g.activeInHierarchy) ChangeHierarchy(g, () => g.selfActive = false);
 					if (g.transform.parentT != null) g.transform.parentT.children.Remove(g.transform);
 					else roots.Remove(g);
-					foreach (var x in g.transform.Subtree().ToList())
-					{
-						x.destroyed = true;
-						foreach (var c in x.components) c.destroyed = true;
-					}
+					MarkDestroyed(g);
 				}
 				else if (o is Component c && !(c is Transform))
 				{
