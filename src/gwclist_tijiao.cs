@@ -218,7 +218,7 @@ public class gwclist_tijiao : MonoBehaviour {
         long i = 1;
         foreach (byte b in System.Guid.NewGuid().ToByteArray())
             i *= ((int)b + 1);
-        return string.Format("{0:x}", i - System.DateTime.Now.Ticks);
+        return string.Format("{0:x16}", i - System.DateTime.Now.Ticks);
     }
 
     //12345678-1234-1234-1234-123456
@@ -273,7 +273,8 @@ public class gwclist_tijiao : MonoBehaviour {
         writer.Write(xinxi.beizhu);
 
         writer.WritePropertyName("商家用户名");
-        writer.Write(a.shop_uname);
+        //购物车结算页没有jiazai_gwllist，商家取自列表
+        writer.Write(a != null ? a.shop_uname : list[0].shop_username);
 
         writer.WritePropertyName("支付状态");
         if (zffs == "hdfk")
@@ -317,6 +318,11 @@ public class gwclist_tijiao : MonoBehaviour {
             zongshu = zongshu + int.Parse(i.goodcount.Trim());
             zongjia = zongjia + abc;
 
+            if (a == null)
+            {
+                //购物车结算页：加上该行显示的配送费
+                zongjia = zongjia + float.Parse(i.sj_peisongfei);
+            }
 
 
         }
@@ -328,7 +334,7 @@ public class gwclist_tijiao : MonoBehaviour {
         //总商品数和总价钱
         writer.WritePropertyName("产品总数");
         writer.Write(zongshu);
-        if (zongjia >= float.Parse(a.shangjiaqsj))
+        if (a == null || zongjia >= float.Parse(a.shangjiaqsj))
         {
             writer.WritePropertyName("订单总价");
             writer.Write(zongjia);

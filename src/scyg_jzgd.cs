@@ -37,7 +37,7 @@ public class scyg_jzgd : MonoBehaviour {
                     form.AddField("OrderType", "Desc");
 					form.AddField("State",leixing);
                     form.AddField("Page", page); ;
-                    form.AddField("PageSize", 20);
+                    form.AddField("PageSize", 15);
                     WWW wq = new WWW(jiekou, form);
                     yield return wq;
 					// The old "load more" item is removed after the reply arrives, whether or not
@@ -70,9 +70,9 @@ public class scyg_jzgd : MonoBehaviour {
 					canshuo=canshuo.Replace("&deg;"," [sup]。[/sup] ");
 				    JsonData jd = JsonMapper.ToObject(canshuo);
                         JsonData jdItems = jd["MerMsg"];
-                        // Only batches of 1 to 14 items are drawn; a batch of exactly 15 gets only
-                        // the "load more" item.
-                        if (jdItems.Count < 15&&jdItems.Count>0)
+                        // Batches of 1 to 15 items are drawn; a batch of exactly 15 also gets the
+                        // "load more" item.
+                        if (jdItems.Count <= 15&&jdItems.Count>0)
                         {
                             for (int i = 0; i < jdItems.Count; i++)
                             {

@@ -106,10 +106,25 @@ gwc/bianji/Label UILabel
 gwc/back BoxCollider gwc_goodslist gwc_goodslist.gwc=gwc gwc_goodslist.goodlist=sg
 # check-out: from the cart, and from a shop's goods with address, payment, submit and call
 !order
-order/jz_orderlist jz_orderlist jz_orderlist.xilaliebiao=order/view jz_orderlist.grid=order/view/UIGrid_ordercar jz_orderlist.name=order/info jz_orderlist.tel=order/info jz_orderlist.address=order/info jz_orderlist.sjr=order/info jz_orderlist.xinxi=gwl/Button_xuanze
+order/jz_orderlist jz_orderlist jz_orderlist.xilaliebiao=order/view jz_orderlist.grid=order/view/UIGrid_ordercar jz_orderlist.name=order/Button_xuanze/name jz_orderlist.tel=order/Button_xuanze/tel jz_orderlist.address=order/Button_xuanze/address jz_orderlist.sjr=order/Button_xuanze/sjr jz_orderlist.xinxi=order/Button_xuanze
 order/view UIPanel
 order/view/UIGrid_ordercar UIGrid
-order/info UILabel
+order/Button_xuanze BoxCollider dk_gwcxz dk_gwcxz.gwclist=order dk_gwcxz.addresschoice=addr2 dk_gwcxz.u_name=order/Button_xuanze/name dk_gwcxz.u_tel=order/Button_xuanze/tel dk_gwcxz.u_address=order/Button_xuanze/address dk_gwcxz.xs_lavle=order/Button_xuanze/sjr
+order/Button_xuanze/name UILabel
+order/Button_xuanze/tel UILabel
+order/Button_xuanze/address UILabel
+order/Button_xuanze/sjr UILabel
+order/hdfk BoxCollider UISprite sc_smps sc_smps.hdfk=order/hdfk sc_smps.wxzf=order/wxzf sc_smps.zfbzf=order/zfbzf sc_smps.aaa=order/tijiao_order
+order/wxzf BoxCollider UISprite sc_wxzf sc_wxzf.hdfk=order/hdfk sc_wxzf.wxzf=order/wxzf sc_wxzf.zfbzf=order/zfbzf sc_wxzf.aaa=order/tijiao_order
+order/zfbzf BoxCollider UISprite sc_zfbzf sc_zfbzf.hdfk=order/hdfk sc_zfbzf.wxzf=order/wxzf sc_zfbzf.zfbzf=order/zfbzf sc_zfbzf.aaa=order/tijiao_order
+order/tijiao_order BoxCollider gwclist_tijiao gwclist_tijiao.xinxi=order/Button_xuanze gwclist_tijiao.tishi=order/tishi gwclist_tijiao.zheliye=order gwclist_tijiao.zijide=order/tijiao_order gwclist_tijiao.chenggongye=done
+!order/tishi UILabel
+!addr2
+addr2/Button_sure BoxCollider querendizhi querendizhi.xuanzeye=addr2 querendizhi.gwc_listye=order querendizhi.tishi=addr2/tishi querendizhi.in_tel=addr2/tel querendizhi.in_address=addr2/address querendizhi.in_beizhu=addr2/beizhu
+addr2/tel UIInput
+addr2/address UIInput
+addr2/beizhu UIInput
+!addr2/tishi UILabel
 sg/Button_js BoxCollider jiesuanshopgoods jiesuanshopgoods.goodlist=sg jiesuanshopgoods.gwl_list=gwl
 !gwl
 gwl/jz_orderlist jiazai_gwllist jiazai_gwllist.xilaliebiao=gwl/view jiazai_gwllist.grid=gwl/view/UIGrid_ordercar jiazai_gwllist.name=gwl/Button_xuanze/name jiazai_gwllist.tel=gwl/Button_xuanze/tel jiazai_gwllist.address=gwl/Button_xuanze/address jiazai_gwllist.sjr=gwl/Button_xuanze/sjr jiazai_gwllist.xinxi=gwl/Button_xuanze jiazai_gwllist.bohaogn=gwl/Button_call jiazai_gwllist.hdfk=gwl/hdfk jiazai_gwllist.zfbzf=gwl/zfbzf jiazai_gwllist.wxzf=gwl/wxzf jiazai_gwllist.zffs=gwl/tijiao_order
@@ -546,12 +561,12 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 		Click("sg/Button_js");
 	}
 
-	void Address(string tel, string address)
+	void Address(string tel, string address, string page = "gwl", string addr = "addr")
 	{
-		Click("gwl/Button_xuanze");
-		Type("addr/tel", tel);
-		Type("addr/address", address);
-		Click("addr/Button_sure");
+		Click(page + "/Button_xuanze");
+		Type(addr + "/tel", tel);
+		Type(addr + "/address", address);
+		Click(addr + "/Button_sure");
 	}
 
 	[Fact]
@@ -607,6 +622,46 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 		Click("gwl/hdfk");
 		Click("gwl/tijiao_order");
 		Assert.Equal("网络错误", Text("gwl/tishi"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA6_CartCheckoutSubmitsOneOrderOfItsShopAndMyOrdersShowIt()
+	{
+		Login("newbie");
+		Start();
+		ShopGoods();
+		Click("UIGrid_scgoods/item1");
+		Click("dt/Button_add");
+		Detail("薯片");
+		Click("dt/Button_add");
+		Click("dt/Button_gwc");
+		Click("gwc/bottom/all");
+		Click("gwc/bottom/jiesuan");
+		Assert.Equal(("￥：5", "￥：0"), (Text("UIGrid_ordercar/gwc_order1/peisongfei"), Text("UIGrid_ordercar/gwc_order2/peisongfei")));
+		Address("13912345678", "八一路3号", "order", "addr2");
+		Click("order/wxzf");
+		Click("order/tijiao_order");
+		Assert.Matches(@"^wxPay\(.*, 1450, ", AndroidActivity.LastPayment);
+		Click("order/zfbzf");
+		for (int n = 0; n < 64; n++)
+		{
+			Click("order/tijiao_order");
+			var ali = AndroidActivity.LastPayment.Split(", ");
+			Assert.Equal(("14.5", 15), (ali[5], ali[7].Length));
+		}
+		Assert.Null(GameObject.Find("done"));
+
+		Click("order/hdfk");
+		Click("order/tijiao_order");
+		Assert.NotNull(GameObject.Find("done"));
+		Assert.Null(GameObject.Find("order"));
+		Assert.Equal(("mall_a", "货到付款", 2), ((string)store.Table("mall_orders").Last()["商家用户名"], (string)store.Table("mall_orders").Last()["支付状态"], store.Table("mall_orders").Last()["OrderList"].AsArray().Count));
+		Click("grzx/Button_scyg");
+		Assert.Equal(new[] { "惠民超市" }, Rows("UIGrid_scorders", "shopname"));
+		Assert.Equal("￥：14.5", Text("UIGrid_scorders/item1/price"));
+		Click("UIGrid_scorders/item1");
+		Assert.Equal(new[] { "可乐", "薯片" }, Rows("UIGrid_scgoodspayd", "name"));
 		NoErrors();
 	}
 
@@ -701,7 +756,7 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 	}
 
 	[Fact]
-	public void MA8_BoughtGoodsAndTheirLoadMoreAskTheNextPage()
+	public void MA8_BoughtGoodsShowTheirSealNumbers()
 	{
 		Login("demo_user");
 		Start();
@@ -710,12 +765,24 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 		Assert.Equal(new[] { "鲜榨果汁", "薯片", "可乐" }, Rows("UIGrid_scgoodspayd", "name"));
 		Assert.Equal(("配送中还未签封", "签封号：SF2026001"), (Text("UIGrid_scgoodspayd/item0/price"), Text("UIGrid_scgoodspayd/item1/price")));
 
-		More("mall_orders", "订单ID", "1", "订单号", 16);
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA8_TwentySixBoughtLinesShowFifteenThenTheOtherEleven()
+	{
+		Login("demo_user");
+		Start();
+		More("mall_orders", "订单ID", "1", "订单号", 10);
+		More("mall_orders", "订单ID", "2", "订单号", 3);
+		Click("grzx/Button_ygall");
 		Click("ygall/Button_ygsp");
+		Assert.Equal(15, Rows("UIGrid_scgoodspayd", "name").Length);
 		Assert.NotNull(GameObject.Find("UIGrid_scgoodspayd/goods_jzgd"));
 		Click("UIGrid_scgoodspayd/goods_jzgd");
 		Assert.Null(GameObject.Find("UIGrid_scgoodspayd/goods_jzgd"));
-		Assert.Equal(3, Rows("UIGrid_scgoodspayd", "name").Length);
+		Assert.Equal(26, Rows("UIGrid_scgoodspayd", "name").Length);
+		Assert.Equal(("鲜榨果汁", "可乐"), (Text("UIGrid_scgoodspayd/item0/name"), Text("UIGrid_scgoodspayd/item25/name")));
 		NoErrors();
 	}
 
