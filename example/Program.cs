@@ -44,8 +44,10 @@ Player.Scene("UI Root_Login/pwd").GetComponent<UIInput>().value = args[1];
 Player.Click(Player.Scene("UI Root_Login/Button_Login"));
 Player.RunUntilIdle();
 
+// Judged by what denglu did on this run: a login left over in person.xml doesn't count.
+var loggedIn = !Player.Scene("UI Root_Login").activeSelf && Player.Scene("zhujiemian").activeSelf;
 var person = Player.Scene("panduandenglu").GetComponent<Person_Msg>();
 Console.WriteLine("After login:");
-Console.WriteLine("  logged in: " + person.shifoudenglu + ", user: " + person.username);
+Console.WriteLine("  logged in: " + loggedIn + (loggedIn ? ", user: " + person.username : ""));
 foreach (var p in new[] { "UI Root_Login/tishi/Label", "UI Root_Login", "zhujiemian" }) Show(p);
-return person.shifoudenglu ? 0 : 1;
+return loggedIn ? 0 : 1;

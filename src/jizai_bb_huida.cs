@@ -32,6 +32,10 @@ public UIGrid grid;
         // same 5 units in opposite directions, so the visible content does not jump.
         xilaliebiao.clipOffset = new Vector2(0, 5);
         xilaliebiao.gameObject.transform.localPosition = new Vector3(0, -5, 0);
+        // Resets the load-more handler so a fresh list continues from page 2 and row "item16".
+        wodehuida_jzgd shezhi = GameObject.Find("wdtw_jzgd").GetComponent<wodehuida_jzgd>();
+        shezhi.page = 2;
+        shezhi.count = 16;
          Person_Msg yonghu = GameObject.Find("panduandenglu").GetComponent<Person_Msg>();
          string username = yonghu.username;
         GameObject sp_list = GameObject.Find("UIGrid_wodehuida");

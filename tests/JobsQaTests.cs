@@ -254,6 +254,7 @@ wdhd/panel UIPanel
 wdhd/panel/UIGrid_wodehuida UIGrid
 !wdhd/tishi UILabel
 !wdhd/shuaxin
+wdhd/Button_return BoxCollider wdtw_return wdtw_return.wodetiwe_list=wdhd wdtw_return.bangbangye=""UI Root_bangbang""
 wdhd/dao_twxiangqing quhuida quhuida.all_question_list=wdhd quhuida.huida=""UI Root_bb_question_xiangqing""
 !tiwen
 tiwen/input UIInput
@@ -526,6 +527,10 @@ tiwen/Button_photo BoxCollider diji_huoquzhaopian diji_huoquzhaopian.zhappian=ti
 		Click(Q + "/Button_sreturn");
 		Assert.Null(GameObject.Find(Q));
 		Assert.NotNull(GameObject.Find("wdhd"));
+		Click("wdhd/Button_return");
+		Click("UI Root_bangbang/Button_wdhd");
+		Click(Wdhd + "/tw_jzgd");
+		Assert.Equal("魏都区哪里有修自行车的？", Text(Wdhd + "/item16/content"));
 		NoErrors();
 	}
 

@@ -117,4 +117,23 @@ banben gengxin_banben gengxin_banben.gengxin=gengxin gengxin_banben.BUtton_gengx
 		Assert.Equal("魏都区", Get<diqu_xinxi>("quanjudizhi_xinxi").xian);
 		Assert.Contains("<xian>魏都区</xian>", File.ReadAllText(Path.Combine(data, "person.xml")));
 	}
+
+	[Fact]
+	public void ST4_TheStartJudgesTheLoginOfItsOwnRun()
+	{
+		StartServer();
+		var output = new StringWriter();
+		var console = Console.Out;
+		Console.SetOut(output);
+		try
+		{
+			var start = System.Reflection.Assembly.Load("example").EntryPoint;
+			Assert.Equal(0, start.Invoke(null, new object[] { new[] { "demo_user", "demo123" } }));
+			Player.Reset();
+			Assert.Equal(1, start.Invoke(null, new object[] { new[] { "demo_user", "wrong" } }));
+		}
+		finally { Console.SetOut(console); }
+		Assert.Contains("logged in: False", output.ToString());
+		Assert.Contains("用户名或密码错误", output.ToString());
+	}
 }

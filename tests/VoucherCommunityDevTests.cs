@@ -568,13 +568,12 @@ dev/zuoyou/Label UILabel
 		Assert.Equal(hour < 9 || hour >= 22 ? "不在时间段" : "在时间断", Text("dev/shijian/Label"));
 
 		Assert.Contains("aaaaaaaaa", Logged(() => Click("dev/zuoyou")));
-		var swipe = Get<ceshi_zuoyuhua>("dev/zuoyou");
-		Go("dev/zuoyou").SendMessage("OnPress", true);
-		Player.Frame();
-		Assert.True(swipe.isPress);
+		Player.Drag(Go("dev/zuoyou"), 2);
 		Assert.Equal("", Text("dev/zuoyou/Label"));
-		Go("dev/zuoyou").SendMessage("OnPress", false);
-		Assert.False(swipe.isPress);
+		Player.Drag(Go("dev/zuoyou"), Screen.width * 0.31f);
+		Assert.Equal("you", Text("dev/zuoyou/Label"));
+		Player.Drag(Go("dev/zuoyou"), -Screen.width * 0.31f);
+		Assert.Equal(("zuo", false), (Text("dev/zuoyou/Label"), Get<ceshi_zuoyuhua>("dev/zuoyou").isPress));
 		NoErrors();
 	}
 

@@ -127,9 +127,9 @@ namespace UnityEngine
 	{
 		public static readonly LocationService location = new LocationService();
 		public static bool GetKey(KeyCode key) { return Player.keys.Contains(key); }
-		public static bool GetMouseButton(int button) { return false; }
-		public static float GetAxis(string axisName) { return 0; }
-		public static Vector3 mousePosition { get { return new Vector3(0, 0, 0); } }
+		public static bool GetMouseButton(int button) { return button == 0 && Player.pressed; }
+		public static float GetAxis(string axisName) { return axisName == "Mouse X" ? Player.pointerDeltaX : 0; }
+		public static Vector3 mousePosition { get { return new Vector3(Player.pointerX, 0, 0); } }
 
 		/// <summary>The device position from the setting DEVICE_LOCATION ("lat,lng"); null when unset.</summary>
 		internal static double[] DevicePosition()

@@ -62,6 +62,9 @@ namespace UnityEngine
 		static readonly List<Action> posted = new List<Action>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		/// <summary>The pointer: button 0 held, its x and its movement in this frame.</summary>
+		internal static bool pressed;
+		internal static float pointerX, pointerDeltaX;
 		internal static int frameCount;
 		internal static float time;
 		public const float FrameTime = 1f / 30;
@@ -84,7 +87,7 @@ namespace UnityEngine
 			foreach (var g in roots.ToArray()) MarkDestroyed(g);
 			roots.Clear(); coroutines.Clear(); destroyQueue.Clear(); posted.Clear(); keys.Clear();
 			Errors.Clear(); OpenedUrls.Clear(); Alerts.Clear();
-			QuitCalled = false; Offline = false; frameCount = 0; time = 0;
+			QuitCalled = false; Offline = false; frameCount = 0; time = 0; pointerX = 0;
 			AndroidActivity.Paid = false;
 		}
 
@@ -157,12 +160,30 @@ namespace UnityEngine
 		/// <summary>A tap, as NGUI's UICamera sends it: OnClick to an active object whose collider is enabled.</summary>
 		public static bool Click(GameObject go)
 		{
-			if (go == null || !go.activeInHierarchy) return false;
-			var col = go.GetComponent<Collider>();
-			if (col != null && !col.enabled) return false;
+			if (!Touchable(go)) return false;
 			go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
 			Frame();
 			return true;
+		}
+
+		/// <summary>A press and drag, as NGUI's UICamera sends it: OnPress(true) to the object, the button
+		/// held while the pointer moves dx pixels across one frame (Input's "Mouse X"), then OnPress(false).</summary>
+		public static bool Drag(GameObject go, float dx)
+		{
+			if (!Touchable(go)) return false;
+			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			pressed = true; pointerDeltaX = dx; pointerX += dx;
+			try { Frame(); } finally { pressed = false; pointerDeltaX = 0; }
+			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			Frame();
+			return true;
+		}
+
+		static bool Touchable(GameObject go)
+		{
+			if (go == null || !go.activeInHierarchy) return false;
+			var col = go.GetComponent<Collider>();
+			return col == null || col.enabled;
 		}
 
 		/// <summary>A key held for one frame.</summary>
