@@ -19,11 +19,9 @@ public class scsc_item : MonoBehaviour {
 		shoucang_goodslist to_good=GameObject.Find("shoucang_goodslist").GetComponent<shoucang_goodslist>();
 		to_good.username=username;
 		to_good.ps_price=ps_price;
-		to_good.pic=pic;
 		to_good.qisongjia=qisongjia;
 		to_good.shop_tel=shop_tel;
 		to_good.shopID=shopId;
-		to_good.shop_name=shopname;
 		GameObject.Find("shoucang_goodslist").SendMessage("togoodslist");
 	}
 

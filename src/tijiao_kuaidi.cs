@@ -134,7 +134,7 @@ public class tijiao_kuaidi : MonoBehaviour
                 {
                     weight_count = (int)weight_count + 0.5f;
                 }
-                else if (weight_count - zheng_weight > 0.5f && weight_count - zheng_weight < 1)
+                else if (weight_count - zheng_weight >= 0.5f && weight_count - zheng_weight < 1)
                 {
 
                     weight_count = (int)weight_count + 1;

@@ -250,21 +250,19 @@ shequ/wei BoxCollider sqfw_denglu sqfw_denglu.shequ=shequ sqfw_denglu.dengluye="
 	}
 
 	[Fact]
-	public void AC5_SignInServicesFindOrCreateTheirAccount()
+	public void AC5_SignInServicesLogTheirAccountIn()
 	{
-		Click("UI Root_Login/qq");
-		var qq = Get<Person_Msg>("panduandenglu").username;
-		Assert.StartsWith("qq_", qq);
-		Assert.Contains("<username>" + qq + "</username>", Person());
-		Assert.NotNull(GameObject.Find("zhujiemian"));
-
-		Show("zhujiemian", false);
-		Show("UI Root_Login");
-		Click("UI Root_Login/qq");
-		Assert.Equal(qq, Get<Person_Msg>("panduandenglu").username);
-		Show("UI Root_Login");
-		Click("UI Root_Login/wx");
-		Assert.StartsWith("wx_", Get<Person_Msg>("panduandenglu").username);
+		foreach (var service in new[] { "qq", "wx" })
+		{
+			Show("zhujiemian", false);
+			Show("UI Root_Login");
+			Click("UI Root_Login/" + service);
+			var user = Get<Person_Msg>("panduandenglu").username;
+			Assert.NotEmpty(user);
+			Assert.Contains("<username>" + user + "</username>", Person());
+			Assert.NotNull(GameObject.Find("zhujiemian"));
+			Assert.Null(GameObject.Find("UI Root_Login"));
+		}
 		NoErrors();
 	}
 

@@ -8,6 +8,7 @@ using Xunit;
 public abstract class JobTest : IDisposable
 {
 	protected readonly string data = Path.Combine(Path.GetTempPath(), "jobtest-" + Guid.NewGuid().ToString("N"));
+	readonly string zone = Environment.GetEnvironmentVariable("TZ");
 
 	protected JobTest()
 	{
@@ -42,7 +43,19 @@ public abstract class JobTest : IDisposable
 		server?.StopAsync().GetAwaiter().GetResult();
 		server?.DisposeAsync().AsTask().GetAwaiter().GetResult();
 		Player.Reset();
+		Environment.SetEnvironmentVariable("TZ", zone);
+		TimeZoneInfo.ClearCachedData();
 		try { Directory.Delete(data, true); } catch (IOException) { }
+	}
+
+	/// <summary>Sets the device clock's local hour (scripts open and close by DateTime.Now.Hour).</summary>
+	protected static void Clock(int hour)
+	{
+		int o = ((hour - DateTime.UtcNow.Hour) % 24 + 24) % 24;
+		if (o > 12) o -= 24;
+		Environment.SetEnvironmentVariable("TZ", "Etc/GMT" + (o > 0 ? "-" : "+") + Math.Abs(o));
+		TimeZoneInfo.ClearCachedData();
+		Assert.Equal(hour, DateTime.Now.Hour);
 	}
 
 	protected static void Load(string scene) { Player.Load(scene); }

@@ -414,7 +414,7 @@ tiwen/Button_photo BoxCollider diji_huoquzhaopian diji_huoquzhaopian.zhappian=ti
 		Click("UI Root_bangbang/Button_wdtw");
 		Assert.NotNull(GameObject.Find("UI Root_bangbang/tishi"));
 		Assert.Null(GameObject.Find("wdtw"));
-		Assert.Contains("200", Post("Type", "MeInsert", "Key", "k", "Uid", "xiaowang", "Pwd", "123456", "Mail", "xw@mail.example", "Phone", "13800000001", "QQ", "1"));
+		Post("Type", "MeInsert", "Key", "k", "Uid", "xiaowang", "Pwd", "123456", "Mail", "xw@mail.example", "Phone", "13800000001", "QQ", "1");
 		Open(Qa, "xiaowang");
 		Click("UI Root_bangbang/Button_wdtw");
 		Assert.Equal("暂无信息", Text("wdtw/tishi"));

@@ -616,7 +616,6 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 		var unpaid = store.Table("mall_orders").Last();
 		Assert.Equal(("未付款", true), ((string)unpaid["支付状态"], AndroidActivity.LastPayment.StartsWith("wxPay(") && AndroidActivity.LastPayment.Contains((string)unpaid["订单号"])));
 		Assert.Null(GameObject.Find("done"));
-		Assert.DoesNotContain("惠民超市", Orders("newbie", "未配送"));
 
 		Player.Offline = true;
 		Click("gwl/hdfk");

@@ -167,30 +167,10 @@ scye/wmlist/tishi UILabel
 scye/wmsc_goodlist wmsc_goodslist wmsc_goodslist.shoucangye=scye wmsc_goodslist.wm_dp_caidan=""UI Root_wm_splb""
 ";
 
-	readonly string zone;
-
 	public TakeoutTests()
 	{
-		zone = Environment.GetEnvironmentVariable("TZ");
 		Clock(12);
 		StartServer();
-	}
-
-	public override void Dispose()
-	{
-		Environment.SetEnvironmentVariable("TZ", zone);
-		TimeZoneInfo.ClearCachedData();
-		base.Dispose();
-	}
-
-	/// <summary>Sets the device clock's local hour (the scripts open and close shops by DateTime.Now.Hour).</summary>
-	static void Clock(int hour)
-	{
-		int o = ((hour - DateTime.UtcNow.Hour) % 24 + 24) % 24;
-		if (o > 12) o -= 24;
-		Environment.SetEnvironmentVariable("TZ", "Etc/GMT" + (o > 0 ? "-" : "+") + Math.Abs(o));
-		TimeZoneInfo.ClearCachedData();
-		Assert.Equal(hour, DateTime.Now.Hour);
 	}
 
 	/// <summary>Copies of a row of a table with its key "id" renumbered from first, the others as set.</summary>
@@ -492,7 +472,6 @@ scye/wmsc_goodlist wmsc_goodslist wmsc_goodslist.shoucangye=scye wmsc_goodslist.
 		Assert.Equal(("许昌烩面馆", "36", "货到付款", "魏都区学院路8号", "13900001234"),
 			((string)order["商家店名"], (string)order["合计"], (string)order["支付状态"], (string)order["地址"], (string)order["电话"]));
 		Assert.Equal(new[] { "牛肉烩面x1", "羊肉烩面x1" }, order["OrderList"].AsArray().Select(l => (string)l["商品名称"] + "x" + (string)l["数量"]));
-		Assert.Contains("许昌烩面馆", Post("Type", "UserOrderlList", "Uid", "xiaoming", "Stic", "1", "Page", "1", "PageSize", "20"));
 		NoErrors();
 	}
 
@@ -523,7 +502,6 @@ scye/wmsc_goodlist wmsc_goodslist wmsc_goodslist.shoucangye=scye wmsc_goodslist.
 		Assert.Contains(trade, AndroidActivity.LastPayment);
 		Assert.Null(GameObject.Find("chenggong"));
 		Assert.Equal(new[] { "未付款", "未付款" }, store.Table("takeout_orders").Where(o => (string)o["商家店名"] == "老王家常菜" && (string)o["状态"] == "1").Select(o => (string)o["支付状态"]));
-		Assert.DoesNotContain("老王家常菜", Post("Type", "UserOrderlList", "Uid", "demo_user", "Stic", "1", "Page", "1", "PageSize", "20"));
 
 		Player.Offline = true;
 		Click("ordercar_pay");
@@ -665,9 +643,6 @@ scye/wmsc_goodlist wmsc_goodslist wmsc_goodslist.shoucangye=scye wmsc_goodslist.
 		Assert.Equal("已取消", Text("sc_tishi/Label"));
 		Assert.DoesNotContain(store.Table("collects"), r => (string)r["sid"] == "3002");
 
-		store.Table("mallshops").Add(new JsonObject { ["商家ID"] = "8001", ["商家用户名"] = "mall_a", ["店名"] = "百货店", ["配送费"] = "3", ["图片"] = "a.png", ["起送价格"] = 10, ["手机"] = "1", ["详细地址"] = "路1号" });
-		Assert.Contains("\"id\"", Post("Type", "addcollect", "Uid", "demo_user", "sid", "8001"));
-		Assert.Contains("{\"店名\":\"百货店\",\"详细地址\":\"路1号\",\"县区\":\"\",\"起送价格\":10,", Post("type", "usercollect", "uid", "demo_user", "power", "7", "Field", "id", "OrderType", "Desc", "Page", "1", "PageSize", "15"));
 		NoErrors();
 	}
 

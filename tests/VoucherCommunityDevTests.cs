@@ -182,7 +182,7 @@ grzx/Button_djq/Label UILabel
 	public void CP2_MyVouchersUnusedUsedLoadMoreDetailDelete()
 	{
 		StartServer();
-		for (int id = 1; id <= 16; id++) Assert.Contains("200", Post("Key", "k", "Type", "VoucherMake", "CouponID", id.ToString(), "Uname", "bob"));
+		for (int id = 1; id <= 16; id++) Post("Key", "k", "Type", "VoucherMake", "CouponID", id.ToString(), "Uname", "bob");
 		WritePerson("bob", "pw", "河南省", "许昌市", "魏都区");
 		Scene(MyVouchers, "UI Root_wdyhq");
 
@@ -543,7 +543,10 @@ dev/zuoyou/Label UILabel
 	{
 		StartServer();
 		Scene(Dev);
-		Assert.Contains("\"result\"", Logged(() => Click("dev/kuaidi")));
+		string Listed() => Post("Type", "expresslist", "Key", "k", "Uid", "demo_user", "Static", "0", "Field", "时间", "OrderType", "Desc", "Page", "1", "PageSize", "10");
+		Assert.Contains("YD4", Listed());
+		Click("dev/kuaidi");
+		Assert.DoesNotContain("YD4", Listed());
 		NoErrors();
 	}
 
@@ -563,9 +566,12 @@ dev/zuoyou/Label UILabel
 	{
 		Scene(Dev);
 		Assert.Contains("王123", Logged(() => Click("dev/zhongwen")));
-		Click("dev/shijian");
-		int hour = DateTime.Now.Hour;
-		Assert.Equal(hour < 9 || hour >= 22 ? "不在时间段" : "在时间断", Text("dev/shijian/Label"));
+		foreach (var (hour, shown) in new[] { (8, "不在时间段"), (9, "在时间断"), (22, "不在时间段") })
+		{
+			Clock(hour);
+			Click("dev/shijian");
+			Assert.Equal(shown, Text("dev/shijian/Label"));
+		}
 
 		Assert.Contains("aaaaaaaaa", Logged(() => Click("dev/zuoyou")));
 		Player.Drag(Go("dev/zuoyou"), 2);

@@ -34,12 +34,10 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>The activity stand-in. Sign-in succeeds with a stand-in open id; payment stays unpaid
-	/// unless a test sets Paid; the device position comes from DEVICE_LOCATION.</summary>
+	/// <summary>The activity stand-in. Sign-in succeeds with a stand-in open id; payment stays unpaid;
+	/// the device position comes from DEVICE_LOCATION.</summary>
 	public sealed class AndroidActivity : AndroidJavaObject
 	{
-		/// <summary>Billing answers unpaid unless a test's own call sets this.</summary>
-		public static bool Paid;
 		/// <summary>The last payment asked for: method and its arguments.</summary>
 		public static string LastPayment;
 
@@ -73,8 +71,7 @@ namespace UnityEngine
 				case "wxPay":
 				case "aliPay":
 					LastPayment = methodName + "(" + string.Join(", ", args) + ")";
-					Console.WriteLine("[billing stand-in] " + LastPayment + (Paid ? ": paid" : ": unpaid"));
-					if (Paid) UnitySendMessage((string)args[args.Length - 2], (string)args[args.Length - 1], "success");
+					Console.WriteLine("[billing stand-in] " + LastPayment + ": unpaid");
 					break;
 				case "AlertView":
 					var alert = args[0] + ": " + args[1];

@@ -91,7 +91,6 @@ namespace UnityEngine
 			var c = (Component)Activator.CreateInstance(type);
 			c.go = this;
 			components.Add(c);
-			if (activeInHierarchy && c is Behaviour b) Player.Activate(b);
 			return c;
 		}
 
@@ -185,18 +184,8 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool isEnabled = true;
-		internal bool awoken, started;
-		public bool enabled
-		{
-			get { return isEnabled; }
-			set
-			{
-				if (isEnabled == value) return;
-				isEnabled = value;
-				if (go != null && go.activeInHierarchy && awoken) Player.Call(this, value ? "OnEnable" : "OnDisable");
-			}
-		}
+		public bool enabled = true;
+		internal bool started;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -253,7 +242,6 @@ namespace UnityEngine
 				if (pair.Key is Component c && !(c is Transform)) CopyFields(c, (Component)pair.Value, map);
 			copy.inScene = true;
 			Player.roots.Add(copy);
-			Player.ChangeHierarchy(copy, () => { }, true);
 			return copy;
 		}
 

@@ -132,7 +132,7 @@ namespace UnityEngine
 		/// <summary>Builds the prefab Resources/path.prefab as a template that is not in the scene; null when missing.</summary>
 		public static Object Load(string path)
 		{
-			var folder = Environment.GetEnvironmentVariable("APP_RESOURCES") ?? Path.Combine(AppContext.BaseDirectory, "Resources");
+			var folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 			var file = Path.Combine(folder, path + ".prefab");
 			if (!File.Exists(file)) return null;
 			var root = new GameObject(Path.GetFileName(path), false);

@@ -79,8 +79,6 @@ namespace UnityEngine
 		/// <summary>No network: Application.internetReachability says so and every request fails.</summary>
 		public static bool Offline;
 
-		public static float Time { get { return time; } }
-
 		public static void Reset()
 		{
 			// A new run: objects of the last one (UnitySocial's DontDestroyOnLoad object too) are gone.
@@ -88,7 +86,6 @@ namespace UnityEngine
 			roots.Clear(); coroutines.Clear(); destroyQueue.Clear(); posted.Clear(); keys.Clear();
 			Errors.Clear(); OpenedUrls.Clear(); Alerts.Clear();
 			QuitCalled = false; Offline = false; frameCount = 0; time = 0; pointerX = 0;
-			AndroidActivity.Paid = false;
 		}
 
 		/// <summary>Builds scene objects from text, one line per object: its full path (a leading "!" makes
@@ -99,7 +96,7 @@ namespace UnityEngine
 			foreach (var g in built)
 			{
 				roots.Add(g);
-				ChangeHierarchy(g, () => g.inScene = true);
+				g.inScene = true;
 			}
 			return built;
 		}
@@ -243,34 +240,15 @@ namespace UnityEngine
 			return m == null || m.GetParameters().Length > 0 ? null : Invoke(b, m, null);
 		}
 
-		internal static void Activate(Behaviour b)
+		/// <summary>Runs a change to the hierarchy; the objects it turns off have their coroutines stopped, as Unity does.</summary>
+		internal static void ChangeHierarchy(GameObject go, Action change)
 		{
-			if (!b.awoken) { b.awoken = true; Call(b, "Awake"); }
-			if (b.enabled) Call(b, "OnEnable");
-		}
-
-		/// <summary>Runs a change to the hierarchy and gives the objects whose active state it flips
-		/// Unity's calls: Awake/OnEnable when they come on, OnDisable and their coroutines stopped when they go off.</summary>
-		internal static void ChangeHierarchy(GameObject go, Action change, bool allNew = false)
-		{
-			var objects = go.transform.Subtree().ToList();
-			var before = objects.Select(g => !allNew && g.activeInHierarchy).ToList();
+			var objects = go.transform.Subtree().Where(g => g.activeInHierarchy).ToList();
 			change();
-			for (int i = 0; i < objects.Count; i++)
-			{
-				bool now = objects[i].activeInHierarchy;
-				if (now == before[i]) continue;
-				foreach (var c in objects[i].components.ToArray())
-				{
-					if (!(c is Behaviour b)) continue;
-					if (now) Activate(b);
-					else
-					{
-						if (b.enabled) Call(b, "OnDisable");
-						if (b is MonoBehaviour mb) mb.StopAllCoroutines();
-					}
-				}
-			}
+			foreach (var g in objects)
+				if (!g.activeInHierarchy)
+					foreach (var c in g.components.ToArray())
+						if (c is MonoBehaviour mb) mb.StopAllCoroutines();
 		}
 
 		static void MarkDestroyed(GameObject g)
