@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>The mall: categories, goods, shops, goods dt and reviews, cart, orders, favourites.</summary>
 public class MallTests : JobTest
 {
-	const string Scene = @"
+	static readonly string Scene = @"
 panduandenglu Person_Msg
 quanjudizhi_xinxi diqu_xinxi diqu_xinxi.xianshixianqu=quanjudizhi_xinxi/Label
 quanjudizhi_xinxi/Label UILabel
@@ -109,48 +109,18 @@ gwc/back BoxCollider gwc_goodslist gwc_goodslist.gwc=gwc gwc_goodslist.goodlist=
 order/jz_orderlist jz_orderlist jz_orderlist.xilaliebiao=order/view jz_orderlist.grid=order/view/UIGrid_ordercar jz_orderlist.name=order/Button_xuanze/name jz_orderlist.tel=order/Button_xuanze/tel jz_orderlist.address=order/Button_xuanze/address jz_orderlist.sjr=order/Button_xuanze/sjr jz_orderlist.xinxi=order/Button_xuanze
 order/view UIPanel
 order/view/UIGrid_ordercar UIGrid
-order/Button_xuanze BoxCollider dk_gwcxz dk_gwcxz.gwclist=order dk_gwcxz.addresschoice=addr2 dk_gwcxz.u_name=order/Button_xuanze/name dk_gwcxz.u_tel=order/Button_xuanze/tel dk_gwcxz.u_address=order/Button_xuanze/address dk_gwcxz.xs_lavle=order/Button_xuanze/sjr
-order/Button_xuanze/name UILabel
-order/Button_xuanze/tel UILabel
-order/Button_xuanze/address UILabel
-order/Button_xuanze/sjr UILabel
-order/hdfk BoxCollider UISprite sc_smps sc_smps.hdfk=order/hdfk sc_smps.wxzf=order/wxzf sc_smps.zfbzf=order/zfbzf sc_smps.aaa=order/tijiao_order
-order/wxzf BoxCollider UISprite sc_wxzf sc_wxzf.hdfk=order/hdfk sc_wxzf.wxzf=order/wxzf sc_wxzf.zfbzf=order/zfbzf sc_wxzf.aaa=order/tijiao_order
-order/zfbzf BoxCollider UISprite sc_zfbzf sc_zfbzf.hdfk=order/hdfk sc_zfbzf.wxzf=order/wxzf sc_zfbzf.zfbzf=order/zfbzf sc_zfbzf.aaa=order/tijiao_order
-order/tijiao_order BoxCollider gwclist_tijiao gwclist_tijiao.xinxi=order/Button_xuanze gwclist_tijiao.tishi=order/tishi gwclist_tijiao.zheliye=order gwclist_tijiao.zijide=order/tijiao_order gwclist_tijiao.chenggongye=done
-!order/tishi UILabel
-!addr2
-addr2/Button_sure BoxCollider querendizhi querendizhi.xuanzeye=addr2 querendizhi.gwc_listye=order querendizhi.tishi=addr2/tishi querendizhi.in_tel=addr2/tel querendizhi.in_address=addr2/address querendizhi.in_beizhu=addr2/beizhu
-addr2/tel UIInput
-addr2/address UIInput
-addr2/beizhu UIInput
-!addr2/tishi UILabel
+" + Checkout("order", "addr2") + @"
 sg/Button_js BoxCollider jiesuanshopgoods jiesuanshopgoods.goodlist=sg jiesuanshopgoods.gwl_list=gwl
 !gwl
 gwl/jz_orderlist jiazai_gwllist jiazai_gwllist.xilaliebiao=gwl/view jiazai_gwllist.grid=gwl/view/UIGrid_ordercar jiazai_gwllist.name=gwl/Button_xuanze/name jiazai_gwllist.tel=gwl/Button_xuanze/tel jiazai_gwllist.address=gwl/Button_xuanze/address jiazai_gwllist.sjr=gwl/Button_xuanze/sjr jiazai_gwllist.xinxi=gwl/Button_xuanze jiazai_gwllist.bohaogn=gwl/Button_call jiazai_gwllist.hdfk=gwl/hdfk jiazai_gwllist.zfbzf=gwl/zfbzf jiazai_gwllist.wxzf=gwl/wxzf jiazai_gwllist.zffs=gwl/tijiao_order
 gwl/view UIPanel
 gwl/view/UIGrid_ordercar UIGrid
-gwl/Button_xuanze BoxCollider dk_gwcxz dk_gwcxz.gwclist=gwl dk_gwcxz.addresschoice=addr dk_gwcxz.u_name=gwl/Button_xuanze/name dk_gwcxz.u_tel=gwl/Button_xuanze/tel dk_gwcxz.u_address=gwl/Button_xuanze/address dk_gwcxz.xs_lavle=gwl/Button_xuanze/sjr
-gwl/Button_xuanze/name UILabel
-gwl/Button_xuanze/tel UILabel
-gwl/Button_xuanze/address UILabel
-gwl/Button_xuanze/sjr UILabel
-gwl/hdfk BoxCollider UISprite sc_smps sc_smps.hdfk=gwl/hdfk sc_smps.wxzf=gwl/wxzf sc_smps.zfbzf=gwl/zfbzf sc_smps.aaa=gwl/tijiao_order
-gwl/wxzf BoxCollider UISprite sc_wxzf sc_wxzf.hdfk=gwl/hdfk sc_wxzf.wxzf=gwl/wxzf sc_wxzf.zfbzf=gwl/zfbzf sc_wxzf.aaa=gwl/tijiao_order
-gwl/zfbzf BoxCollider UISprite sc_zfbzf sc_zfbzf.hdfk=gwl/hdfk sc_zfbzf.wxzf=gwl/wxzf sc_zfbzf.zfbzf=gwl/zfbzf sc_zfbzf.aaa=gwl/tijiao_order
-gwl/tijiao_order BoxCollider gwclist_tijiao gwclist_tijiao.xinxi=gwl/Button_xuanze gwclist_tijiao.tishi=gwl/tishi gwclist_tijiao.zheliye=gwl gwclist_tijiao.zijide=gwl/tijiao_order gwclist_tijiao.chenggongye=done
-!gwl/tishi UILabel
+" + Checkout("gwl", "addr") + @"
 gwl/Button_call BoxCollider scxianshi_calltel scxianshi_calltel.aaa=gwl/call
 !gwl/call
 gwl/call/ok BoxCollider sc_calltel sc_calltel.aaa=gwl/jz_orderlist sc_calltel.dhgn=gwl/call
 gwl/call/no BoxCollider scqx_calltel scqx_calltel.aaa=gwl/call
 !done
-!addr
-addr/Button_sure BoxCollider querendizhi querendizhi.xuanzeye=addr querendizhi.gwc_listye=gwl querendizhi.tishi=addr/tishi querendizhi.in_tel=addr/tel querendizhi.in_address=addr/address querendizhi.in_beizhu=addr/beizhu
-addr/tel UIInput
-addr/address UIInput
-addr/beizhu UIInput
-!addr/tishi UILabel
 addr/back BoxCollider gwc_dizhiguanli_tjdd gwc_dizhiguanli_tjdd.dizhiguanli=addr gwc_dizhiguanli_tjdd.tjdd=gwl
 # buy now
 dt/Button_ljgm BoxCollider dianji_ljgm dianji_ljgm.good_detail=dt dianji_ljgm.gmy=buy dianji_ljgm.zheli=dt/goodsdetail_show
@@ -224,10 +194,33 @@ fav/mall/loading
 shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_goodslist.goods_list=sg
 ";
 
-	void Start(string scene = Scene)
+	/// <summary>An order page's address chooser, payment choices and submit, and its address page.</summary>
+	static string Checkout(string page, string addr)
+	{
+		return $@"
+{page}/Button_xuanze BoxCollider dk_gwcxz dk_gwcxz.gwclist={page} dk_gwcxz.addresschoice={addr} dk_gwcxz.u_name={page}/Button_xuanze/name dk_gwcxz.u_tel={page}/Button_xuanze/tel dk_gwcxz.u_address={page}/Button_xuanze/address dk_gwcxz.xs_lavle={page}/Button_xuanze/sjr
+{page}/Button_xuanze/name UILabel
+{page}/Button_xuanze/tel UILabel
+{page}/Button_xuanze/address UILabel
+{page}/Button_xuanze/sjr UILabel
+{page}/hdfk BoxCollider UISprite sc_smps sc_smps.hdfk={page}/hdfk sc_smps.wxzf={page}/wxzf sc_smps.zfbzf={page}/zfbzf sc_smps.aaa={page}/tijiao_order
+{page}/wxzf BoxCollider UISprite sc_wxzf sc_wxzf.hdfk={page}/hdfk sc_wxzf.wxzf={page}/wxzf sc_wxzf.zfbzf={page}/zfbzf sc_wxzf.aaa={page}/tijiao_order
+{page}/zfbzf BoxCollider UISprite sc_zfbzf sc_zfbzf.hdfk={page}/hdfk sc_zfbzf.wxzf={page}/wxzf sc_zfbzf.zfbzf={page}/zfbzf sc_zfbzf.aaa={page}/tijiao_order
+{page}/tijiao_order BoxCollider gwclist_tijiao gwclist_tijiao.xinxi={page}/Button_xuanze gwclist_tijiao.tishi={page}/tishi gwclist_tijiao.zheliye={page} gwclist_tijiao.zijide={page}/tijiao_order gwclist_tijiao.chenggongye=done
+!{page}/tishi UILabel
+!{addr}
+{addr}/Button_sure BoxCollider querendizhi querendizhi.xuanzeye={addr} querendizhi.gwc_listye={page} querendizhi.tishi={addr}/tishi querendizhi.in_tel={addr}/tel querendizhi.in_address={addr}/address querendizhi.in_beizhu={addr}/beizhu
+{addr}/tel UIInput
+{addr}/address UIInput
+{addr}/beizhu UIInput
+!{addr}/tishi UILabel
+";
+	}
+
+	void Start()
 	{
 		StartServer();
-		Load(scene);
+		Load(Scene);
 		Player.RunUntilIdle();
 	}
 
@@ -655,7 +648,8 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 		Click("order/tijiao_order");
 		Assert.NotNull(GameObject.Find("done"));
 		Assert.Null(GameObject.Find("order"));
-		Assert.Equal(("mall_a", "货到付款", 2), ((string)store.Table("mall_orders").Last()["商家用户名"], (string)store.Table("mall_orders").Last()["支付状态"], store.Table("mall_orders").Last()["OrderList"].AsArray().Count));
+		var order = store.Table("mall_orders").Last();
+		Assert.Equal(("mall_a", "货到付款", 2), ((string)order["商家用户名"], (string)order["支付状态"], order["OrderList"].AsArray().Count));
 		Click("grzx/Button_scyg");
 		Assert.Equal(new[] { "惠民超市" }, Rows("UIGrid_scorders", "shopname"));
 		Assert.Equal("￥：14.5", Text("UIGrid_scorders/item1/price"));
