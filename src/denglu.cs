@@ -56,7 +56,7 @@ public class denglu : MonoBehaviour {
                         createXml();
 
                     }
-                    UpdateXml(username, pwd);
+                    UpdateXml(username);
                     Person_Msg gerenxinxi = GameObject.Find("panduandenglu").GetComponent<Person_Msg>();
                     gerenxinxi.shifoudenglu = true;
                     gerenxinxi.username = username;
@@ -117,7 +117,7 @@ public class denglu : MonoBehaviour {
         }
         denglujiemian.SetActive(false);
     }
-    void UpdateXml(string yonghuming, string mima)
+    void UpdateXml(string yonghuming)
     {
 
         string path1 = Application.persistentDataPath + "/person.xml";
@@ -140,7 +140,8 @@ public class denglu : MonoBehaviour {
                 }
                 else if (xe.Name == "pwd")
                 {
-                    xe.InnerText = mima;
+                    // The password is not kept on the device; the blank clears one stored before.
+                    xe.InnerText = " ";
                 }
 
             }

@@ -80,7 +80,7 @@ public class zhuce : MonoBehaviour {
                            
                         }
                             
-                        UpdateXml(username, pwd);
+                        UpdateXml(username);
                         Person_Msg gerenxinxi = GameObject.Find("panduandenglu").GetComponent<Person_Msg>();
                         gerenxinxi.shifoudenglu = true;
                         gerenxinxi.username = username;
@@ -188,7 +188,7 @@ public class zhuce : MonoBehaviour {
         }
 
     }
-    void UpdateXml(string yonghuming, string mima)
+    void UpdateXml(string yonghuming)
     {
 
         string path1 = Application.persistentDataPath + "/person.xml";
@@ -210,7 +210,8 @@ public class zhuce : MonoBehaviour {
                 }
                 else if (xe.Name == "pwd")
                 {
-                    xe.InnerText = mima;
+                    // The password is not kept on the device; the blank clears one stored before.
+                    xe.InnerText = " ";
                 }
 
             }

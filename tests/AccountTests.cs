@@ -85,6 +85,7 @@ shequ/wei BoxCollider sqfw_denglu sqfw_denglu.shequ=shequ sqfw_denglu.dengluye="
 		Assert.NotNull(GameObject.Find("grzx/zh"));
 		Assert.Contains("<username>demo_user</username>", Person());
 		Assert.Contains("<shifoudl>1</shifoudl>", Person());
+		Assert.DoesNotContain("demo123", Person());
 		Assert.True(Get<Person_Msg>("panduandenglu").shifoudenglu);
 		NoErrors();
 	}
@@ -150,6 +151,7 @@ shequ/wei BoxCollider sqfw_denglu sqfw_denglu.shequ=shequ sqfw_denglu.dengluye="
 		Assert.Null(GameObject.Find("UI Root_zhuce"));
 		Assert.Equal("newbie", Get<Person_Msg>("panduandenglu").username);
 		Assert.Contains("<username>newbie</username>", Person());
+		Assert.DoesNotContain("pass1234", Person());
 		Assert.Contains("200", Post("type", "Login", "uid", "newbie", "pwd", "pass1234"));
 		NoErrors();
 	}
