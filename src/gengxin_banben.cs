@@ -50,12 +50,12 @@ public class gengxin_banben : MonoBehaviour
             jingdu = location.jingdu;
             weidu = location.weidu;
 
-            // A 0,0 location gets one extra half-second wait. The values are not re-read
-            // afterwards.
+            // A 0,0 location gets one extra half-second wait, and the values are read again after it.
             if (jingdu == 0 && weidu == 0)
             {
                 yield return new WaitForSeconds(0.5f);
-               
+                jingdu = location.jingdu;
+                weidu = location.weidu;
             }
             StartCoroutine(jiazaidizhi());
 

@@ -105,6 +105,18 @@ banben gengxin_banben gengxin_banben.gengxin=gengxin gengxin_banben.BUtton_gengx
 	}
 
 	[Fact]
+	public void ST3_APositionThatComesAfterTheFirstReadIsStillOffered()
+	{
+		StartServer();
+		WritePerson(null, "", "河南省", "许昌市", "魏都区");
+		Load(Opening);
+		Player.Run(0.2f);
+		Go("panduandenglu").SendMessage("OnLocationSuccess", "Longitude=113.67&Latitude=34.79");
+		Player.RunUntilIdle();
+		Assert.Equal("您所在的地址已发生变化，是否切换到金水区", Text("xgdz/tsldz"));
+	}
+
+	[Fact]
 	public void ST3_DismissingTheOfferKeepsTheRegion()
 	{
 		StartServer();
