@@ -53,6 +53,8 @@ public class jiazai_guanggao : MonoBehaviour {
 			for (int i=0; i<sp_list.transform.childCount; i++) {
 				GameObject go = sp_list.transform.GetChild(i).gameObject;
 				if(go.name!="wenzi1"){
+					// Hidden at once, so the name lookups below find the new items, not these.
+					go.SetActive(false);
 					Destroy(go);
 				}
 			}
@@ -111,10 +113,11 @@ public class jiazai_guanggao : MonoBehaviour {
 		for (int i = 0; i < content.Length; i++) {
 			if(content[i].Contains("src=")){
 				if(content[i].Contains("“")){
-					// This turns curly quotes into straight double quotes, but the attribute
-					// parsing below looks for single quotes.
-					content[i]=content[i].Replace('“','"');
+					// Curly quotes become straight double quotes, and those become the single
+					// quotes that the attribute parsing below looks for.
+					content[i]=content[i].Replace('“','"').Replace('”','"');
 				}
+				content[i]=content[i].Replace('"','\'');
 				if(content[i].Contains("width=")&&content[i].Contains("height=")){
 					int kuandu1=content[i].IndexOf("width=");
 					// The offsets 7 and 8 take width=' and height=' as 6 and 7 characters plus the

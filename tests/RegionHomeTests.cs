@@ -245,6 +245,39 @@ dizhixuanze/Button_jianan BoxCollider dizhi_xuanze dizhi_xuanze.dizhixuanze=dizh
 	}
 
 	[Fact]
+	public void HM1_AnArticleOpenedOverTheLastOneReplacesIt()
+	{
+		StartServer();
+		Load(Home);
+		Banners();
+		Player.RunUntilIdle();
+		Click("zhujiemian/sangegg");
+		Show("zhujiemian");
+		Click("zhujiemian/sangegg");
+
+		Assert.Equal("夏季外卖节", Text("wenzi2"));
+		Assert.Equal("活动时间：7月1日至7月31日", Text("wenzi4"));
+		Assert.Equal(5, Go("tuwenhunpai_gg").transform.childCount);
+		NoErrors();
+	}
+
+	[Fact]
+	public void HM1_AnImageWithDoubleQuotedAttributesIsLaidOut()
+	{
+		StartServer();
+		var ad = store.Table("ads")[0];
+		ad["内容"] = ((string)ad["内容"]).Replace('\'', '"');
+		Load(Home);
+		Banners();
+		Player.RunUntilIdle();
+		Click("zhujiemian/sangegg");
+
+		Assert.NotNull(Get<UITexture>("tupian1").mainTexture);
+		Assert.Equal("活动时间：7月1日至7月31日", Text("wenzi4"));
+		NoErrors();
+	}
+
+	[Fact]
 	public void HM1_NoNetworkLeavesTheBannersEmptyAndATapOpensNothing()
 	{
 		StartServer();
