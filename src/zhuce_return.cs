@@ -17,6 +17,8 @@ public class zhuce_return : MonoBehaviour {
 	void Update () {
         if (Input.GetKey(KeyCode.Escape))
         {
+            // A held key restarts the wait, so the page switches once, after the key is let go.
+            StopAllCoroutines();
             StartCoroutine(fanhui());
         }
 	}
@@ -71,6 +73,11 @@ public class zhuce_return : MonoBehaviour {
              bangbang.SetActive(true);
              GameObject.Find("u_ID").SendMessage("huoqu");
 
+         }
+         else if (panduanzifu == "sqzhuye")
+         {
+             shequye.SetActive(true);
+             GameObject.Find("denglu").SendMessage("chushihua");
          }
          else
          {

@@ -186,6 +186,16 @@ shequ/wei BoxCollider sqfw_denglu sqfw_denglu.shequ=shequ sqfw_denglu.dengluye="
 		Player.RunUntilIdle();
 		Assert.NotNull(GameObject.Find("grzx"));
 		Assert.Null(GameObject.Find("UI Root_zhuce"));
+
+		Show("grzx", false);
+		Show("shequ");
+		Click("shequ/wei");
+		Click("UI Root_Login/regit");
+		Player.Key(KeyCode.Escape);
+		Player.RunUntilIdle();
+		Assert.NotNull(GameObject.Find("shequ"));
+		Assert.Null(GameObject.Find("zhujiemian"));
+		Assert.Null(GameObject.Find("UI Root_zhuce"));
 		NoErrors();
 	}
 
