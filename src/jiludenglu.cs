@@ -18,9 +18,9 @@ public class jiludenglu : MonoBehaviour
     }
 
 
-    void UpdateXml(string yonghuming,string mima)          // 修改Xml方法
+    void UpdateXml(string yonghuming)          // 修改Xml方法
     {
-        string filePath = Application.dataPath + "/myname.xml";        //文件路径在项目Asset文件夹中
+        string filePath = Application.persistentDataPath + "/myname.xml";        // the file that createXml makes
         if (File.Exists(filePath))
         {
             XmlDocument xmlDoc = new XmlDocument();
@@ -34,7 +34,8 @@ public class jiludenglu : MonoBehaviour
             foreach (XmlElement xe in nodeList)
             {
                 xe.SetAttribute("name", yonghuming);
-                xe.SetAttribute("password", mima);
+                // The password is not kept on the device.
+                xe.SetAttribute("password", " ");
             }
 
             xmlDoc.Save(filePath);
@@ -65,9 +66,9 @@ public class jiludenglu : MonoBehaviour
     }
     private void shanchuxml()
     {
-        if (File.Exists(Application.dataPath + "/myname.xml"))
+        if (File.Exists(Application.persistentDataPath + "/myname.xml"))
         {
-            File.Delete(Application.dataPath + "/myname.xml");
+            File.Delete(Application.persistentDataPath + "/myname.xml");
         }
     }
 }
