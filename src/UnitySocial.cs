@@ -20,7 +20,7 @@ public class UnitySocial : MonoBehaviour
             // callbacks still reach it after scene changes.
             if (instance == null)
             {
-                GameObject go = new GameObject();
+                GameObject go = new GameObject("UnitySocial");
                 DontDestroyOnLoad(go);
                 instance = go.AddComponent<UnitySocial>();
             }
@@ -81,7 +81,7 @@ public class UnitySocial : MonoBehaviour
 
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        // The native side replies to this object's generated name with the OnTakePhoto method.
+        // The native side replies to this object's own name with the OnTakePhoto method.
         jo.Call("takePhoto", this.gameObject.name, "OnTakePhoto");
     }
 

@@ -80,7 +80,7 @@ public class dizhi_xuanze : MonoBehaviour {
                 }
                 else if (xe.Name == "shi")
                 {
-                    xe.InnerText = "许昌市";
+                    xe.InnerText = shi + "市";
                 }
                 else if (xe.Name == "xian")
                 {

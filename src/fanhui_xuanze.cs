@@ -18,9 +18,10 @@ public class fanhui_xuanze : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// GetKey is true on every frame the key is held, so one press can start several
-		// coroutines.
+		// GetKey is true on every frame the key is held; each frame restarts the wait, so the page
+		// switches once, after the key is let go.
 		if (Input.GetKey(KeyCode.Escape)) { //安卓手机上的返回按钮
+			StopAllCoroutines();
 			StartCoroutine(fanhui ());
 		}
 	}

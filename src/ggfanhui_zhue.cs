@@ -10,17 +10,17 @@ public class ggfanhui_zhue : MonoBehaviour {
     public GameObject gg_ye;
 	// Use this for initialization
 	void Start () {
-        // Checked only once, when the component starts, so Escape has an effect only if it is held
-        // on that first frame.
-        if (Input.GetKey(KeyCode.Escape))
-        {
-            StartCoroutine(fanhui());
-        }
 	
 	}
 	
 	// Update is called once per frame
 	void Update () {
+        // A held key restarts the wait, so the page switches once, after the key is let go.
+        if (Input.GetKey(KeyCode.Escape))
+        {
+            StopAllCoroutines();
+            StartCoroutine(fanhui());
+        }
 	
 	}
     void OnClick()

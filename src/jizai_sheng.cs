@@ -16,7 +16,8 @@ public class jizai_sheng : MonoBehaviour {
 	}
 
 	void OnClick(){
-		// Earlier loads are not stopped, so two clicks can add two sets of items.
+		// An earlier load still waiting is stopped, so two clicks add one set of items.
+		StopAllCoroutines();
 		StartCoroutine (jiza_sheng ());
 	}
 
