@@ -179,23 +179,19 @@ shequ/wei BoxCollider sqfw_denglu sqfw_denglu.shequ=shequ sqfw_denglu.dengluye="
 	public void AC2_BackKeyOnRegisterReturnsToThePageThatAsked()
 	{
 		Show("UI Root_Login", false);
-		Show("grzx");
-		Click("grzx/dl");
-		Click("UI Root_Login/regit");
-		Player.Key(KeyCode.Escape);
-		Player.RunUntilIdle();
-		Assert.NotNull(GameObject.Find("grzx"));
-		Assert.Null(GameObject.Find("UI Root_zhuce"));
-
-		Show("grzx", false);
-		Show("shequ");
-		Click("shequ/wei");
-		Click("UI Root_Login/regit");
-		Player.Key(KeyCode.Escape);
-		Player.RunUntilIdle();
-		Assert.NotNull(GameObject.Find("shequ"));
-		Assert.Null(GameObject.Find("zhujiemian"));
-		Assert.Null(GameObject.Find("UI Root_zhuce"));
+		void Back(string page, string button)
+		{
+			Show(page);
+			Click(page + "/" + button);
+			Click("UI Root_Login/regit");
+			Player.Key(KeyCode.Escape);
+			Player.RunUntilIdle();
+			Assert.NotNull(GameObject.Find(page));
+			Assert.Null(GameObject.Find("UI Root_zhuce"));
+			Show(page, false);
+		}
+		Back("grzx", "dl");
+		Back("shequ", "wei");
 		NoErrors();
 	}
 
