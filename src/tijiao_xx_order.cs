@@ -145,7 +145,7 @@ public class tijiao_xx_order : MonoBehaviour {
     void WXPay(string tradNO)
     {
         StopAllCoroutines();
-        UnitySocial.Instance.WXPay("YOUR_WX_APP_ID", "YOUR_WX_MCH_ID", "YOUR_WX_API_KEY", "YOUR_WX_APP_SECRET", "洗衣洗鞋订单", "http://203.0.113.10:82/example/wash_result.aspx", (int)(ddzj * 100), tradNO, name, "OnWXPaySuccess");
+        UnitySocial.Instance.WXPay("YOUR_WX_APP_ID", "YOUR_WX_MCH_ID", "YOUR_WX_API_KEY", "YOUR_WX_APP_SECRET", "洗衣洗鞋订单", "http://203.0.113.10:82/example/wash_result.aspx", (int)System.Math.Round(ddzj * 100), tradNO, name, "OnWXPaySuccess");
      }
     void OnWXPaySuccess(string message)
     {
@@ -171,7 +171,7 @@ public class tijiao_xx_order : MonoBehaviour {
         jw.Write(time.text);
         jw.WritePropertyName("省份");
         jw.Write(diqu_xx.sheng);
-        jw.WritePropertyName("地址");
+        jw.WritePropertyName("城市");
         jw.Write(diqu_xx.shi);
         jw.WritePropertyName("县区");
         jw.Write(diqu_xx.xian);
@@ -320,7 +320,7 @@ public class tijiao_xx_order : MonoBehaviour {
         {
             bb *= ((int)b + 1);
         }
-        return string.Format("{0:x}", bb - System.DateTime.Now.Ticks);
+        return string.Format("{0:x16}", bb - System.DateTime.Now.Ticks);
     }
     string GetGuid()
     {

@@ -44,9 +44,8 @@ static class ParcelLaundry
 		return Api.List("MerMsg", Api.Page(rows, f).Select(r => Api.Pick(r, "商品名称", "现价", "原价", "社区洗衣ID")));
 	}
 
-	/// <summary>Stores the order's JSON as the app writes it: the first 地址 is the city, the second the
-	/// street address. The total is worked out from its lines, the payment state is its status, and it
-	/// has no seal number until it is picked up.</summary>
+	/// <summary>Stores the order's JSON as the app writes it. The total is worked out from its lines, the
+	/// payment state is its status, and it has no seal number until it is picked up.</summary>
 	[Op("WashOrderDown")]
 	static string WashOrderDown(Form f, Store s)
 	{
@@ -56,7 +55,7 @@ static class ParcelLaundry
 		{
 			using var doc = JsonDocument.Parse(f["Josn"]);
 			foreach (var p in doc.RootElement.EnumerateObject())
-				order[p.Name == "地址" && !order.ContainsKey("城市") ? "城市" : p.Name] = JsonNode.Parse(p.Value.GetRawText());
+				order[p.Name] = JsonNode.Parse(p.Value.GetRawText());
 			foreach (var l in order["OrderList"] as JsonArray ?? new JsonArray())
 				total += double.Parse(l?["单价"]?.ToString() ?? "", CultureInfo.InvariantCulture) * double.Parse(l?["数量"]?.ToString() ?? "", CultureInfo.InvariantCulture);
 		}
