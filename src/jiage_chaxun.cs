@@ -51,7 +51,7 @@ public class jiage_chaxun : MonoBehaviour {
 			tishi_xianshi.text = "暂不支持该查询";
 			aaasafa.text=string.Empty;
 		}else{
-			// float.Parse cannot fail here, because the input has already passed the digit check.
+			// float.Parse cannot fail here, because the input has already passed the number check.
 			float jihuojiega = float.Parse(zhongliang.value.Trim());
 			float chezuihou=0;
 			// Weights of 100000 or more get the same "not supported" hint as invalid input.
@@ -60,9 +60,9 @@ public class jiage_chaxun : MonoBehaviour {
 					chezuihou = 9;
 				}else{
 					// A fractional part rounds up to the next half or whole unit. For example, 2.3
-					// becomes 2.5 and 2.7 becomes 3.
+					// and 2.5 become 2.5 and 2.7 becomes 3.
 					int jjj=(int)jihuojiega;
-					if(jihuojiega-jjj>0&&jihuojiega-jjj<0.5f){
+					if(jihuojiega-jjj>0&&jihuojiega-jjj<=0.5f){
 						jihuojiega = (int)jihuojiega+0.5f;
 					}else if(jihuojiega-jjj>= 0.5f&&jihuojiega-jjj<1){
 						jihuojiega = (int)jihuojiega+1;
@@ -73,6 +73,7 @@ public class jiage_chaxun : MonoBehaviour {
 					chezuihou = 9+(jihuojiega-1)*2;
 				}
 			// Sender-paid and receiver-paid prices are always shown equal.
+			tishi_xianshi.gameObject.SetActive(false);
 			aaasafa.text = "\r\n寄付：人民币"+chezuihou+"\n\r到付：人民币"+chezuihou;
 			}else{
 				tishi_xianshi.gameObject.SetActive(true);
@@ -85,15 +86,16 @@ public class jiage_chaxun : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Returns true only if every character is from 0 to 9. An empty string returns true.
+	/// Returns true only if every character is from 0 to 9 but for one decimal point. An empty string
+	/// returns true.
 	/// </summary>
 	private bool pandingshuzi(string aaaa){
 		char[] aas = aaaa.ToCharArray();
 		foreach(char xxaa in aas){
-			if(xxaa<'0' || xxaa>'9'){
+			if((xxaa<'0' || xxaa>'9') && xxaa!='.'){
 				return false;
 			}
 		}
-		return true;
+		return aaaa.IndexOf('.')==aaaa.LastIndexOf('.') && aaaa!=".";
 	}
 }

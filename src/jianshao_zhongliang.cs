@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Lowers the weight by 0.5, never going to 0.5 or below.
+/// Lowers the weight by 0.5, never going below 0.5.
 /// </summary>
 public class jianshao_zhongliang : MonoBehaviour
 {
@@ -21,8 +21,8 @@ public class jianshao_zhongliang : MonoBehaviour
     {
         // Throws if the field is not a number.
         float shuliangs = float.Parse(shuliang.value.Trim());
-        // Values at or below 0.5 are left unchanged, which keeps 0.5 as the floor for step input.
-        if (shuliangs > 0.5f)
+        // Values below 1 are left unchanged, which keeps 0.5 as the floor for step input.
+        if (shuliangs >= 1f)
         {
             shuliangs -= 0.5f;
         }

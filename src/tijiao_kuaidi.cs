@@ -117,8 +117,14 @@ public class tijiao_kuaidi : MonoBehaviour
             }
 
            
-            // Weight comes from free text and throws if it does not parse.
-            float weight_count = float.Parse(zhongliang.value.Trim());
+            // Weight comes from free text; one that does not parse stops here with a hint.
+            float weight_count;
+            if (!float.TryParse(zhongliang.value.Trim(), out weight_count))
+            {
+                tishi.gameObject.SetActive(true);
+                tishi.text = "请填写正确的重量";
+                yield break;
+            }
             float price = 0;
             // Up to 1 the fee is a flat 9.
             if (weight_count <= 1)

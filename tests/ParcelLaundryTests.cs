@@ -268,6 +268,11 @@ xxmx/panel UIPanel
 		Assert.Null(GameObject.Find("jj/queren"));
 
 		Type("jj/wupin", "书");
+		Type("jj/zhongliang", "");
+		Click("jj/Button_tijiao");
+		Click("jj/queren/Button_queding");
+		Assert.Equal("请填写正确的重量", Text("jj/tishi"));
+		Type("jj/zhongliang", "1");
 		Click("jj/Button_tijiao");
 		Player.Offline = true;
 		Click("jj/queren/Button_queding");
@@ -328,6 +333,10 @@ xxmx/panel UIPanel
 		Assert.Equal("\r\n寄付：人民币13\n\r到付：人民币13", Text("kd/chajia/jieguo/Label"));
 
 		Type("kd/chajia/zhongliang", "1.5");
+		Player.Frame();
+		Click("kd/chajia/Button_chaxun");
+		Assert.Equal("\r\n寄付：人民币10\n\r到付：人民币10", Text("kd/chajia/jieguo/Label"));
+		Type("kd/chajia/zhongliang", "1.5.");
 		Player.Frame();
 		Assert.False(Player.Click(Go("kd/chajia/Button_chaxun")));
 		Assert.Equal(Color.grey, Get<UIButton>("kd/chajia/Button_chaxun").defaultColor);
