@@ -33,6 +33,8 @@ public class zp_search_jz : MonoBehaviour {
 	}
 	
 	void OnClick(){
+		// A new tap drops a search still under way, so only one batch of cards is added.
+		StopAllCoroutines();
 		StartCoroutine(zp_jz());
 	}
 	

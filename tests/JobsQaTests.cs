@@ -135,6 +135,9 @@ zc/xq/Button_return BoxCollider zp_xiangqing_zplist zp_xiangqing_zplist.zp_xiang
 		Assert.Null(GameObject.Find("zc/zp_list"));
 		Assert.Equal(new[] { "厨师", "餐厅服务员" }, Titles("zc/search/panel/zpsearch_UIGrid_list", "title"));
 		Assert.Equal("建安区   建安大酒店", Text("zc/search/panel/zpsearch_UIGrid_list/item1/gs_name"));
+		Player.Click(Go("zc/search/jiazai_search_zp"));
+		Click("zc/search/jiazai_search_zp");
+		Assert.Equal(new[] { "厨师", "餐厅服务员" }, Titles("zc/search/panel/zpsearch_UIGrid_list", "title"));
 		Click("zc/search/Button_list");
 		Assert.NotNull(GameObject.Find("zc/zp_list"));
 		Assert.Null(GameObject.Find("zc/search"));
