@@ -45,19 +45,23 @@ public class bb_wdtw_jzgd : MonoBehaviour {
 
 		WWW w1 = new WWW(url.jiekou,form);
 		yield return w1;
-		// The old "load more" button is destroyed only after the reply arrives. On any error
-		// branch it is not recreated, so the list ends there.
+		// Success is the reply's parsed result 200, not those digits anywhere in its text.
+		bool chenggong = w1.error == null && JsonMapper.ToObject(w1.text)["result"].ToString() == "200";
+		// The old "load more" button is destroyed only after a good reply arrives. After an error
+		// it stays, and can be tapped again.
 		GameObject haizi = GameObject.Find("tw_jzgd");
-		if(haizi!=null)
+		if(haizi!=null && chenggong)
 		{
 			Destroy(haizi);
+		}
+		else if(haizi!=null)
+		{
+			haizi.GetComponent<BoxCollider>().enabled = true;
 		}
 		Debug.Log(w1.text);
 		if(w1.error == null)
 		{
-			// Success is a plain substring check for "200" anywhere in the reply text, not a
-			// parsed status code.
-			if(w1.text.Contains("200"))
+			if(chenggong)
 			{
 
 				JsonData jd = JsonMapper.ToObject(w1.text);

@@ -54,20 +54,24 @@ public class question_jiazaigengduo : MonoBehaviour  //全部的答题的加载�
 
         WWW w1 = new WWW(url.jiekou, form);
         yield return w1;
-        // The old load-more button is removed only after the reply arrives, so it stays visible
-        // while waiting and is gone even when the request fails.
+        // Success is the reply's parsed result 200, not those digits anywhere in its text.
+        bool chenggong = w1.error == null && JsonMapper.ToObject(w1.text)["result"].ToString() == "200";
+        // The old load-more button is removed only after a good reply arrives, so it stays visible
+        // while waiting; after a failed request or an error reply it stays, and can be tapped again.
         GameObject haizi = GameObject.Find("tw_jzgd");
-        if (haizi != null)
+        if (haizi != null && chenggong)
         {
             UnityEngine.GameObject.Destroy(haizi);
+        }
+        else if (haizi != null)
+        {
+            haizi.GetComponent<BoxCollider>().enabled = true;
         }
 
         Debug.Log(w1.text);
         if (w1.error == null)
         {
-            // Success is judged by "200" appearing anywhere in the text, so a body that merely
-            // contains those digits also passes.
-            if (w1.text.Contains("200"))
+            if (chenggong)
             {
                 JsonData jd = LitJson.JsonMapper.ToObject(w1.text);
                 JsonData jdItems = jd["MerMsg"];

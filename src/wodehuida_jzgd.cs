@@ -40,13 +40,17 @@ public class wodehuida_jzgd : MonoBehaviour
         form.AddField("page", page);
         form.AddField("PageSize", 15);
         WWW w1 = new WWW(url.jiekou, form);
-        // The old button is removed only once the response is in, even when the response is an
-        // error.
+        // The old button is removed only once a good response is in; after an error it stays, and
+        // can be pressed again.
         yield return w1;
         GameObject haizi = GameObject.Find("tw_jzgd");
-        if (haizi != null)
+        if (haizi != null && w1.error == null && w1.text.Contains("200"))
         {
             Destroy(haizi);
+        }
+        else if (haizi != null)
+        {
+            haizi.GetComponent<BoxCollider>().enabled = true;
         }
         Debug.Log(w1.text);
         if (w1.error == null)

@@ -56,12 +56,16 @@ public class zp_jzgd : MonoBehaviour
         form.AddField("PageSize", 15);
         WWW wq = new WWW(url.jiekou, form);
         yield return wq;
-        // The old "load more" row is destroyed before the response is checked, so on a network or
-        // server error no row is left to tap again.
+        // The old "load more" row is destroyed only on a good response; on a network or server
+        // error it stays, and can be tapped again.
         GameObject haizai = GameObject.Find("zp_djjzgd");
-        if (haizai != null)
+        if (haizai != null && wq.error == null && wq.text.Contains("200"))
         {
             Destroy(haizai);
+        }
+        else if (haizai != null)
+        {
+            haizai.GetComponent<BoxCollider>().enabled = true;
         }
         if (wq.error == null)
         {

@@ -92,7 +92,10 @@ zc/xq/Button_return BoxCollider zp_xiangqing_zplist zp_xiangqing_zplist.zp_xiang
 		Click("zhuye/Button_zhichang");
 		Assert.False(Go("zc").transform.Find("zp_list/tishi").gameObject.activeSelf);
 		Assert.Equal(Enumerable.Range(1, 15).Select(i => "普工" + (16 - i)), Titles(JobGrid, "title"));
-		Click(JobGrid + "/zp_djjzgd");
+		var more = Go(JobGrid + "/zp_djjzgd");
+		Player.Click(more);
+		Player.Click(more);
+		Player.RunUntilIdle();
 		var titles = Titles(JobGrid, "title");
 		Assert.Equal(new[] { "普工1", "会计", "送餐员", "餐厅服务员" }, titles.Skip(14));
 		Assert.Null(GameObject.Find("zp_djjzgd"));
@@ -285,6 +288,9 @@ tiwen/Button_photo BoxCollider diji_huoquzhaopian diji_huoquzhaopian.zhappian=ti
 		Click("UI Root_bangbang/Button_tw");
 		Assert.Null(GameObject.Find("UI Root_bangbang"));
 		Assert.Equal(Enumerable.Range(0, 15).Select(i => "问题" + (29 - i)), Titles(AllGrid, "content"));
+		Player.Offline = true;
+		Click(AllGrid + "/tw_jzgd");
+		Player.Offline = false;
 		Click(AllGrid + "/tw_jzgd");
 		Assert.Equal(30, Titles(AllGrid, "content").Length);
 		Click(AllGrid + "/tw_jzgd");
