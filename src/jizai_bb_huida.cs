@@ -72,7 +72,7 @@ public UIGrid grid;
          Debug.Log(w1.text);
          if (w1.error == null)
          {
-        if (w1.text.Contains("200"))
+        if (JsonMapper.ToObject(w1.text)["result"].ToString() == "200")
          {
              JsonData jd = JsonMapper.ToObject(w1.text);
              JsonData jdItems = jd["MerMsg"];
@@ -201,7 +201,7 @@ public UIGrid grid;
         }
          else
          {
-         // Shown only for transport errors. A response without "200" is only logged.
+         // Shown only for transport errors. A response whose result is not 200 is only logged.
          tishi.gameObject.SetActive(true);
          tishi.text = "网络不给力，请检查网络"; 
          }

@@ -211,7 +211,7 @@ public class tijia_huifu : MonoBehaviour//添加回复
             if (wq.error == null)
             {
                 Debug.Log(wq.text);
-                if (wq.text.Contains("200"))
+                if (JsonMapper.ToObject(wq.text)["result"].ToString() == "200")
                 {
                     // The input and label are cleared only after success, so a failed post keeps
                     // the typed text.
