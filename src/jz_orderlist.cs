@@ -74,7 +74,7 @@ public class jz_orderlist : MonoBehaviour {
             count.text = "x " + (string)jdItems[i]["msgcount"];
             UILabel peisongfei = GameObject.Find(o.name + "/peisongfei").GetComponent<UILabel>();
 
-            string shopname =(string)jdItems[i]["sj_peisongfei"];
+            string shopname =(string)jdItems[i]["shop_username"];
             if (shangjia_peisong.Contains(shopname.Trim()))
             {
                 peisongfei.text = "￥：" + (string)jdItems[i]["sj_peisongfei"];

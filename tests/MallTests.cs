@@ -659,6 +659,23 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 	}
 
 	[Fact]
+	public void MA6_CartRowsOfTwoShopsWithTheSameFeeEachCarryIt()
+	{
+		Start();
+		store.Table("mallshops").First(r => (string)r["商家ID"] == "502")["配送费"] = "5";
+		ShopGoods();
+		Click("UIGrid_scgoods/item1");
+		Click("dt/Button_add");
+		Detail("鲜榨果汁");
+		Click("dt/Button_add");
+		Click("dt/Button_gwc");
+		Click("gwc/bottom/all");
+		Click("gwc/bottom/jiesuan");
+		Assert.Equal(new[] { "￥：5", "￥：5" }, Rows("UIGrid_ordercar", "peisongfei"));
+		NoErrors();
+	}
+
+	[Fact]
 	public void MA7_BuyNowCountsAndSubmits()
 	{
 		Login("newbie");
