@@ -31,6 +31,7 @@ public class jiazai_fenlei : MonoBehaviour
 	IEnumerator jzfenl(){
 		jiazai.SetActive(true);
 		tishi.gameObject.SetActive(false);
+		gg.SetActive(true);
 		GameObject xxxx_ffll = GameObject.Find("UIGrid_zl");
 		// Destroy takes effect at frame end, so childCount does not change while the loop runs.
 		if (xxxx_ffll.transform.childCount > 0) {

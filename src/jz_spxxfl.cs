@@ -37,6 +37,7 @@ public class jz_spxxfl : MonoBehaviour {
 		// The 0.3 s wait runs before the clear and the request.
 		yield return new WaitForSeconds(0.3f);
 		tishi.gameObject.SetActive(false);
+		gg.SetActive(true);
 		GameObject sp_list = GameObject.Find("sc_zl");
 		if (sp_list.transform.childCount > 0) {
 			for (int i=0; i<sp_list.transform.childCount; i++) {

@@ -297,9 +297,10 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 	}
 
 	[Fact]
-	public void MA1_EmptyAndNoNetworkShowTheirHints()
+	public void MA1_EmptyAndNoNetworkShowTheirHintsAndALaterLoadShowsTheLists()
 	{
 		Start();
+		var types = store.Table("goodstypes").ToList();
 		store.Table("goodstypes").Clear();
 		Click("home/Button_fl");
 		Assert.Equal("暂无信息", Text("home/tishi"));
@@ -308,6 +309,20 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 		Click("home/Button_fl");
 		Assert.Equal("网络错误", Text("home/tishi"));
 		Assert.False(Go("home").transform.Find("gg").gameObject.activeSelf);
+		Player.Offline = false;
+		store.Table("goodstypes").AddRange(types);
+		Assert.True(Player.Click(Go("home/Button_fl")));
+		for (int f = 0; f < 30 && Go("UIGrid_zl").transform.childCount == 0; f++) Player.Frame();
+		Assert.NotNull(GameObject.Find("home/gg"));
+		Player.RunUntilIdle();
+		Assert.Equal(new[] { "零食", "饮料" }, Rows("sc_zl", "Label"));
+
+		Player.Offline = true;
+		Click("UIGrid_zl/item2");
+		Assert.Null(GameObject.Find("home/gg"));
+		Player.Offline = false;
+		Click("UIGrid_zl/item2");
+		Assert.Equal(new[] { "洗护", "厨具" }, Rows("sc_zl", "Label"));
 		NoErrors();
 	}
 
