@@ -50,7 +50,9 @@ public class gwcxianshi : MonoBehaviour {
 		}
 		else{
 		ps_price.text = "商家配送费￥："+shop_transform_price.ToString();}
-		// Both loads run at once and fill their own labels when done.
+		// Both loads run at once and fill their own labels when done; the loads of a product shown
+		// before are stopped first, so they cannot finish last and overwrite this one.
+		StopAllCoroutines ();
 		StartCoroutine (jzpl ());
 		StartCoroutine (jz_pic());
 
@@ -88,6 +90,14 @@ public class gwcxianshi : MonoBehaviour {
 		WWW wq =new WWW(url.jiekou,form);
 		yield return wq;
 		Debug.Log(wq.text);
+		// A failed request clears the review and says so; the hint still opens the review page.
+		if (wq.error != null) {
+			pingjianame.text = string.Empty;
+			pj_content.text = string.Empty;
+			time.text = string.Empty;
+			chankanhuoobu.text = "网络错误";
+			yield break;
+		}
 		string canshuo = wq.text;
 		// Strips HTML tags and entities from the reply, since labels show plain text with NGUI
 		// markup.

@@ -477,6 +477,11 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 		Click("dt/more");
 		Assert.Equal("暂无评价", Text("pl/tishi"));
 		Assert.Empty(Rows("UIGrid_scpjxq", "name"));
+		Click("pl/back");
+		Click("dt/Button_gwc");
+		Click("gwc/back");
+		Click("UIGrid_scgoods/item4");
+		Assert.Equal(("薯片", "网络错误", ""), (Text("dt/name"), Text("dt/more"), Text("dt/plname")));
 		NoErrors();
 	}
 
