@@ -182,13 +182,13 @@ public class add_ordercar : MonoBehaviour {
 			XmlNode root  = xmlDoc.SelectSingleNode("goods");
 			XmlNodeList appearances = root.SelectNodes("good");
 			Debug.Log("bbbbbb");
-			for(int i=0;i<appearances.Count;i++)
+			for(int i=appearances.Count-1;i>=0;i--)
 			{
 				
 				string gID = appearances[i].SelectSingleNode("good_id").InnerText.ToString();
 				if(gID==dengyushu){
-					// dele_good reloads the file each time, so after one removal later indexes in
-					// this loop point one entry further on.
+					// dele_good reloads the file each time, so the loop runs from the end: a removal
+					// leaves the indexes before it unchanged.
 					dele_good(i);
 				}
 			}

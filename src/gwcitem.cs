@@ -110,7 +110,7 @@ public class gwcitem : MonoBehaviour
 			XmlNode root  = xmlDoc.SelectSingleNode("goods");
 			XmlNodeList appearances = root.SelectNodes("good");
 			Debug.Log("bbbbbb");
-			for(int i=0;i<appearances.Count;i++)
+			for(int i=appearances.Count-1;i>=0;i--)
 			{
 				
 				string gID = appearances[i].SelectSingleNode("good_id").InnerText.ToString();

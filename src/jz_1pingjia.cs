@@ -44,6 +44,12 @@ public class jz_1pingjia : MonoBehaviour {
 		yield return wq;
 		
 		Debug.Log(wq.text);
+		// A failed request says so instead of parsing the error text.
+		if(wq.error!=null)
+		{
+			tishi.text="网络错误";
+			yield break;
+		}
 		
 		string canshuo = wq.text;
 		canshuo = canshuo.Replace("<p>", string.Empty);
@@ -65,8 +71,8 @@ public class jz_1pingjia : MonoBehaviour {
 		canshuo = canshuo.Replace("&middot;", " [b][sup].[/sup][/b] ");
 		canshuo = canshuo.Replace("&deg;", " [sup]。[/sup] ");
 		JsonData jd = JsonMapper.ToObject(canshuo);
-		// Reads MerList, while the full list reads MerMsg for the same request type.
-		JsonData jdItems=jd["MerList"];
+		// Reads MerMsg, as the product screen and the full list do for the same request type.
+		JsonData jdItems=jd["MerMsg"];
 		
 		if(jdItems.Count==0)
 		{

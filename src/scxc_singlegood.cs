@@ -91,7 +91,7 @@ public class scxc_singlegood : MonoBehaviour
 				goodid=(string)jdItems[0]["产品ID"];
 				shopid=(string)jdItems[0]["商家用户名"];
 				classid=(string)jdItems[0]["分类ID"];
-				good_name=(string)jdItems[0]["图片"];
+				good_name=(string)jdItems[0]["标题"];
 				
 				good_price = (string)jdItems[0]["价格"];
 				shop_transform_price =  (string)jdItems[0]["配送费"];
