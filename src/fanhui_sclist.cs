@@ -24,9 +24,10 @@ public class fanhui_sclist : MonoBehaviour {
 	}
 	void Update () {
 		
-		// Held Escape starts a coroutine every frame.
+		// Held Escape restarts the one coroutine every frame, so a press goes back and reloads once.
 		if(Input.GetKey(KeyCode.Escape))
 		{
+			StopAllCoroutines();
 			StartCoroutine(fanhui());
 		}
 

@@ -65,8 +65,9 @@ public class jzgd_goodslist : MonoBehaviour {
 
 
         //创建前，删除以前脚本
+        // A network error keeps the row, and the next tap asks the same page again.
         GameObject haizi = GameObject.Find("sj_jzgd");
-        if (haizi != null)
+        if (haizi != null && wq.error == null)
         {
             Destroy(haizi);
         }
@@ -178,6 +179,10 @@ public class jzgd_goodslist : MonoBehaviour {
 
 
 
+        }
+        else
+        {
+            page = page - 1;
         }
     }
 

@@ -51,9 +51,10 @@ public UIGrid grid;
 				form.AddField("PageSize",15);
 				WWW wq=new WWW(url.jiekou,form);
 					yield return wq;			
-				// The old "load more" button is always removed, even when the request fails.
+				// The old "load more" button is removed unless the request fails; then it stays and
+				// the next tap asks the same page again.
 				GameObject gdsc=GameObject.Find("jzgd_shops");
-					if(gdsc!=null)
+					if(gdsc!=null&&wq.error==null)
 					{
 						Destroy(gdsc);
 					}
@@ -212,6 +213,10 @@ public UIGrid grid;
 							
 						}
 			}
+		}
+		else
+		{
+			Page--;
 		}
 	}
 }

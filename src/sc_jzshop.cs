@@ -53,11 +53,13 @@ public class sc_jzshop : MonoBehaviour {
 		
 
 		
-		// With no location yet it waits half a second once; the values read before the wait are
-		// still the ones sent.
+		// With no location yet it waits half a second once and reads the location again; if it
+		// is still unknown, zeros are sent.
 		if(jingdu==0&&weidu==0)
 		{
 			yield return new WaitForSeconds(0.5f) ;
+			jingdu=location.jingdu;
+			weidu=location.weidu;
 		}
 		
 		StartCoroutine(jz());
