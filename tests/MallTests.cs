@@ -297,9 +297,10 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 	}
 
 	[Fact]
-	public void MA1_EmptyAndNoNetworkShowTheirHints()
+	public void MA1_EmptyAndNoNetworkShowTheirHintsAndALaterLoadShowsTheLists()
 	{
 		Start();
+		var types = store.Table("goodstypes").ToList();
 		store.Table("goodstypes").Clear();
 		Click("home/Button_fl");
 		Assert.Equal("暂无信息", Text("home/tishi"));
@@ -308,6 +309,20 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 		Click("home/Button_fl");
 		Assert.Equal("网络错误", Text("home/tishi"));
 		Assert.False(Go("home").transform.Find("gg").gameObject.activeSelf);
+		Player.Offline = false;
+		store.Table("goodstypes").AddRange(types);
+		Assert.True(Player.Click(Go("home/Button_fl")));
+		for (int f = 0; f < 30 && Go("UIGrid_zl").transform.childCount == 0; f++) Player.Frame();
+		Assert.NotNull(GameObject.Find("home/gg"));
+		Player.RunUntilIdle();
+		Assert.Equal(new[] { "零食", "饮料" }, Rows("sc_zl", "Label"));
+
+		Player.Offline = true;
+		Click("UIGrid_zl/item2");
+		Assert.Null(GameObject.Find("home/gg"));
+		Player.Offline = false;
+		Click("UIGrid_zl/item2");
+		Assert.Equal(new[] { "洗护", "厨具" }, Rows("sc_zl", "Label"));
 		NoErrors();
 	}
 
@@ -462,6 +477,11 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 		Click("dt/more");
 		Assert.Equal("暂无评价", Text("pl/tishi"));
 		Assert.Empty(Rows("UIGrid_scpjxq", "name"));
+		Click("pl/back");
+		Click("dt/Button_gwc");
+		Click("gwc/back");
+		Click("UIGrid_scgoods/item4");
+		Assert.Equal(("薯片", "网络错误", ""), (Text("dt/name"), Text("dt/more"), Text("dt/plname")));
 		NoErrors();
 	}
 
@@ -655,6 +675,23 @@ shoucang_goodslist shoucang_goodslist shoucang_goodslist.sc_list=fav shoucang_go
 		Assert.Equal("￥：14.5", Text("UIGrid_scorders/item1/price"));
 		Click("UIGrid_scorders/item1");
 		Assert.Equal(new[] { "可乐", "薯片" }, Rows("UIGrid_scgoodspayd", "name"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void MA6_CartRowsOfTwoShopsWithTheSameFeeEachCarryIt()
+	{
+		Start();
+		store.Table("mallshops").First(r => (string)r["商家ID"] == "502")["配送费"] = "5";
+		ShopGoods();
+		Click("UIGrid_scgoods/item1");
+		Click("dt/Button_add");
+		Detail("鲜榨果汁");
+		Click("dt/Button_add");
+		Click("dt/Button_gwc");
+		Click("gwc/bottom/all");
+		Click("gwc/bottom/jiesuan");
+		Assert.Equal(new[] { "￥：5", "￥：5" }, Rows("UIGrid_ordercar", "peisongfei"));
 		NoErrors();
 	}
 
