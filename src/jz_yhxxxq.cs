@@ -112,7 +112,7 @@ public class jz_yhxxxq : MonoBehaviour {
 				if (content [i].Contains ("“")) {
 					// Swapping curly quotes leaves attribute values quoted with a single quote,
 					// which the parsing below needs.
-					content [i] = content [i].Replace ('“', '"');
+					content [i] = content [i].Replace ('“', '\'');
 				}
 				if (content[i].Contains("width=") && content[i].Contains("height=")){
 					int kuandu1 = content [i].IndexOf ("width=");

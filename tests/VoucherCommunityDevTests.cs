@@ -305,6 +305,18 @@ yhxxxq/calltel/Button_quxiao qxyhxxcalltel BoxCollider qxyhxxcalltel.calltel=yhx
 	}
 
 	[Fact]
+	public void CP3_PromotionImageQuotedWithLdquo()
+	{
+		StartServer();
+		store.Table("promotions").Single(r => (string)r["店名"] == "老街炖菜")["内容"] = "<p>八折</p><img src=&ldquo;http://www.content-host.example/upload/yhxx16.jpg&ldquo; width=&ldquo;800&ldquo; height=&ldquo;400&ldquo;>";
+		Scene(Promotions);
+		Click("UI Root_tuangou_sj/Button_yhxx");
+		Click("UIGrid_yhmsg/item1");
+		Assert.NotNull(Get<UITexture>("tuwenhunpai_gg/tupian1").mainTexture);
+		NoErrors();
+	}
+
+	[Fact]
 	public void CP3_NoPromotionsAndNoNetwork()
 	{
 		StartServer();
