@@ -62,6 +62,12 @@ public class yhq_sj_jzgd : MonoBehaviour
         WWW w1 = new WWW(jiekou, form);
         yield return w1;
         Debug.Log(w1.text);
+        // A failed request keeps the "load more" row and this page, so a further tap asks again.
+        if (w1.error != null)
+        {
+            page--;
+            yield break;
+        }
         // The old "load more" row is removed before any rows are added, so a new one can only be
         // created again below, after a full page.
         GameObject jzgd_xs = GameObject.Find("sjtg_jzgd");

@@ -130,6 +130,11 @@ djqxq/Button_fanhui fahui BoxCollider fahui.daijinquanxiangqing=djqxq fahui.djql
 		var region = Get<diqu_xinxi>("quanjudizhi_xinxi");
 		(region.sheng, region.shi, region.xian) = ("河南省", "许昌市", "魏都区");
 		Click("UI Root_tuangou_sj/Button_weixiafei");
+		Player.Offline = true;
+		Click("sjtg_jzgd");
+		Player.Offline = false;
+		Click("sjtg_jzgd");
+		Assert.Equal(18, Rows(VGrid).Count);
 		Click(VGrid + "/item1");
 		Click("djqxq/Button_lijiqianggou");
 		Assert.Equal("请先登录", Text("djqxq/tishi/Label"));
