@@ -113,8 +113,7 @@ public class huoquyouhuixinxi : MonoBehaviour {
 						chuancan.xx_id=jdItems [i] ["优惠信息ID"].ToString ();
 						chuancan.title=jdItems [i] ["标题"].ToString ();
 						chuancan.date=jdItems [i] ["到期时间"].ToString ();
-						// shop_tel receives the expiry date field, just as date does.
-						chuancan.shop_tel=jdItems [i] ["到期时间"].ToString ();
+						chuancan.shop_tel=jdItems [i] ["手机"].ToString ();
 						chuancan.content=jdItems [i] ["内容"].ToString ();
 						chuancan.pic=jdItems [i] ["图片"].ToString ();
 

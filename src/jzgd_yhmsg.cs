@@ -82,9 +82,7 @@ public class jzgd_yhmsg : MonoBehaviour {
 						chuancan.xx_id=jdItems [i] ["优惠信息ID"].ToString ();
 						chuancan.title=jdItems [i] ["标题"].ToString ();
 						chuancan.date=jdItems [i] ["到期时间"].ToString ();
-						// As in the first-page loader, shop_tel is filled from the expiry date
-						// field.
-						chuancan.shop_tel=jdItems [i] ["到期时间"].ToString ();
+						chuancan.shop_tel=jdItems [i] ["手机"].ToString ();
 						chuancan.content=jdItems [i] ["内容"].ToString ();
 						chuancan.pic=jdItems [i] ["图片"].ToString ();
 

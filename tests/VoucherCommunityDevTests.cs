@@ -293,6 +293,7 @@ yhxxxq/calltel/Button_quxiao qxyhxxcalltel BoxCollider qxyhxxcalltel.calltel=yhx
 		Assert.Equal(16, Rows("UIGrid_yhmsg").Count);
 		Assert.Equal("老许昌烩面", Rows("UIGrid_yhmsg")[15]);
 		Assert.False(Active("yhxxdj_jzgd"));
+		Assert.Equal(("13800001016", "13800001001"), (Get<yhxx_item>("UIGrid_yhmsg/item1").shop_tel, Get<yhxx_item>("UIGrid_yhmsg/item16").shop_tel));
 
 		Click("UIGrid_yhmsg/item1");
 		Assert.False(Active("UI Root_tuangou_sj"));
