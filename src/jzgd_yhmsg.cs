@@ -18,8 +18,7 @@ public class jzgd_yhmsg : MonoBehaviour {
 
 
 	IEnumerator jiazai(){
-		// The page advances before the request, so a failed request still skips that page the next
-		// time.
+		// The page advances before the request; a failed request steps it back below.
 		page++;
 		//获取数据
 		diqu_xinxi dqmsg = GameObject.Find ("quanjudizhi_xinxi").GetComponent<diqu_xinxi> ();
@@ -39,6 +38,11 @@ public class jzgd_yhmsg : MonoBehaviour {
 
 		WWW wq = new WWW(url.jiekou ,form);//根据入样表单和URL，则会申请字符串。
 		yield return  wq;
+		// A failed request keeps the load-more button and this page, so a further tap asks again.
+		if (wq.error != null || !wq.text.Contains("200")) {
+			page--;
+			yield break;
+		}
 
 		//【删除前方的旧查看更多按钮】
 		GameObject haizi = GameObject.Find ("yhxxdj_jzgd");

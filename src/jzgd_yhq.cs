@@ -47,8 +47,12 @@ public class jzgd_yhq : MonoBehaviour
         page++;
         WWW w1 = new WWW(jiekou, form);
         yield return w1;
-        // The old load-more row is removed whether this request succeeds or not; a failure leaves
-        // no way to load further.
+        // A failed request keeps the load-more row and this page, so a further tap asks again.
+        if (w1.error != null)
+        {
+            page--;
+            yield break;
+        }
         GameObject haizai = GameObject.Find("user_yhq_jzgd");
         if (haizai != null)
         {

@@ -61,9 +61,10 @@ public class tg_fenlei_xz : MonoBehaviour
 
 			tg_fenlei_xz[] lists = GameObject.Find ("wm_tgfl_UIGrid").GetComponentsInChildren<tg_fenlei_xz> ();
 			foreach (tg_fenlei_xz goss in lists) {
-				// Clears every button in the grid, this one included, so zhege ends false here
-				// too.
-				goss.zhege = false;
+				// Clears every other button in the grid, so only this one stays chosen.
+				if (goss != this) {
+					goss.zhege = false;
+				}
 			}
 
 
