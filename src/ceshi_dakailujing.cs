@@ -14,6 +14,6 @@ public class ceshi_dakailujing : MonoBehaviour {
     void OnClick()
     {
 		// Opens the app's persistent data folder.
-		Application.OpenURL("file:\\"+Application.persistentDataPath);
+		Application.OpenURL("file://"+Application.persistentDataPath);
     }
 }

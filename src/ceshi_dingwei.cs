@@ -40,15 +40,17 @@ public class ceshi_dingwei:MonoBehaviour {
             maxWait--;
         }
 
-       // maxWait reaches 0 only when the wait ran out while still initializing.
-       if (maxWait < 1)
+       // Times out only when the wait ran out while still initializing.
+       if (maxWait < 1 && Input.location.status == LocationServiceStatus.Initializing)
         {
+           Input.location.Stop();
            gps_info = "Init GPS service time out";  
             yield break;  
         }
 
        if (Input.location.status == LocationServiceStatus.Failed)  
         {  
+            Input.location.Stop();
             gps_info = "Unable to determine device location";  
             yield break;  
         }  
@@ -57,6 +59,7 @@ public class ceshi_dingwei:MonoBehaviour {
             // longitude. The lookup below sends them in that order.
             zuobiao_jingdu=Input.location.lastData.latitude;
             zuobiao_weidu=Input.location.lastData.longitude;
+            Input.location.Stop();
            
             
 

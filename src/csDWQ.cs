@@ -24,7 +24,7 @@ public class csdwq : MonoBehaviour {
     }
     public void OnLocationFailed(string message)
     {
-        StartCoroutine(jiazaidizhi(message));
+        xinxi.text = message;
     }
 
     void Start_AndroidGPS()

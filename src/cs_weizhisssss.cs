@@ -35,12 +35,14 @@ public class cs_weizhisssss : MonoBehaviour {
 						yield return new WaitForSeconds (1);
 						maxWait--;
 				}
-		if (maxWait < 1) {
+		if (maxWait < 1 && Input.location.status == LocationServiceStatus.Initializing) {
+			Input.location.Stop();
 			yield return false;
 			yield break;
 				}
 		if (Input.location.status == LocationServiceStatus.Failed) {
 			Debug.Log("eeeee");
+			Input.location.Stop();
 						yield return false;
 				} else {
 			jingdu=Input.location.lastData.latitude;

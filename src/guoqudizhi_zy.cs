@@ -54,14 +54,16 @@ public class guoqudizhi_zy : MonoBehaviour {
 			maxWait--;
 		}
 		// Reached only when initialisation was still pending after 20 one-second waits.
-		if (maxWait < 1)
+		if (maxWait < 1 && Input.location.status == LocationServiceStatus.Initializing)
 		{
+			StopGPS();
 			gps_info = "Init GPS service time out";
 			yield break;
 		}
 
 		if (Input.location.status == LocationServiceStatus.Failed)
 		{
+			StopGPS();
 			gps_info = "Unable to determine device location";
             Debug.Log("eeeee");
 			yield break;
@@ -75,6 +77,7 @@ public class guoqudizhi_zy : MonoBehaviour {
             // request URL uses them in that order.
             jingdu = Input.location.lastData.latitude;
             weidu = Input.location.lastData.longitude;
+            StopGPS();
             StartCoroutine(jiazaidizhi());
 		}
 		yield return new WaitForSeconds(100.0f);	

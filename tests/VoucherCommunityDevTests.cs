@@ -575,7 +575,7 @@ dev/zuoyou/Label UILabel
 		Click("dev/web");
 		Click("dev/tel");
 		Click("dev/lujing");
-		Assert.Equal(new[] { "http://www.baidu.com", "tel:13800000001", "file:\\" + data }, Player.OpenedUrls);
+		Assert.Equal(new[] { "http://www.baidu.com", "tel:13800000001", "file://" + data }, Player.OpenedUrls);
 		NoErrors();
 	}
 
