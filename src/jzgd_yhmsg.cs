@@ -18,8 +18,7 @@ public class jzgd_yhmsg : MonoBehaviour {
 
 
 	IEnumerator jiazai(){
-		// The page advances before the request, so a failed request still skips that page the next
-		// time.
+		// The page advances before the request; a failed request steps it back below.
 		page++;
 		//获取数据
 		diqu_xinxi dqmsg = GameObject.Find ("quanjudizhi_xinxi").GetComponent<diqu_xinxi> ();
@@ -39,6 +38,11 @@ public class jzgd_yhmsg : MonoBehaviour {
 
 		WWW wq = new WWW(url.jiekou ,form);//根据入样表单和URL，则会申请字符串。
 		yield return  wq;
+		// A failed request keeps the load-more button and this page, so a further tap asks again.
+		if (wq.error != null || !wq.text.Contains("200")) {
+			page--;
+			yield break;
+		}
 
 		//【删除前方的旧查看更多按钮】
 		GameObject haizi = GameObject.Find ("yhxxdj_jzgd");
@@ -82,9 +86,7 @@ public class jzgd_yhmsg : MonoBehaviour {
 						chuancan.xx_id=jdItems [i] ["优惠信息ID"].ToString ();
 						chuancan.title=jdItems [i] ["标题"].ToString ();
 						chuancan.date=jdItems [i] ["到期时间"].ToString ();
-						// As in the first-page loader, shop_tel is filled from the expiry date
-						// field.
-						chuancan.shop_tel=jdItems [i] ["到期时间"].ToString ();
+						chuancan.shop_tel=jdItems [i] ["手机"].ToString ();
 						chuancan.content=jdItems [i] ["内容"].ToString ();
 						chuancan.pic=jdItems [i] ["图片"].ToString ();
 

@@ -130,6 +130,11 @@ djqxq/Button_fanhui fahui BoxCollider fahui.daijinquanxiangqing=djqxq fahui.djql
 		var region = Get<diqu_xinxi>("quanjudizhi_xinxi");
 		(region.sheng, region.shi, region.xian) = ("河南省", "许昌市", "魏都区");
 		Click("UI Root_tuangou_sj/Button_weixiafei");
+		Player.Offline = true;
+		Click("sjtg_jzgd");
+		Player.Offline = false;
+		Click("sjtg_jzgd");
+		Assert.Equal(18, Rows(VGrid).Count);
 		Click(VGrid + "/item1");
 		Click("djqxq/Button_lijiqianggou");
 		Assert.Equal("请先登录", Text("djqxq/tishi/Label"));
@@ -288,6 +293,7 @@ yhxxxq/calltel/Button_quxiao qxyhxxcalltel BoxCollider qxyhxxcalltel.calltel=yhx
 		Assert.Equal(16, Rows("UIGrid_yhmsg").Count);
 		Assert.Equal("老许昌烩面", Rows("UIGrid_yhmsg")[15]);
 		Assert.False(Active("yhxxdj_jzgd"));
+		Assert.Equal(("13800001016", "13800001001"), (Get<yhxx_item>("UIGrid_yhmsg/item1").shop_tel, Get<yhxx_item>("UIGrid_yhmsg/item16").shop_tel));
 
 		Click("UIGrid_yhmsg/item1");
 		Assert.False(Active("UI Root_tuangou_sj"));
@@ -301,6 +307,18 @@ yhxxxq/calltel/Button_quxiao qxyhxxcalltel BoxCollider qxyhxxcalltel.calltel=yhx
 		Click("yhxxxq/calltel/Button_quxiao");
 		Assert.False(Active("yhxxxq/calltel"));
 		Assert.Empty(Player.OpenedUrls);
+		NoErrors();
+	}
+
+	[Fact]
+	public void CP3_PromotionImageQuotedWithLdquo()
+	{
+		StartServer();
+		store.Table("promotions").Single(r => (string)r["店名"] == "老街炖菜")["内容"] = "<p>八折</p><img src=&ldquo;http://www.content-host.example/upload/yhxx16.jpg&ldquo; width=&ldquo;800&ldquo; height=&ldquo;400&ldquo;>";
+		Scene(Promotions);
+		Click("UI Root_tuangou_sj/Button_yhxx");
+		Click("UIGrid_yhmsg/item1");
+		Assert.NotNull(Get<UITexture>("tuwenhunpai_gg/tupian1").mainTexture);
 		NoErrors();
 	}
 
@@ -557,7 +575,7 @@ dev/zuoyou/Label UILabel
 		Click("dev/web");
 		Click("dev/tel");
 		Click("dev/lujing");
-		Assert.Equal(new[] { "http://www.baidu.com", "tel:13800000001", "file:\\" + data }, Player.OpenedUrls);
+		Assert.Equal(new[] { "http://www.baidu.com", "tel:13800000001", "file://" + data }, Player.OpenedUrls);
 		NoErrors();
 	}
 
