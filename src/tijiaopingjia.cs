@@ -26,8 +26,7 @@ public class tijiaopingjia : MonoBehaviour {
     form.AddField("Key",url.key_jiekou); 
     form.AddField("Type","AddDiscuss");
     form.AddField("MesId",PingLunID);
-    // Uid is sent as the fixed string "admin", not as the logged-in user.
-    form.AddField("Uid","admin");
+    form.AddField("Uid",GameObject.Find("panduandenglu").GetComponent<Person_Msg>().username);
     form.AddField("Grade",fenshu);	
     form.AddField("Content",shuru.value.Trim());
     WWW w1=new WWW(url.jiekou,form);
@@ -44,10 +43,9 @@ public class tijiaopingjia : MonoBehaviour {
 		}
 		else
 		{
-		// On this path the collider stays off, so the button cannot be pressed again until
-		// something turns it back on.
 		tishi_xiaoxi.gameObject.SetActive(true);
-		tishi_xiaoxi.text="成功";
+		tishi_xiaoxi.text="失败";
+		ziji_tijiao.enabled=true;
 		Debug.Log("网络错误！");
 		} 
 	}

@@ -580,7 +580,7 @@ scye/wmsc_goodlist wmsc_goodslist wmsc_goodslist.shoucangye=scye wmsc_goodslist.
 		Assert.Null(GameObject.Find("pingjia"));
 		Assert.NotNull(GameObject.Find("wmyg/xiangqing"));
 		var review = store.Table("discussions").Last();
-		Assert.Equal(("4001", "4", "admin", "味道不错"), ((string)review["信息ID"], (string)review["评价等级"], (string)review["用户名"], (string)review["内容"]));
+		Assert.Equal(("4001", "4", "demo_user", "味道不错"), ((string)review["信息ID"], (string)review["评价等级"], (string)review["用户名"], (string)review["内容"]));
 		Assert.Equal("4", (string)store.Table("dishes").First(d => (string)d["信息ID"] == "4001")["评价星等级"]);
 		NoErrors();
 	}
@@ -603,6 +603,9 @@ scye/wmsc_goodlist wmsc_goodslist wmsc_goodslist.shoucangye=scye wmsc_goodslist.
 		Click("Button_stijiao");
 		Assert.Equal("您还没有打分", Text("pingjia/tishi"));
 		Click("pingjia/x2");
+		store.Table("takeout_orders").First(o => (string)o["订单编号"] == "WM5001")["OrderList"].AsArray().Clear();
+		Click("Button_stijiao");
+		Assert.Equal("失败", Text("pingjia/tishi"));
 		Player.Offline = true;
 		Click("Button_stijiao");
 		Assert.Equal("请检查网络", Text("pingjia/tishi"));
