@@ -39,14 +39,15 @@ public string zhuangtai;
             form.AddField("OrderType","desc"); 
             form.AddField("Page",Page);			
             form.AddField("PageSize","20");
-            // Page moves forward before the reply arrives, so a failed load still skips that page.
+            // Page moves forward before the reply arrives; a network failure steps it back below.
             Page++;		
 		    WWW w1=new WWW(url.jiekou,form);
 			
 			yield return w1;
-			// Removes the old load-more button so that each page has at most one, at the bottom.
+			// Removes the old load-more button so that each page has at most one, at the bottom; on a
+			// network failure it stays, so the page can be asked again.
 			GameObject haizai=GameObject.Find("ygwm_jzgd");
-			if(haizai!=null)
+			if(haizai!=null&&w1.error==null)
 			{
 			Destroy(haizai);
 			}
@@ -135,6 +136,7 @@ public string zhuangtai;
 		  }
 		  }
 		else{
+		Page--;
 		Debug.Log("wangluocuowu");
 		}
 	}

@@ -519,6 +519,9 @@ scye/wmsc_goodlist wmsc_goodslist wmsc_goodslist.shoucangye=scye wmsc_goodslist.
 		Assert.Null(GameObject.Find("grzx/Button_wmyg"));
 		Assert.Equal(20, Column("UIGrid_useryigou", "sj_name").Length);
 		Assert.Equal(("分店20", "签封号:未签封", "￥：15", "正在配送"), (Text("item1/sj_name"), Text("item1/qfh"), Text("item1/price"), Text("item1/zt")));
+		Player.Offline = true;
+		Click("ygwm_jzgd");
+		Player.Offline = false;
 		Click("ygwm_jzgd");
 		Assert.Equal("许昌烩面馆", Text("item21/sj_name"));
 		Assert.Null(GameObject.Find("ygwm_jzgd"));
