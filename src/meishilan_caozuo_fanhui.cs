@@ -62,14 +62,15 @@ public class meishilan_caozuo_fanhui : MonoBehaviour
                     yemianduxing.count = int.Parse(jdItems[y]["msgcount"].ToString());
                     yemianduxing.totle_price = jdItems[y]["totleprice"].ToString();
                     Debug.Log(otherory.gameObject.name);
-                    UILabel shuliang = GameObject.Find(otherory.gameObject.name + "/sul").GetComponent<UILabel>();
+                    // transform.Find also sees the count and minus button that an earlier return hid.
+                    UILabel shuliang = otherory.transform.Find("sul").GetComponent<UILabel>();
                     // Dishes removed in the cart keep an entry with msgcount 0. For those, the row
                     // hides its count and minus button.
                     if (int.Parse(jdItems[y]["msgcount"].ToString()) == 0)
                     {
                         shuliang.text = "0";
                         shuliang.gameObject.SetActive(false);
-                        GameObject jian = GameObject.Find(otherory.gameObject.name + "/jian");
+                        GameObject jian = otherory.transform.Find("jian").gameObject;
                         jian.SetActive(false);
                     }
                     else

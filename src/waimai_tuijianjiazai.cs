@@ -149,7 +149,7 @@ public class waimai_tuijianjiazai : MonoBehaviour {
 						}
 					}
 				}
-				else if(jdItems.Count==3){
+				else if(jdItems.Count>=3){
 					
 					
 					for(int i=0;i<jdItems.Count;i++){
