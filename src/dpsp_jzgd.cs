@@ -15,8 +15,8 @@ public class dpsp_jzgd : MonoBehaviour
     
     IEnumerator sp_jzgd()
     {
-        // The page is advanced before the request. wm_dp_sp resets it to 1, so the first call here
-        // asks for page 2.
+        // The page is advanced before the request (and stepped back if the network fails). wm_dp_sp
+        // resets it to 1, so the first call here asks for page 2.
         page++;
         dizhi lujing = new dizhi();
         string jiekou = lujing.jiekou;
@@ -33,10 +33,11 @@ public class dpsp_jzgd : MonoBehaviour
 
         WWW w1 = new WWW(jiekou, form);
         yield return w1;
-        // The old load-more item is removed only after the response arrives. A new one is added at
-        // the end if the page came back full.
+        // The old load-more item is removed only after the response arrives, and kept on a network
+        // failure so the page can be asked again. A new one is added at the end if the page came
+        // back full.
         GameObject jzgdd = GameObject.Find("wmspsp_jzgd");
-        if (jzgdd != null)
+        if (jzgdd != null && w1.error == null)
         {
             Destroy(jzgdd);
         }
@@ -45,7 +46,7 @@ public class dpsp_jzgd : MonoBehaviour
 
         if (w1.error != null)
         {
-
+            page--;
         }
         else if (w1.text.Contains("200"))
         {

@@ -29,9 +29,9 @@ public class msl_shanchu : MonoBehaviour
                 }
             }
         }
-        grid.repositionNow = true;
         // This wait lets the destroyed row vanish before the grid repositions.
         yield return new WaitForSeconds(.02f);
+        grid.repositionNow = true;
         msl_jiazai meishilan_xinxi = GameObject.Find("msl_jiazai").GetComponent<msl_jiazai>();
         string json = meishilan_xinxi.meishi_object;
         JsonData jd = JsonMapper.ToObject(json);

@@ -82,10 +82,12 @@ public class waimai_dianpu : MonoBehaviour
         Person_Msg location = GameObject.Find("panduandenglu").GetComponent<Person_Msg>();
         jingdu = location.jingdu;
         weidu = location.weidu;
-        // A zero position means no fix yet. The half-second pause lets it settle, but jingdu and
-        // weidu are not read again after it, so the request still sends zeros.
+        // A zero position means no fix yet. The half-second pause lets it settle, then jingdu and
+        // weidu are read again.
         if (jingdu == 0 && weidu == 0) {
             yield return new WaitForSeconds(0.5f);
+            jingdu = location.jingdu;
+            weidu = location.weidu;
         }
         StartCoroutine(jiazaimore());
     }

@@ -20,7 +20,7 @@ public class wmsc_jzgd : MonoBehaviour
 	IEnumerator jzgd()
     {
 		// Bumped before the request, so the first call fetches page 2; the first page is expected
-		// to be loaded elsewhere, and a failed request still advances the page.
+		// to be loaded elsewhere, and a network failure steps it back.
 		page ++;
 		//获取判断登录的脚本调用登录玩家的名字
 		Person_Msg user_msg=GameObject.Find("panduandenglu").GetComponent<Person_Msg>();
@@ -42,10 +42,10 @@ public class wmsc_jzgd : MonoBehaviour
 		//发起请求
 		WWW wq=new WWW(url.jiekou,form);
 		yield return wq;
-        // The old "load more" row is destroyed once the reply arrives, even when the request
-        // fails, so a failed page leaves no way to retry from the list.
+        // The old "load more" row is destroyed once the reply arrives; on a network failure it
+        // stays, so the page can be asked again.
         GameObject wmscjzgd = GameObject.Find ("wmsc_jzgditem");
-        if (wmscjzgd != null)
+        if (wmscjzgd != null && wq.error == null)
         {
             Destroy (wmscjzgd);
         }
@@ -189,5 +189,9 @@ public class wmsc_jzgd : MonoBehaviour
                 }
             }
     }
+        else
+        {
+            page--;
+        }
 }
 }
