@@ -184,7 +184,7 @@ public class gwclist_tijiao : MonoBehaviour {
     {
         this.StopAllCoroutines();
 	    UnitySocial.Instance.WXPay("YOUR_WX_APP_ID", "YOUR_WX_MCH_ID", "YOUR_WX_API_KEY", "YOUR_WX_APP_SECRET", 
-	                    "商城订单", "http://203.0.113.10:82/example/shop_result.aspx", (int) (this.order_totleprice * 100), ddNO,
+	                    "商城订单", "http://203.0.113.10:82/example/shop_result.aspx", (int) System.Math.Round(this.order_totleprice * 100), ddNO,
 	                    this.gameObject.name,
 	                    "OnWXPaySuccess");
     }

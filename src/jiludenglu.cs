@@ -18,7 +18,7 @@ public class jiludenglu : MonoBehaviour
     }
 
 
-    void UpdateXml(string yonghuming)          // 修改Xml方法
+    void UpdateXml(string yonghuming,string mima)          // 修改Xml方法
     {
         string filePath = Application.persistentDataPath + "/myname.xml";        // the file that createXml makes
         if (File.Exists(filePath))
@@ -34,7 +34,7 @@ public class jiludenglu : MonoBehaviour
             foreach (XmlElement xe in nodeList)
             {
                 xe.SetAttribute("name", yonghuming);
-                // The password is not kept on the device.
+                // The password (mima) is not kept on the device.
                 xe.SetAttribute("password", " ");
             }
 

@@ -86,7 +86,7 @@ public class wm_order_input : MonoBehaviour {
 			if (zhifufangshi == "wxzf")
 			{
 				UnitySocial.Instance.WXPay("YOUR_WX_APP_ID", "YOUR_WX_MCH_ID", "YOUR_WX_API_KEY", "YOUR_WX_APP_SECRET",
-					"外卖订单", "http://203.0.113.10:82/example/shop_result.aspx", (int)(order_totleprice * 100), dd_num,
+					"外卖订单", "http://203.0.113.10:82/example/shop_result.aspx", (int)System.Math.Round(order_totleprice * 100), dd_num,
 					gameObject.name, "OnPaySuccess");
 			}
 			else if (zhifufangshi == "zfbzf")
