@@ -136,7 +136,7 @@ public class gengxin_banben : MonoBehaviour
             maxWait--;
         }
 
-        if (maxWait < 1)
+        if (maxWait < 1 && iPhoneSettings.locationServiceStatus == LocationServiceStatus.Initializing)
         {
             print("Timed out");
             yield break;

@@ -298,7 +298,7 @@ public class sc_jzshop : MonoBehaviour {
 			maxWait--;   
 		}
 		
-		if(maxWait < 1)
+		if(maxWait < 1&&iPhoneSettings.locationServiceStatus == LocationServiceStatus.Initializing)
 		{
 			StartCoroutine(jz());
 			yield break;

@@ -320,7 +320,7 @@ public class waimai_dianpu : MonoBehaviour
             maxWait--;
         }	
 		
-        if (maxWait < 1) {
+        if (maxWait < 1 && iPhoneSettings.locationServiceStatus == LocationServiceStatus.Initializing) {
             StartCoroutine(jiazaimore());
             yield break;
         }	
