@@ -110,10 +110,11 @@ public class jz_yhxxxq : MonoBehaviour {
 		for (int i = 0; i < content.Length; i++) {
 			if (content [i].Contains ("src=")) {
 				if (content [i].Contains ("“")) {
-					// Swapping curly quotes leaves attribute values quoted with a single quote,
-					// which the parsing below needs.
-					content [i] = content [i].Replace ('“', '\'');
+					// Curly quotes become straight double quotes, and those become the single
+					// quotes that the parsing below needs, as in jiazai_guanggao.
+					content [i] = content [i].Replace ('“', '"').Replace ('”', '"');
 				}
+				content [i] = content [i].Replace ('"', '\'');
 				if (content[i].Contains("width=") && content[i].Contains("height=")){
 					int kuandu1 = content [i].IndexOf ("width=");
 					// The offsets 7 and 8 skip the attribute name, "=" and the opening quote;
